@@ -424,7 +424,7 @@ namespace HIDSP15 {
                     if (this.OSVersionNum <= 0x3d)
                     {
                         this.StartKiller();
-                        this.UserProcessBoxOK("Anto Info.", this.ProcessStr, this.OKStr, this.CancelStr, false, this.Language, this.EDIGeneric);
+                        UserProcessBoxOK("Anto Info.", this.ProcessStr, this.OKStr, this.CancelStr, false, this.Language, this.EDIGeneric);
                     }
                     // Calibration data is written only when RectCenter reports exactly 9 dots. Any
                     // other count, including more than 9, goes to the failure dialog.
@@ -840,7 +840,7 @@ namespace HIDSP15 {
                         base.WindowState = FormWindowState.Normal;
                         this.TopMost = false;
                         Thread.Sleep(500);
-                        this.UserResetBoxOK("Info.", this.AutoFinishStr, this.OKStr, this.CancelStr, false, this.Language);
+                        UserResetBoxOK("Info.", this.AutoFinishStr, this.OKStr, this.CancelStr, false, this.Language);
                         if (this.PenMode == 1)
                         {
                             this.button6_Click(null, null);
@@ -856,11 +856,11 @@ namespace HIDSP15 {
                         // RedoCaliflag for the caller to act on.
                         if (this.RedoCalibrationOnly)
                         {
-                            cancel = this.UserResetBoxFail("Info.", this.AutoFailStr, this.OKStr, this.CancelStr, false, this.Language);
+                            cancel = UserResetBoxFail("Info.", this.AutoFailStr, this.OKStr, this.CancelStr, false, this.Language);
                         }
                         else
                         {
-                            cancel = this.UserResetBoxFail("Info.", this.AutoFailStr, this.OKStr, this.CancelStr, true, this.Language);
+                            cancel = UserResetBoxFail("Info.", this.AutoFailStr, this.OKStr, this.CancelStr, true, this.Language);
                         }
                         if (cancel == DialogResult.OK)
                         {

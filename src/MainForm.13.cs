@@ -158,7 +158,7 @@ namespace HIDSP15
 				_TimersTimerUI.Start();
 				if (showinfo)
 				{
-					IntPtr handle = FindWindow(null, "Anto Info.");
+					IntPtr handle = Win32Api.FindWindow(null, "Anto Info.");
 					StartKiller3(250);
 					if (handle == IntPtr.Zero)
 					{

@@ -526,13 +526,13 @@ namespace HIDSP15
                         // linear ramp between. For example, radius 135 gives GainMin + (GainMax -
                         // GainMin) * 85 / 170, which is the midpoint.
                         if (radius >= middleradius)
-                            NewRegionGain[i, j] = GainMax;
+                            NewRegionGain[i, j] = (byte)GainMax;
                         else if (radius < middleradius && radius > 50)
                         {
                             NewRegionGain[i, j] = (byte)((float)(GainMax - GainMin) * (float)(radius - 50) / (middleradius - 50) + GainMin);
                         }
                         else
-                            NewRegionGain[i, j] = GainMin;
+                            NewRegionGain[i, j] = (byte)GainMin;
                     }
                     else
                     {
@@ -797,7 +797,7 @@ namespace HIDSP15
         private void KillMessageBox()
         {
             // The title must match the one passed to UserProcessBoxOK in buttonStart_Click_1.
-            IntPtr ptr = FindWindow(null, "Anto Info.");
+            IntPtr ptr = Win32Api.FindWindow(null, "Anto Info.");
 
             if (ptr != IntPtr.Zero)
             {
@@ -944,7 +944,7 @@ namespace HIDSP15
             dm.dmPelsWidth = intWidth;
             dm.dmPelsHeight = intHeight;
             dm.dmDisplayFrequency = intFrequency;
-            dm.dmFields = DM.PELSWIDTH | DM.PELSHEIGHT | DM.DISPLAYFREQUENCY;
+            dm.dmFields = DEVMODE.DM_PELSWIDTH | DEVMODE.DM_PELSHEIGHT | DEVMODE.DM_DISPLAYFREQUENCY;
             ChangeDisplaySettings(ref dm, 0x40000001);
 
         }
@@ -1009,7 +1009,7 @@ namespace HIDSP15
             if (VID_List.Items.Count > 0)
             {
                 VID_List.SelectedIndex = 0;
-                ListForHidDevice(CompareDevice, DeviceType_List.Text, HIDDefine.GENERIC_WRITE | HIDDefine.GENERIC_READ, HIDDefine.FILE_SHARE_WRITE | HIDDefine.FILE_SHARE_READ, false, false, 1);
+                ListForHidDevice(CompareDevice, DeviceType_List.Text, Win32Api.GENERIC_WRITE | Win32Api.GENERIC_READ, Win32Api.FILE_SHARE_WRITE | Win32Api.FILE_SHARE_READ, false, false, 1);
 
                 Worker worker = new Worker(OpenHIDHandle, checkBoxLens.Checked, checkBoxDriver.Checked, (byte)numericUpDownSM.Value, MouseorPoint);
 

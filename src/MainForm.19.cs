@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Microsoft.Win32.SafeHandles;
 using System.Management;
+using HID;
 
 namespace HIDSP15
 {

@@ -7,12 +7,12 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using AForge.Video;
 using AForge.Video.DirectShow;
-using AForge.Video.VFW;
 using AForge;
 using System.Threading;
 using Microsoft.Win32;
 using AForge.Imaging.Filters;
 using System.Management;
+using HID;
 
 namespace HIDSP15
 {
@@ -27,7 +27,7 @@ namespace HIDSP15
         /// inputs (ID, ONOFF flags, SetValue1..4) first, because the method reads them while
         /// building the report. The Request… getters return what it stored.
         /// </summary>
-        public class Worker
+        public partial class Worker
         {
             private enum PreviewType : int
             {
@@ -37,61 +37,6 @@ namespace HIDSP15
                 QuickPreview2 = 0x31,
                 QuickPreview3 = 0x11
             }
-
-            /// <summary>
-            /// ONOFF is sent as 1 or 0 by the mode commands. ONOFF2 and ONOFF3 are read only by
-            /// DoDriverModeWork.
-            /// </summary>
-            public Boolean ONOFF;
-            public Boolean ONOFF2;
-            public Boolean ONOFF3;
-            /// <summary>
-            /// Matched as a substring of each HID device path, and the first path that contains it
-            /// is opened. Must not be null, since String.Contains throws on a null argument.
-            /// </summary>
-            public String ID;  // for HID ID
-            private IntPtr DeviceHandle;
-            public byte SetValue1;
-            public byte SetValue2;
-            /// <summary>
-            /// SetValue3 and SetValue4 are sent only by DoSetLensOffsetWork.
-            /// </summary>
-            public byte SetValue3; //FAE
-            public byte SetValue4; //FAE
-
-            private int _retvalueint;
-            private byte _retvalue;
-            private byte _retvalue2;
-            /// <summary>
-            /// Set to 0xFF at the end of each completed exchange and returned by RequestWait.
-            /// Methods that find no matching device return without touching it.
-            /// </summary>
-            private byte _finishvalue;
-            private byte _retSetvalue1;
-            private byte _retSetvalue2;
-            //FAE
-            private byte _retSetvalue3;
-            private byte _retSetvalue4;
-            //FAE
-
-            private Point[] m_Mask;
-
-            private float[] m_srcX;     // FOR 
-            private float[] m_srcY;     // calibratio
-
-            private Bitmap image;
-
-            /// <summary>
-            /// Reply packet for DoGetRegionGainTable and DoGetFWVersionWork, also handed out by
-            /// RequestValue(ref byte[]). The gain table read uses indexes up to 36 (payload from 5,
-            /// 0x20 bytes).
-            /// </summary>
-            private byte[] InputPacketBuffer;           // to read one packet
-            /// <summary>
-            /// Gain table joined chunk by chunk, 0x20 bytes per accepted reply. SetValue1 rows
-            /// therefore need room for SetValue1 * 0x80 bytes.
-            /// </summary>
-            private Byte[] rawdata;                    // for read one packet
 
             // [0x00,0xfe,0x01,0x10,0x00,onoff,onoff2,value]
             public void DoDriverModeWork()

@@ -7,6 +7,7 @@ using System.Threading;
 using System.Management;
 
 using System.Runtime.InteropServices;
+using HID;
 
 namespace HIDSP15
 {

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Collections.Generic;
 
 using System.Media;
+using HID;
 
 namespace HIDSP15
 {

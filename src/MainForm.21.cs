@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using AForge.Video;
 using AForge.Video.DirectShow;
-using AForge.Video.VFW;
 using AForge;
 using Microsoft.Win32;
 using AForge.Imaging.Filters;

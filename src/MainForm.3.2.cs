@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using AForge.Video;
 using AForge.Video.DirectShow;
-using AForge.Video.VFW;
 using AForge;
 using Microsoft.Win32;
 using AForge.Imaging.Filters;
@@ -120,9 +119,6 @@ namespace HIDSP15
         enum CTLampTypeEnum
         { LaserLamp, NormalLamp, DefalutLamp }
         
-        enum DisplayMode
-        { Internal, External, Extend, Duplicate }
-
         enum CurtainTypeEnum
         { CT = 0x00, EDI = 0x01 }
 
@@ -139,10 +135,6 @@ namespace HIDSP15
         public delegate void MyInvoke2(byte value, byte value2, byte value3);
         public delegate void MyInvoke3(Bitmap value);
 
-        delegate void ChgLabelHandler(bool onoff);
-
-        delegate void SaveHandler();
-        delegate void RedomaskHandler();
 
         #endregion
 

@@ -291,7 +291,7 @@ namespace HIDSP15
                 // A status reply is taken only while no window titled "Anto Info." exists. The
                 // packet is stored only when byte 2 is 5 and byte 4 is 1, but the mode is read
                 // again in either case.
-                hWnd2 = FindWindow(null, "Anto Info.");
+                hWnd2 = Win32Api.FindWindow(null, "Anto Info.");
 
                 if (hWnd2 == IntPtr.Zero)
                 {
@@ -405,8 +405,8 @@ namespace HIDSP15
                         if (MouseorPoint == true)
                         {
                             IntPtr hWnd;
-                            hWnd = FindWindow(null, "Dual Pen White Board");
-                            SendMessage(hWnd, WM_AP, IntPtr.Zero, IntPtr.Zero);
+                            hWnd = Win32Api.FindWindow(null, "Dual Pen White Board");
+                            Win32Api.SendMessage(hWnd, WM_AP, IntPtr.Zero, IntPtr.Zero);
                         }
                         return;
                     }
@@ -721,7 +721,7 @@ namespace HIDSP15
 
             // The window is looked up by title on every send. If it is absent, hWnd is zero and
             // the message goes nowhere.
-            IntPtr hWnd = FindWindow(null, @"Dual Pen White Board");
+            IntPtr hWnd = Win32Api.FindWindow(null, @"Dual Pen White Board");
 
             COPYDATASTRUCT cds;
             cds = new COPYDATASTRUCT();
@@ -745,7 +745,7 @@ namespace HIDSP15
             str = "2," + Newpoint.X.ToString() + "," + Newpoint.Y.ToString() + "," + Newpoint2.X.ToString() + "," + Newpoint2.Y.ToString();
             IntPtr ptr = Marshal.StringToHGlobalAnsi(str);
 
-            IntPtr hWnd = FindWindow(null, @"Dual Pen White Board");
+            IntPtr hWnd = Win32Api.FindWindow(null, @"Dual Pen White Board");
 
             COPYDATASTRUCT cds;
             cds = new COPYDATASTRUCT();
@@ -766,7 +766,7 @@ namespace HIDSP15
             str = "3," + Newpoint.X.ToString() + "," + Newpoint.Y.ToString() + "," + Newpoint2.X.ToString() + "," + Newpoint2.Y.ToString() + "," + Newpoint3.X.ToString() + "," + Newpoint3.Y.ToString();
             IntPtr ptr = Marshal.StringToHGlobalAnsi(str);
 
-            IntPtr hWnd = FindWindow(null, @"Dual Pen White Board");
+            IntPtr hWnd = Win32Api.FindWindow(null, @"Dual Pen White Board");
 
             COPYDATASTRUCT cds;
             cds = new COPYDATASTRUCT();
@@ -787,7 +787,7 @@ namespace HIDSP15
             str = "4," + Newpoint.X.ToString() + "," + Newpoint.Y.ToString() + "," + Newpoint2.X.ToString() + "," + Newpoint2.Y.ToString() + "," + Newpoint3.X.ToString() + "," + Newpoint3.Y.ToString() + "," + Newpoint4.X.ToString() + "," + Newpoint4.Y.ToString();
             IntPtr ptr = Marshal.StringToHGlobalAnsi(str);
 
-            IntPtr hWnd = FindWindow(null, @"Dual Pen White Board");
+            IntPtr hWnd = Win32Api.FindWindow(null, @"Dual Pen White Board");
 
             COPYDATASTRUCT cds;
             cds = new COPYDATASTRUCT();
@@ -808,7 +808,7 @@ namespace HIDSP15
             str = "5," + Newpoint.X.ToString() + "," + Newpoint.Y.ToString() + "," + Newpoint2.X.ToString() + "," + Newpoint2.Y.ToString() + "," + Newpoint3.X.ToString() + "," + Newpoint3.Y.ToString() + "," + Newpoint4.X.ToString() + "," + Newpoint4.Y.ToString() + "," + Newpoint5.X.ToString() + "," + Newpoint5.Y.ToString();
             IntPtr ptr = Marshal.StringToHGlobalAnsi(str);
 
-            IntPtr hWnd = FindWindow(null, @"Dual Pen White Board");
+            IntPtr hWnd = Win32Api.FindWindow(null, @"Dual Pen White Board");
 
             COPYDATASTRUCT cds;
             cds = new COPYDATASTRUCT();

@@ -7,9 +7,9 @@ using System.Collections.Generic;
 // AForge FrameGrabber Libraries
 using AForge.Imaging;
 using AForge.Imaging.Filters;
-using AForge.Imaging.ColorReduction;
 using AForge.Video;
 using AForge.Video.DirectShow;
+using HID;
 
 namespace HIDSP15
 {

@@ -14,6 +14,7 @@ using System.Diagnostics; //for Clipboard & process
 using Microsoft.VisualBasic;
 using System.Management;
 using HIDSP15.Properties;
+using HID;
 
 
 namespace HIDSP15

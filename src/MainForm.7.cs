@@ -63,7 +63,7 @@ namespace HIDSP15
 				// OpenHIDHandle refers to that device. With an empty list the handler does nothing
 				// and shows no message.
 				VID_List.SelectedIndex = 0;
-				ListForHidDevice(CompareDevice,DeviceType_List.Text,GENERIC_WRITE|GENERIC_READ,FILE_SHARE_READ|FILE_SHARE_WRITE,false,false,1);	
+				ListForHidDevice(CompareDevice,DeviceType_List.Text,Win32Api.GENERIC_WRITE|Win32Api.GENERIC_READ,Win32Api.FILE_SHARE_READ|Win32Api.FILE_SHARE_WRITE,false,false,1);	
 				
 				// The current Checked state is sent whichever way the box changed, together with
 				// CurtainType.
@@ -120,7 +120,7 @@ namespace HIDSP15
 			{
 				
 				VID_List.SelectedIndex = 0;
-				ListForHidDevice(CompareDevice, DeviceType_List.Text, GENERIC_WRITE | GENERIC_READ, FILE_SHARE_READ|FILE_SHARE_WRITE,false,false,1);	
+				ListForHidDevice(CompareDevice, DeviceType_List.Text, Win32Api.GENERIC_WRITE | Win32Api.GENERIC_READ, Win32Api.FILE_SHARE_READ|Win32Api.FILE_SHARE_WRITE,false,false,1);	
 				
 				Worker defaultworker = new Worker(OpenHIDHandle);
 				Thread defaultthread = new Thread(new ThreadStart(defaultworker.DoSetDefaultWork));
@@ -154,7 +154,7 @@ namespace HIDSP15
 			if(VID_List.Items.Count > 0)
 			{
 				VID_List.SelectedIndex = 0;
-				ListForHidDevice(CompareDevice, DeviceType_List.Text, GENERIC_WRITE | GENERIC_READ, FILE_SHARE_READ|FILE_SHARE_WRITE,false,false,1);	
+				ListForHidDevice(CompareDevice, DeviceType_List.Text, Win32Api.GENERIC_WRITE | Win32Api.GENERIC_READ, Win32Api.FILE_SHARE_READ|Win32Api.FILE_SHARE_WRITE,false,false,1);	
 
 				Worker laserstatusworker	= new Worker(OpenHIDHandle);
 				Thread laserstatusthread	= new Thread(new ThreadStart(laserstatusworker.DoGetCurtainWork));
@@ -189,7 +189,7 @@ namespace HIDSP15
 			if(VID_List.Items.Count > 0)
 			{
 				VID_List.SelectedIndex = 0;
-				ListForHidDevice(CompareDevice, DeviceType_List.Text, GENERIC_WRITE | GENERIC_READ, FILE_SHARE_READ|FILE_SHARE_WRITE,false,false,1);	
+				ListForHidDevice(CompareDevice, DeviceType_List.Text, Win32Api.GENERIC_WRITE | Win32Api.GENERIC_READ, Win32Api.FILE_SHARE_READ|Win32Api.FILE_SHARE_WRITE,false,false,1);	
 				
 				Worker maskworker = new Worker(OpenHIDHandle);
 				Thread maskthread = new Thread(new ThreadStart(maskworker.DoGetMaskWork));
@@ -236,7 +236,7 @@ namespace HIDSP15
 			if(VID_List.Items.Count > 0)
 			{
 				VID_List.SelectedIndex = 0;
-				ListForHidDevice(CompareDevice,DeviceType_List.Text, GENERIC_WRITE | GENERIC_READ,FILE_SHARE_READ|FILE_SHARE_WRITE,false,false,1);	
+				ListForHidDevice(CompareDevice,DeviceType_List.Text, Win32Api.GENERIC_WRITE | Win32Api.GENERIC_READ,Win32Api.FILE_SHARE_READ|Win32Api.FILE_SHARE_WRITE,false,false,1);	
 				
 				Worker TouchModeworker = new Worker(OpenHIDHandle);
 				Thread TouchModethread = new Thread(new ThreadStart(TouchModeworker.DoSetTouchModeWork));
@@ -266,7 +266,7 @@ namespace HIDSP15
 			if(VID_List.Items.Count > 0)
 			{
 				VID_List.SelectedIndex = 0;
-				ListForHidDevice(CompareDevice,DeviceType_List.Text, GENERIC_WRITE | GENERIC_READ,FILE_SHARE_READ|FILE_SHARE_WRITE,false,false,1);	
+				ListForHidDevice(CompareDevice,DeviceType_List.Text, Win32Api.GENERIC_WRITE | Win32Api.GENERIC_READ,Win32Api.FILE_SHARE_READ|Win32Api.FILE_SHARE_WRITE,false,false,1);	
 				
 				Worker TouchModeworker = new Worker(OpenHIDHandle);
 				Thread TouchModethread = new Thread(new ThreadStart(TouchModeworker.DoSetXPModeWork));
@@ -295,7 +295,7 @@ namespace HIDSP15
 			if(VID_List.Items.Count > 0)
 			{
 				VID_List.SelectedIndex = 0;
-				ListForHidDevice(CompareDevice,DeviceType_List.Text, GENERIC_WRITE | GENERIC_READ,FILE_SHARE_READ|FILE_SHARE_WRITE,false,false,1);	
+				ListForHidDevice(CompareDevice,DeviceType_List.Text, Win32Api.GENERIC_WRITE | Win32Api.GENERIC_READ,Win32Api.FILE_SHARE_READ|Win32Api.FILE_SHARE_WRITE,false,false,1);	
 				
 				Worker paramworker = new Worker(OpenHIDHandle);
 				Thread paramthread = new Thread(new ThreadStart(paramworker.DoSaveParamWork));
@@ -402,7 +402,7 @@ namespace HIDSP15
 			if(VID_List.Items.Count > 0)
 			{
 				VID_List.SelectedIndex = 0;
-				ListForHidDevice(CompareDevice,DeviceType_List.Text, GENERIC_WRITE | GENERIC_READ,FILE_SHARE_READ|FILE_SHARE_WRITE,false,false,1);	
+				ListForHidDevice(CompareDevice,DeviceType_List.Text, Win32Api.GENERIC_WRITE | Win32Api.GENERIC_READ,Win32Api.FILE_SHARE_READ|Win32Api.FILE_SHARE_WRITE,false,false,1);	
 				
 				Worker calibrationWorker = new Worker(OpenHIDHandle);
 				Thread calibrationthread = new Thread(new ThreadStart(calibrationWorker.DoGetCalibtationWork));
@@ -452,7 +452,7 @@ namespace HIDSP15
 			if(VID_List.Items.Count > 0)
 			{
 				VID_List.SelectedIndex = 0;
-				ListForHidDevice(CompareDevice,DeviceType_List.Text, GENERIC_WRITE | GENERIC_READ,FILE_SHARE_READ|FILE_SHARE_WRITE,false,false,1);	
+				ListForHidDevice(CompareDevice,DeviceType_List.Text, Win32Api.GENERIC_WRITE | Win32Api.GENERIC_READ,Win32Api.FILE_SHARE_READ|Win32Api.FILE_SHARE_WRITE,false,false,1);	
 				
 				Worker CMOSworker	= new Worker(OpenHIDHandle, (byte)0 , (byte)1);
 				Thread CMOSthread	= new Thread(new ThreadStart(CMOSworker.DoSetCMOSModeWork));
@@ -488,7 +488,7 @@ namespace HIDSP15
 			if(VID_List.Items.Count > 0)
 			{
 				VID_List.SelectedIndex = 0;
-				ListForHidDevice(CompareDevice,DeviceType_List.Text, GENERIC_WRITE | GENERIC_READ,FILE_SHARE_READ|FILE_SHARE_WRITE,false,false,1);	
+				ListForHidDevice(CompareDevice,DeviceType_List.Text, Win32Api.GENERIC_WRITE | Win32Api.GENERIC_READ,Win32Api.FILE_SHARE_READ|Win32Api.FILE_SHARE_WRITE,false,false,1);	
 				
 				Worker CMOSworker	= new Worker(OpenHIDHandle);
 				Thread CMOSthread	= new Thread(new ThreadStart(CMOSworker.DoGetCMOSModeWork));
@@ -543,7 +543,7 @@ namespace HIDSP15
 			if(VID_List.Items.Count > 0)
 			{
 				VID_List.SelectedIndex = 0;
-				ListForHidDevice(CompareDevice,DeviceType_List.Text, GENERIC_WRITE | GENERIC_READ,FILE_SHARE_READ|FILE_SHARE_WRITE,false,false,1);	
+				ListForHidDevice(CompareDevice,DeviceType_List.Text, Win32Api.GENERIC_WRITE | Win32Api.GENERIC_READ,Win32Api.FILE_SHARE_READ|Win32Api.FILE_SHARE_WRITE,false,false,1);	
 				
 				// The ceiling handler sends (1, 1) and differs from the desktop handler only in
 				// the first byte. Like that handler, it runs on both checking and clearing.
@@ -820,7 +820,7 @@ namespace HIDSP15
             if (VID_List.Items.Count > 0)
             {
                 VID_List.SelectedIndex = 0;
-                ListForHidDevice(CompareDevice, DeviceType_List.Text, GENERIC_WRITE | GENERIC_READ, FILE_SHARE_READ | FILE_SHARE_WRITE, false, false, 1);
+                ListForHidDevice(CompareDevice, DeviceType_List.Text, Win32Api.GENERIC_WRITE | Win32Api.GENERIC_READ, Win32Api.FILE_SHARE_READ | Win32Api.FILE_SHARE_WRITE, false, false, 1);
 
                 byte GainLow = (byte)((int)numericUpAWBHigh.Value & Convert.ToByte("ff", 16));
                 // The shift keeps bits 8 to 15 and the masks drop everything above, so only 0 to
@@ -895,7 +895,7 @@ namespace HIDSP15
             if (VID_List.Items.Count > 0)
             {
                 VID_List.SelectedIndex = 0;
-                ListForHidDevice(CompareDevice, DeviceType_List.Text, GENERIC_WRITE | GENERIC_READ, FILE_SHARE_READ | FILE_SHARE_WRITE, false, false, 1);
+                ListForHidDevice(CompareDevice, DeviceType_List.Text, Win32Api.GENERIC_WRITE | Win32Api.GENERIC_READ, Win32Api.FILE_SHARE_READ | Win32Api.FILE_SHARE_WRITE, false, false, 1);
 
                 Worker GAGCworker = new Worker(OpenHIDHandle, (byte)numericUpGAGC.Value, (byte)numericUpGAGC2.Value);
                 Thread GAGCthread = new Thread(new ThreadStart(GAGCworker.DoSetGAGCGainWork));

@@ -35,7 +35,7 @@ namespace HIDSP15
         public string WellaroSP15 = "SP15";
         public string WellaroSP12 = "SP12";
         public string ModelName = "Wellaro SP12_SP15";
-        public int CurtainType = 1;
+        public byte CurtainType = 1;
 
         public bool WellaroOnly = true;
         bool NewDistortion = true;

@@ -17,26 +17,6 @@ namespace HIDSP15
     {
         int SPType = (0);
         int CMOSProjectorMode;
-        /// <summary>
-        /// Mask points written by DoAutoMask. Each value is a detected coordinate pushed outward
-        /// and multiplied by 16. SPType 15 fills all eight slots. SPType 12 fills only slots 0 to
-        /// 3.
-        /// </summary>
-        Point[] MaskBuffer = new Point[8];
-        /// <summary>
-        /// These ratios are used when CMOSProjectorMode is not 0. For SPType 15, each index matches
-        /// the MaskBuffer slot it shifts. SPType 12 reuses entries 0, 2, 4 and 6 for its four
-        /// corners.
-        /// </summary>
-        float[] AutoMaskArrayRatioX = new float[8]{0.707f,1f,0.598f,0.41f,0.415f,0.604f,0.993f,0.7f};
-        float[] AutoMaskArrayRatioY = new float[8]{0.67f,0.1f,0.538f,1f,0.981f,0.542f,0.1f,0.65f};
-
-        /// <summary>
-        /// These have the same layout as the tables above and are used when CMOSProjectorMode is 0.
-        /// </summary>
-        float[] AutoMaskArrayRatioXD = new float[8] { 0.697f, 1f, 0.621f, 0.552f, 0.475f, 0.65f, 0.958f, 0.76f };
-        float[] AutoMaskArrayRatioYD = new float[8] { 0.47f, 0.172f, 0.516f, 0.864f, 0.881f, 0.492f, 0.205f, 0.5f };
-
         int Max = 0;
 
 
