@@ -6,6 +6,8 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build src/HIDSP15.csproj -nologo -v q
 export MONO_IOMAP=all
+# The program reads the two-letter language of the current culture: give Mono one.
+case "${LANG:-C}" in C|C.*|POSIX) export LANG=en_US.UTF-8 ;; esac
 if [ -z "${DISPLAY:-}" ]; then
     export DISPLAY=:${HIDSP15_DISPLAY:-7}
     Xvfb "$DISPLAY" -screen 0 1920x1080x24 >/dev/null 2>&1 &

@@ -833,6 +833,9 @@ namespace HIDSP15
 
         private void change_SN(object sender, EventArgs e)
         {
+            // Mono raises SelectedIndexChanged when ShowHIDAttributes removes the selected entry
+            // from a list that has no window yet; Windows does not.
+            if (SN_List.SelectedIndex < 0) return;
             DeviceType_List.Items.Clear();
 
             CompareDevice.VendorID = Convert.ToUInt16(VID_List.Text.Substring(2), 16);

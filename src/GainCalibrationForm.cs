@@ -1,0 +1,13 @@
+using System;
+using System.Windows.Forms;
+
+namespace HIDSP15
+{
+    public partial class GainCalibrationForm : Form
+    {
+        public GainCalibrationForm()
+        {
+            InitializeComponent();
+        }
+    }
+}
