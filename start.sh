@@ -1,7 +1,7 @@
 #!/bin/bash
 # Builds and starts HIDSP15 under Mono with the stand-ins (simulated touch module and camera).
-# With no X display it starts a virtual one (Xvfb 1920x1080x24); it also starts a window manager
-# and a system tray when none is running, since focus, SendKeys and the tray icon need them.
+# With no X display it starts a virtual one (Xvfb 1920x1080x24) with a window manager and a
+# system tray, since focus, SendKeys and the tray icon need them.
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build src/HIDSP15.csproj -nologo -v q
@@ -12,8 +12,8 @@ if [ -z "${DISPLAY:-}" ]; then
     export DISPLAY=:${HIDSP15_DISPLAY:-7}
     Xvfb "$DISPLAY" -screen 0 1920x1080x24 >/dev/null 2>&1 &
     sleep 1
+    openbox >/dev/null 2>&1 &
+    trayer --edge bottom --align right --widthtype pixel --width 120 >/dev/null 2>&1 &
 fi
-pgrep -x openbox >/dev/null || (openbox >/dev/null 2>&1 &)
-pgrep -x trayer >/dev/null || (trayer --edge bottom --align right --widthtype pixel --width 120 >/dev/null 2>&1 &)
 cd src/bin/Debug/net48
 exec mono HIDSP15.exe "$@"
