@@ -6,6 +6,8 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build src/HIDSP15.csproj -nologo -v q
 export MONO_IOMAP=all
+# With no sound card Mono's SoundPlayer loops for ever on its fallback device: play into ALSA's null device.
+[ -e /dev/snd ] || export ALSA_CONFIG_PATH="$PWD/stubs/asound.conf"
 # The program reads the two-letter language of the current culture: give Mono one.
 case "${LANG:-C}" in C|C.*|POSIX) export LANG=en_US.UTF-8 ;; esac
 if [ -z "${DISPLAY:-}" ]; then

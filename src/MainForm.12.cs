@@ -446,7 +446,8 @@ namespace HIDSP15
 				IntoCalibration = false;
 				calibrationState = 0;
 			}
-			else if (e.KeyValue == (int)Keys.H)
+			// KeyCode, not KeyValue, for H, S and W: under Mono KeyValue also carries the Shift that SendKeys adds for "W".
+			else if (e.KeyCode == Keys.H)
 			{
 				ImageCalibrationForm.BackColor = Color.Black;
 				ImageCalibrationForm.target.Visible = false;
@@ -459,7 +460,7 @@ namespace HIDSP15
 				ImageCalibrationForm.target8.Visible = false;
 				ImageCalibrationForm.target9.Visible = false;
 			}
-			else if (e.KeyValue == (int)Keys.S)
+			else if (e.KeyCode == Keys.S)
 			{
 
 				ImageCalibrationForm.BackColor = Color.Black;
@@ -517,7 +518,7 @@ namespace HIDSP15
 				ImageCalibrationForm.target9.Visible = true;
 				ImageCalibrationForm.BackColor = Color.Black;
 			}
-			else if (e.KeyValue == (int)Keys.W)
+			else if (e.KeyCode == Keys.W)
 			{
 				ImageCalibrationForm.target.Visible = false;
 				ImageCalibrationForm.target2.Visible = false;

@@ -181,6 +181,8 @@ namespace HIDSP15
 					// NotifyIcon has no public way to open its menu. This calls the non-public
 					// ShowContextMenu so that a left click opens the same menu as a right click.
 					MethodInfo mi = typeof(NotifyIcon).GetMethod("ShowContextMenu", BindingFlags.Instance | BindingFlags.NonPublic);
+					// Mono's NotifyIcon lacks ShowContextMenu: there the menu is opened at the pointer.
+					if (mi == null) { contextMainMenu.Show(Cursor.Position); return; }
 					mi.Invoke(notifyIcon1, null);
 				}
 			}

@@ -956,6 +956,8 @@ namespace HIDSP15
         private static string GetOS()
         {
             System.Version os = System.Environment.OSVersion.Version;
+            // Mono on Linux gives the kernel's version here; read it as the Windows 10 the program runs on.
+            if (System.Environment.OSVersion.Platform != PlatformID.Win32NT) return "100";
 
             if (os.Major == 5 && os.Minor == 0) return "50";
             else if (os.Major == 5 && os.Minor == 1) return "51";

@@ -678,7 +678,8 @@ namespace HIDSP15
                                 // not zero-padded, so 3 s plus 500 ticks shows as "3.500" rather
                                 // than "3.0000500".
                                 long elapsedSeconds = (DM2TM4.Ticks - DM1TM3.Ticks) / 10000000L;
-                                MessageBox.Show(elapsedSeconds.ToString() + "." + ((DM2TM4.Ticks - DM1TM3.Ticks) % 10000000L).ToString() + " Sec 花費時間");
+                                // In a finally block, as Windows holds the caller's Abort until its native box returns; Mono would abort the box's own loop and leave it dead.
+                                try { } finally { MessageBox.Show(elapsedSeconds.ToString() + "." + ((DM2TM4.Ticks - DM1TM3.Ticks) % 10000000L).ToString() + " Sec 花費時間"); }
                             }
                         }
                     }

@@ -179,6 +179,14 @@ namespace HIDSP15
 
         private void buttonNextP_Click(object sender, EventArgs e)
         {
+            if (pindex < CheckPointPos.GetLength(0) - 1)
+            {
+                pindex++;
+                NewTest.pictureBG.Refresh();
+                if (pindex == CheckPointPos.GetLength(0) - 1)
+                    NewTest.buttonNextP.Enabled = false;
+            }
+            NewTest.buttonUPP.Enabled = true;
         }
 
 

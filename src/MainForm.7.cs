@@ -36,7 +36,10 @@ namespace HIDSP15
                 Read_Write_Thread.Abort();
                 // Application.Restart starts a new instance. Kill then ends this process at once,
                 // so the remaining shutdown code does not run.
-                Application.Restart();
+                // Mono's Restart closes the forms before it starts the new instance, and WM_CLOSE ends
+                // the program in WndProc: there the new instance is started directly.
+                if (Type.GetType("Mono.Runtime") == null) Application.Restart();
+                else Process.Start(Application.ExecutablePath);
                 Process thisProc = Process.GetCurrentProcess();
                 thisProc.Kill();
             }
@@ -49,7 +52,8 @@ namespace HIDSP15
                 }
 
                 Program.Run.Close();
-                Application.Restart();
+                if (Type.GetType("Mono.Runtime") == null) Application.Restart();
+                else Process.Start(Application.ExecutablePath);
                 Process thisProc = Process.GetCurrentProcess();
                 thisProc.Kill();
             }

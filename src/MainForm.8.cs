@@ -476,7 +476,7 @@ namespace HIDSP15
                 }
             }
             // start a new worker thread
-            Worker W = new Worker(USBDevicePID, checkBoxMask.Checked, MaskBuffer);
+            Worker W = new Worker(OpenHIDHandle, checkBoxMask.Checked, MaskBuffer);
             Thread ThreadSetMask;
 
 
@@ -533,7 +533,7 @@ namespace HIDSP15
             }
 
             // start a new worker thread
-            Worker W = new Worker(USBDevicePID, checkBoxMask.Checked, newpoint);
+            Worker W = new Worker(OpenHIDHandle, checkBoxMask.Checked, newpoint);
             Thread ThreadSetMask;
 
 
@@ -579,7 +579,7 @@ namespace HIDSP15
 
 
             // start a new worker thread
-            Worker W = new Worker(USBDevicePID, checkBoxMask.Checked, newpoint);
+            Worker W = new Worker(OpenHIDHandle, checkBoxMask.Checked, newpoint);
             Thread ThreadSetMask;
 
 

@@ -970,6 +970,7 @@ namespace HIDSP15
             this.numericUpGAGC2.Name = "numericUpGAGC2";
             this.numericUpGAGC2.Size = new System.Drawing.Size(60, 21);
             this.numericUpGAGC2.TabIndex = 4;
+            this.numericUpGAGC2.ValueChanged += new System.EventHandler(this.numericUpGAGC_ValueChanged);
             // 
             // label12
             // 
@@ -2737,6 +2738,7 @@ namespace HIDSP15
             // notifyIcon1
             // 
             this.notifyIcon1.ContextMenuStrip = this.contextMainMenu;
+            // The tray icon starts as the embedded Disconnect.ico (the code switches it later); Exit disposes it, so it must not be null.
             this.notifyIcon1.Icon = new System.Drawing.Icon(typeof(MainForm), "Disconnect.ico");
             this.notifyIcon1.Text = "HIDSP15";
             this.notifyIcon1.Visible = true;

@@ -123,8 +123,9 @@ namespace HIDSP15
         int nClickY;
         int nOldWndLeft;
         int nOldWndTop;
-        // The preview cell measured by buttonquickPreview: the first (top-left) one.
-        int StartQX = 0;
+        // The preview cell measured by buttonquickPreview: the first whole one, since the worker
+        // also fetches the tile left of it (column StartQX - 1).
+        int StartQX = 1;
         int StartQY = 0;
 
         int PenModeThreshold;

@@ -56,9 +56,9 @@ namespace HIDSP15
                 }
 
                 Bitmap FullExampleImage = new Bitmap(640, 480, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-                // The worker's current frame replaces the blank bitmap. It is disposed below once
-                // the cell has been drawn into image64.
-                FullExampleImage = PreviewWorkerObject.RequestFullImageValue();
+                // A copy of the worker's current frame replaces the blank bitmap. It is disposed
+                // below once the cell has been drawn into image64; pictureBox1 keeps the frame.
+                FullExampleImage = (Bitmap)PreviewWorkerObject.RequestFullImageValue().Clone();
 
                 Bitmap image64 = new Bitmap(64, 64, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                 Graphics g = Graphics.FromImage(image64);

@@ -144,7 +144,8 @@ namespace AForge.Video.DirectShow
             {
                 // A ZPixmap of a 24-bit screen holds 32-bit BGRX pixels; data and bytes_per_line follow the pointer-sized data field.
                 IntPtr image = XGetImage(display, root, screen.X, screen.Y, (uint)screen.Width, (uint)screen.Height, new UIntPtr(ulong.MaxValue), 2);
-                Bitmap frame = new Bitmap(frameSize.Width, frameSize.Height, PixelFormat.Format24bppRgb);
+                // 32 bpp, not AForge's 24: libgdiplus leaves a 24 bpp image blank in a PictureBox its size or smaller (the previews).
+                Bitmap frame = new Bitmap(frameSize.Width, frameSize.Height, PixelFormat.Format32bppRgb);
                 using (Bitmap shot = new Bitmap(screen.Width, screen.Height, Marshal.ReadInt32(image, 36 + IntPtr.Size), PixelFormat.Format32bppRgb, Marshal.ReadIntPtr(image, 16)))
                 using (Graphics g = Graphics.FromImage(frame))
                 {
@@ -156,7 +157,8 @@ namespace AForge.Video.DirectShow
                 NewFrameEventHandler handler = NewFrame;
                 try
                 {
-                    if (handler != null)
+                    // As in AForge, no frame is raised once a stop has been signalled.
+                    if (handler != null && !stop.WaitOne(0))
                         handler(this, new NewFrameEventArgs(frame));
                 }
                 catch (Exception)

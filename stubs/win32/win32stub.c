@@ -311,6 +311,7 @@ API intptr_t CreateFile(const char *name, uint32_t access, uint32_t share, void 
 {
 	struct handle *h;
 	int m = model();
+	intptr_t hf;
 
 	if (!name || nodevice() || strcmp(name, devpath(m)) != 0)
 		return -1;
@@ -322,12 +323,13 @@ API intptr_t CreateFile(const char *name, uint32_t access, uint32_t share, void 
 	pthread_mutex_lock(&mu);
 	hs = realloc(hs, (nhs + 1) * sizeof *hs);
 	hs[nhs++] = h;
+	hf = HBASE + nhs - 1;	/* taken under the lock: another thread may open a handle next */
 	if (!touch_started && getenv("HIDSP15_TOUCH")) {
 		touch_started = 1;
 		start_thread(touch_thread, strdup(getenv("HIDSP15_TOUCH")));
 	}
 	pthread_mutex_unlock(&mu);
-	return HBASE + nhs - 1;
+	return hf;
 }
 API intptr_t CreateFileA(const char *, uint32_t, uint32_t, void *, uint32_t, uint32_t, void *) ALIAS(CreateFile);
 
@@ -407,6 +409,9 @@ struct ifdata { int cbSize; unsigned char guid[16]; int flags; void *reserved; }
 API void *SetupDiGetClassDevs(const unsigned char *guid, const char *enumerator, void *parent, int flags)
 {
 	struct devset *s = malloc(sizeof *s);
+	/* An enumeration takes milliseconds on Windows. The program starts each Worker and then spins
+	   on while (!t.IsAlive); a Worker that finished before that check would leave it spinning. */
+	usleep(10000);
 	s->model = model();
 	s->count = nodevice() ? 0 : 1;
 	return s;

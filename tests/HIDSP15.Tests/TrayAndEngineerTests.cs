@@ -1,0 +1,413 @@
+using System;
+using System.Diagnostics;
+using System.Configuration;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace HIDSP15.Tests
+{
+    /// <summary>Tray menu, engineer dialogs (Ctrl+Q, Ctrl+L), PID editor, external messages and status reports.</summary>
+    public class TrayAndEngineerTests
+    {
+        /// <summary>What the win32 stand-in delivers for Ctrl+Q (111) and Ctrl+L (112).</summary>
+        static void HotKey(MainForm form, int id)
+        {
+            Win32Api.PostMessage(form.Handle, 0x312, (IntPtr)id, IntPtr.Zero);
+        }
+
+        /// <summary>
+        /// Once a modal box with this title shows, hands its text to seen and, if ok, presses OK.
+        /// It acts from inside the box's own message loop.
+        /// </summary>
+        static void Box(string title, bool ok, Action<string> seen)
+        {
+            var t = new Timer { Interval = 50 };
+            var sw = Stopwatch.StartNew();
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Text == title && f.Visible && f.Modal)
+                    {
+                        t.Stop(); t.Dispose();
+                        seen(string.Join(" ", f.Controls.OfType<Label>().Select(l => l.Text)));
+                        if (ok) f.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                if (sw.ElapsedMilliseconds > 20000) { t.Stop(); t.Dispose(); }
+            };
+            t.Start();
+        }
+
+        /// <summary>
+        /// The test host never ran Program.Main, so Program.Run is null and btn_reload_Click stops at
+        /// its first restart step with this exception, before it could start a new instance.
+        /// </summary>
+        static void AssertRestart(Exception e)
+        {
+            Assert.IsType<NullReferenceException>(e);
+            Assert.Contains("btn_reload_Click", e.StackTrace);
+        }
+
+        /// <summary>The program's saved settings (its Settings class is internal).</summary>
+        static readonly ApplicationSettingsBase Saved = (ApplicationSettingsBase)typeof(MainForm).Assembly
+            .GetType("HIDSP15.Properties.Settings").GetProperty("Default").GetValue(null);
+
+        static ToolStripMenuItem Item(MainForm form, string name)
+        {
+            return App.Get<ToolStripMenuItem>(form, name);
+        }
+
+        static string Msg(MainForm form)
+        {
+            return App.Get<TextBox>(form, "textBoxMSG").Text;
+        }
+
+        [Fact]
+        public void T1_TrayMouseOnOff_SetsReportModeAndSaves()
+        {
+            MainForm form = App.Start();
+            try
+            {
+                // A left click on the tray icon opens the same menu as a right click.
+                var menu = App.Get<ContextMenuStrip>(form, "contextMainMenu");
+                App.Call(form, "notifyIcon1_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.True(App.PumpUntil(() => menu.Visible, 2000));
+                menu.Close();
+
+                ToolStripMenuItem on = Item(form, "oNToolStripMenuItem"), off = Item(form, "oFFToolStripMenuItem");
+                on.PerformClick();
+                Assert.Equal(0, Module.Query(0xFE, 0x00, 0x05)[4]);
+                Assert.Equal(new byte[] { 0xFE, 0x01, 0x30 }, Module.LastCommand().Skip(1).Take(3));
+                Assert.Equal("Save Parameter >> OK", Msg(form));
+                Assert.True(on.Checked);
+                Assert.False(off.Checked);
+                Assert.False(App.Get<bool>(form, "TouchDeviceFlag"));
+
+                off.PerformClick();
+                Assert.Equal(2, Module.Query(0xFE, 0x00, 0x05)[4]);
+                Assert.True(off.Checked);
+                Assert.False(on.Checked);
+                Assert.True(App.Get<bool>(form, "TouchDeviceFlag"));
+            }
+            finally { Module.Query(0xFE, 0x01, 0x05, 0x00); App.Stop(form); }
+        }
+
+        [Fact]
+        public void T2_TrayModeDesktopCeiling_FollowsTheModule()
+        {
+            MainForm form = App.Start();
+            try
+            {
+                ToolStripMenuItem desk = Item(form, "DesktopToolStripMenuItem"), ceil = Item(form, "CeilingToolStripMenuItem");
+                ceil.PerformClick();
+                Assert.Equal(1, Module.Query(0x03, 0x40)[3]);
+                Assert.True(ceil.Checked);
+                Assert.False(desk.Checked);
+
+                desk.PerformClick();
+                Assert.Equal(0, Module.Query(0x03, 0x40)[3]);
+                Assert.True(desk.Checked);
+                Assert.False(ceil.Checked);
+
+                // Pointing at Mode reads the checks back from the module.
+                Module.Query(0x03, 0x41, 0x01, 0x01);
+                App.Call(form, "toolStripMenuItemMode_MouseEnter", null, EventArgs.Empty);
+                Assert.True(ceil.Checked);
+                Assert.False(desk.Checked);
+            }
+            finally { Module.Query(0x03, 0x41, 0x00, 0x01); App.Stop(form); }
+        }
+
+        [Fact]
+        public void T3_TrayLanguageAndManualCalibrationItems_OpenTheirScreens()
+        {
+            MainForm form = App.Start();
+            try
+            {
+                Item(form, "toolStripMenuItemLanguage").PerformClick();
+                var lang = App.Get<LangsForm>(form, "multilangDialog");
+                Assert.True(lang.Visible);
+                Assert.Equal(4, App.Get<byte>(form, "MaskOrCalibration"));
+                App.Call(lang, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+                App.Pump(200);
+                Assert.False(lang.Visible);
+                Assert.Equal(0, App.Get<byte>(form, "MaskOrCalibration"));
+
+                Item(form, "manualToolStripMenuItem").PerformClick();
+                App.Pump(300);
+                var cal = App.Get<MyCalibrationForm>(form, "CalibrationForm");
+                Assert.True(cal.Visible);
+                Assert.Equal("1/9", cal.DisplayText.Text);
+                App.Call(cal, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+                App.Pump(300);
+                Assert.True(cal.IsDisposed);
+                Assert.Null(App.Error);
+            }
+            finally { App.Stop(form); }
+        }
+
+        [Fact]
+        public void P1_CtrlQ_Password4641_TogglesEngineeringLayout()
+        {
+            Module.Query(0x03, 0x41, 0x00, 0x01);
+            MainForm form = App.Start();
+            try
+            {
+                string ver = null;
+                Color desktop = Color.Empty;
+                App.When<PasswordForm>(f =>
+                {
+                    ver = f.labelVer.Text;
+                    desktop = f.buttonDT.BackColor;
+                    f.TextBoxMsg = "4641";
+                    f.button1.PerformClick();
+                });
+                var split = App.Get<SplitContainer>(form, "splitContainer1");
+                HotKey(form, 111);
+                var panel = App.Get<Panel>(form, "Userpanel");
+                Assert.True(App.PumpUntil(() => split.Visible, 15000));
+                Assert.Equal(new Point(889, 3), panel.Location);
+                Assert.Equal(FormBorderStyle.FixedDialog, form.FormBorderStyle);
+                Assert.Contains("2024-01-1", ver);
+                Assert.Equal(Color.Green, desktop);
+                Assert.True(App.Get<TabControl>(form, "tabControl1").Visible);
+
+                App.When<PasswordForm>(f => { f.TextBoxMsg = "4641"; f.button1.PerformClick(); });
+                HotKey(form, 111);
+                Assert.True(App.PumpUntil(() => !split.Visible, 15000));
+                Assert.Equal(new Point(0, 0), panel.Location);
+                Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
+                Assert.Null(App.Error);
+            }
+            finally { App.Stop(form); }
+        }
+
+        [Fact]
+        public void P1_WrongPassword_Restarts()
+        {
+            MainForm form = App.Start();
+            try
+            {
+                App.When<PasswordForm>(f => { f.TextBoxMsg = "1234"; f.button1.PerformClick(); });
+                HotKey(form, 111);
+                Assert.True(App.PumpUntil(() => App.Error != null));
+                AssertRestart(App.Error);
+                App.Error = null;
+                Assert.False(App.Get<bool>(form, "displayuiflag"));
+                Assert.False(App.Get<NotifyIcon>(form, "notifyIcon1").Visible);
+            }
+            finally { App.Stop(form); }
+        }
+
+        [Fact]
+        public void P1_EngineerButtons_WallDesktopFactoryDefault_ActThenRestart()
+        {
+            object pen = Saved["PenOrTouch"], sens = Saved["Sensitivity"];
+            MainForm form = App.Start();
+            try
+            {
+                Exception wall = null, desktop = null, factory = null;
+                int wallMode = -1, desktopMode = -1;
+                byte[] last = null;
+                App.When<PasswordForm>(f =>
+                {
+                    wall = Record.Exception(() => f.buttonCL.PerformClick());
+                    wallMode = Module.Query(0x03, 0x40)[3];
+                    desktop = Record.Exception(() => f.buttonDT.PerformClick());
+                    desktopMode = Module.Query(0x03, 0x40)[3];
+                    factory = Record.Exception(() => f.buttonFdefault.PerformClick());
+                    last = Module.LastCommand();
+                    f.TextBoxMsg = "4641";
+                    f.button1.PerformClick();
+                }, 30000);
+                HotKey(form, 111);
+                Assert.True(App.PumpUntil(() => last != null, 30000));
+                AssertRestart(wall);
+                Assert.Equal(1, wallMode);
+                AssertRestart(desktop);
+                Assert.Equal(0, desktopMode);
+                // Factory default: defaults saved on the module, USB reset, pen mode stored, then the restart.
+                AssertRestart(factory);
+                Assert.Equal(new byte[] { 0xFE, 0x01, 0xE0 }, last.Skip(1).Take(3));
+                Assert.True((bool)Saved["ResetDefault"]);
+                Assert.Equal(0, Saved["PenOrTouch"]);
+                Assert.Equal(3, Saved["Sensitivity"]);
+            }
+            finally
+            {
+                Saved["ResetDefault"] = false;
+                Saved["PenOrTouch"] = pen;
+                Saved["Sensitivity"] = sens;
+                Saved.Save();
+                App.Stop(form);
+            }
+        }
+
+        [Fact]
+        public void P2_CurtainType_EdiThenCt_SentAndSaved()
+        {
+            MainForm form = App.Start();
+            try
+            {
+                byte edi = 9, ct = 9;
+                string done = null;
+                App.When<PasswordForm>(f =>
+                {
+                    Box("Info.", true, t => done = t);
+                    App.Call(f.pictureBoxEDI, "OnClick", EventArgs.Empty);
+                    edi = Module.Query(0x04, 0x00, 0x01)[14];
+                    Box("Info.", true, t => { });
+                    f.radioButtonCT.PerformClick();
+                    ct = Module.Query(0x04, 0x00, 0x01)[14];
+                    f.button1.PerformClick();
+                });
+                HotKey(form, 112);
+                Assert.True(App.PumpUntil(() => App.Error != null, 15000));
+                Assert.Equal(1, edi);
+                Assert.Contains("Setup completed.", done);
+                Assert.Equal(0, ct);
+                Assert.Equal(0, App.Get<byte>(form, "CurtainType"));
+                Assert.Equal(new byte[] { 0xFE, 0x01, 0x30 }, Module.LastCommand().Skip(1).Take(3));
+                AssertRestart(App.Error);
+                App.Error = null;
+            }
+            finally { App.Stop(form); }
+        }
+
+        [Fact]
+        public void P3_PidEditor_NoModule_WrongPasswordWarns_RightOneSavesAndRestarts()
+        {
+            object pid = Saved["SP15DevicePID"], uvc = Saved["SP15DeviceUVCPID"];
+            MainForm form = App.Start(device: false);
+            try
+            {
+                App.Set(form, "OpenModifyPIDUI", true);
+                string warning = null;
+                App.When<FormDevice>(f =>
+                {
+                    Box("Anto Info.", false, t => warning = t);
+                    f.textPassword.Text = "1234";
+                    f.buttonSavePID.PerformClick();
+                });
+                HotKey(form, 111);
+                Assert.True(App.PumpUntil(() => warning != null));
+                Assert.Contains("Password is incorrect.", warning);
+                Assert.True(App.PumpUntil(() => !Application.OpenForms.Cast<Form>().Any(f => f.Text == "Anto Info.")));
+
+                App.When<FormDevice>(f =>
+                {
+                    f.PIDBoxMsg = "hid#vid_1c4d&pid_0502&mi_01";
+                    f.UVCPIDBoxMsg = "vid_1c4d&pid_0502&mi_03";
+                    f.textPassword.Text = "6667350";
+                    f.buttonSavePID.PerformClick();
+                });
+                HotKey(form, 111);
+                Assert.True(App.PumpUntil(() => App.Error != null, 8000));
+                AssertRestart(App.Error);
+                App.Error = null;
+                Assert.Equal("hid#vid_1c4d&pid_0502&mi_01", Saved["SP15DevicePID"]);
+                Assert.Equal("vid_1c4d&pid_0502&mi_03", Saved["SP15DeviceUVCPID"]);
+            }
+            finally
+            {
+                Saved["SP15DevicePID"] = pid;
+                Saved["SP15DeviceUVCPID"] = uvc;
+                Saved.Save();
+                App.Stop(form);
+            }
+        }
+
+        [Fact]
+        public void P4_CtrlL_CompactDialog_OkRestarts()
+        {
+            MainForm form = App.Start();
+            try
+            {
+                PasswordForm dlg = null;
+                bool passwordEnabled = true, modeShown = true, factoryEnabled = true;
+                App.When<PasswordForm>(f =>
+                {
+                    dlg = f;
+                    passwordEnabled = f.textBox1.Enabled;
+                    modeShown = f.groupBox1.Visible;
+                    factoryEnabled = f.buttonFdefault.Enabled;
+                    f.button1.PerformClick();
+                });
+                HotKey(form, 112);
+                Assert.True(App.PumpUntil(() => App.Error != null));
+                Assert.Equal(new Size(750, 447), dlg.Size);
+                Assert.False(passwordEnabled);
+                Assert.False(modeShown);
+                Assert.False(factoryEnabled);
+                // The password box is disabled, so OK always takes the restart path.
+                AssertRestart(App.Error);
+                App.Error = null;
+                Assert.False(App.Get<bool>(form, "displayuiflag"));
+            }
+            finally { App.Stop(form); }
+        }
+
+        [Fact]
+        public void B3_ExternalModeSwitchMessages_ToggleDriverMode()
+        {
+            MainForm form = App.Start();
+            try
+            {
+                var driver = App.Get<CheckBox>(form, "checkBoxDriver");
+                var timer = App.Get<Timer>(form, "click_timer");
+
+                Win32Api.PostMessage(form.Handle, 0x8012, IntPtr.Zero, IntPtr.Zero);
+                Assert.True(App.PumpUntil(() => App.Get<bool>(form, "MouseorPoint") && !timer.Enabled));
+                Assert.False(driver.Checked);
+                // Driver off with points forwarded: the module reports hook points (3).
+                Assert.Equal(3, Module.Query(0xFE, 0x00, 0x10)[6]);
+                Assert.StartsWith("Driver Free >> :3", Msg(form));
+
+                Win32Api.PostMessage(form.Handle, 0x8011, IntPtr.Zero, IntPtr.Zero);
+                Assert.True(App.PumpUntil(() => !App.Get<bool>(form, "MouseorPoint") && !timer.Enabled && driver.Checked));
+                Assert.Equal(1, Module.Query(0xFE, 0x00, 0x10)[6]);
+                Assert.Null(App.Error);
+            }
+            finally { Module.Query(0xFE, 0x01, 0x10, 0x00, 0x00, 0x00, 0x06); App.Stop(form); }
+        }
+
+        [Fact]
+        public void B4_StatusReport_ReadsTheProjectionModeAgain()
+        {
+            MainForm form = App.Start();
+            try
+            {
+                Module.Query(0x03, 0x41, 0x01, 0x01);
+                Module.Input(0xFA, 0x05, 0x00, 0x01);
+                Assert.True(App.PumpUntil(() => App.Get<int>(form, "CMOSProjectorMode") == 1));
+                Assert.Contains("Get CMOS >> D/C :1", Msg(form));
+                Assert.Null(App.Error);
+            }
+            finally { Module.Query(0x03, 0x41, 0x00, 0x01); App.Stop(form); }
+        }
+
+        [Fact]
+        public void NoModule_TrayItemsAndCtrlQ_DoNothing()
+        {
+            MainForm form = App.Start(device: false);
+            try
+            {
+                int commands = Module.Commands();
+                Item(form, "oNToolStripMenuItem").PerformClick();
+                Item(form, "oFFToolStripMenuItem").PerformClick();
+                Item(form, "CeilingToolStripMenuItem").PerformClick();
+                HotKey(form, 111);
+                HotKey(form, 112);
+                App.Pump(500);
+                Assert.Equal(commands, Module.Commands());
+                Assert.False(Item(form, "oNToolStripMenuItem").Checked || Item(form, "oFFToolStripMenuItem").Checked);
+                Assert.False(Item(form, "CeilingToolStripMenuItem").Checked);
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is PasswordForm || f is FormDevice);
+                Assert.Null(App.Error);
+            }
+            finally { App.Stop(form); }
+        }
+    }
+}
