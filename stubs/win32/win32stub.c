@@ -339,7 +339,7 @@ API int WriteFile(intptr_t hf, const unsigned char *buf, int n, uint32_t *writte
 	int ok;
 
 	memcpy(q, buf, n < 65 ? n : 65);
-	usleep(2000);	/* an interrupt transfer to the module and its answer take a few 1 ms USB frames */
+	usleep(5000);	/* an interrupt transfer to the module and its answer take a few 1 ms USB frames */
 	pthread_mutex_lock(&mu);
 	ok = gethandle(hf) != NULL;
 	if (ok)

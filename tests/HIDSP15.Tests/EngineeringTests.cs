@@ -240,8 +240,8 @@ namespace HIDSP15.Tests
                 for (int i = 0; i < table.Length; i++) table[i] = (byte)(i * 7 + i / 256);
                 int before = Module.Commands();
                 Click(form, "buttonRegionGain");
-                Assert.True(App.PumpUntil(() => Module.Commands() >= before + 257, 15000));
-                Assert.Equal(new byte[] { 0x12, 0x02, 0xE0, 0x1F }, Module.LastCommand().Skip(1).Take(4));
+                Assert.True(App.PumpUntil(() => Module.LastCommand().Skip(1).Take(4).SequenceEqual(new byte[] { 0x12, 0x02, 0xE0, 0x1F }), 15000));
+                Assert.True(Module.Commands() >= before + 257);
                 Assert.Equal(table.Skip(0x1020).Take(32), Module.Query(0x12, 0x00, 0x20, 0x10).Skip(5).Take(32));
 
                 // Get table: read back, saved where the user says, then "finish".
