@@ -80,6 +80,7 @@ namespace HIDSP15.Tests
                 Click(form, "buttonGetTH");
                 Assert.Equal(77, th.Value);
                 Assert.Equal("Threshold >> TH :77", Msg(form));
+                th.Value = 50;   // the module's own default, for the tests that follow
             }
             finally { App.Stop(form); }
         }
@@ -101,6 +102,7 @@ namespace HIDSP15.Tests
                 C<NumericUpDown>(form, "numeric_Pixelsthreshold").Value = 9;
                 Assert.Equal(9, Module.Query(0x04, 0x00, 0x12)[4]);
                 Assert.Equal("Pixels TH >> 9", Msg(form));
+                Toggle(form, "checkBoxShutter");
             }
             finally { App.Stop(form); }
         }
@@ -177,6 +179,9 @@ namespace HIDSP15.Tests
                 Click(form, "button2");
                 Assert.Equal(new[] { "BG=" + bg, "Lens=" + lens }, texts);
                 Assert.Equal(8, sm.Value);
+                Toggle(form, "checkBoxBG");
+                Toggle(form, "checkBoxLens");
+                sm.Value = 6;
             }
             finally { App.Stop(form); }
         }
@@ -219,6 +224,7 @@ namespace HIDSP15.Tests
                 byte pm = On(form, "checkBoxPM");
                 Assert.Equal(new byte[] { pm, 20, 3 }, Module.Query(0x03, 0xF0).Skip(3).Take(3));
                 Assert.Equal("Photo Mode >> " + pm + ", A Gain :20 D Gain :3", Msg(form));
+                Toggle(form, "checkBoxPM");
             }
             finally { App.Stop(form); }
         }
@@ -255,6 +261,7 @@ namespace HIDSP15.Tests
                 Click(form, "buttonGetRegionGain");
                 Assert.Equal(new[] { "finish" }, texts);
                 Assert.Equal(table, File.ReadAllBytes(path));
+                Toggle(form, "checkBoxRegionGain");
             }
             finally { App.Stop(form); File.Delete(path); }
         }
@@ -291,6 +298,8 @@ namespace HIDSP15.Tests
                     Assert.Equal(Color.Green.ToArgb(), bmp.GetPixel(60, 15).ToArgb());
                     Assert.Equal(0, bmp.GetPixel(100, 80).ToArgb());
                 }
+                Array.Clear(mask, 0, 8);
+                Toggle(form, "checkBoxMask");
             }
             finally { App.Stop(form); }
         }
@@ -301,17 +310,16 @@ namespace HIDSP15.Tests
             MainForm form = App.Start();
             try
             {
-                var modes = new[] { Tuple.Create("radioFrontDesktop", 0, 1), Tuple.Create("radioFrontCeiling", 1, 1),
-                    Tuple.Create("radioRearCeiling", 1, 0), Tuple.Create("radioRearDesktop", 0, 0) };
+                var modes = new[] { Tuple.Create("radioFrontCeiling", 1, 1), Tuple.Create("radioRearCeiling", 1, 0),
+                    Tuple.Create("radioRearDesktop", 0, 0), Tuple.Create("radioFrontDesktop", 0, 1) };
                 foreach (var m in modes)
                 {
                     C<RadioButton>(form, m.Item1).Checked = true;
                     Assert.Equal(new[] { (byte)m.Item2, (byte)m.Item3 }, Module.Query(0x03, 0x40).Skip(3).Take(2));
                     Assert.Equal("Set CMOS >> D/C :" + m.Item2 + " ,F/R :" + m.Item3, Msg(form));
                 }
-                C<RadioButton>(form, "radioFrontCeiling").Checked = true;
                 Click(form, "buttonGetCMOS");
-                Assert.Equal("0=OK: 64 Get CMOS >> D/C :1 ,F/R :1", Msg(form));
+                Assert.Equal("0=OK: 64 Get CMOS >> D/C :0 ,F/R :1", Msg(form));
             }
             finally { App.Stop(form); }
         }
