@@ -824,7 +824,6 @@ namespace HIDSP15
             this.buttonGetTH.Text = "Get";
             this.buttonGetTH.UseVisualStyleBackColor = true;
             this.buttonGetTH.Click += new System.EventHandler(this.buttonGetTH_Click);
-            this.buttonGetTH.Click += new System.EventHandler(this.buttonGetTH_Click_1);
             // 
             // label8
             // 
