@@ -282,8 +282,8 @@ namespace HIDSP15
                 this.splitContainer1.Visible = false;
                 Userpanel.Location = new Point(0, 0);
                 Userpanel.Size = new Size(648, Userpanel.Size.Height);
-                this.Size = new Size(648, 285);
                 this.FormBorderStyle = FormBorderStyle.None;
+                this.Size = new Size(648, 285);
                 // The compact form is centred on the primary screen. For example, on a 1920x1080
                 // screen the form is placed at (636, 397).
                 this.Location = new Point((Screen.PrimaryScreen.Bounds.Width / 2 - this.Size.Width / 2), (Screen.PrimaryScreen.Bounds.Height / 2 - this.Size.Height / 2));

@@ -1153,6 +1153,7 @@ namespace HIDSP15
             this.numericexposure.Name = "numericexposure";
             this.numericexposure.Size = new System.Drawing.Size(50, 21);
             this.numericexposure.TabIndex = 2;
+            this.numericexposure.ValueChanged += new System.EventHandler(this.checkBoxPM_CheckedChanged);
             // 
             // label20
             // 
@@ -1174,6 +1175,7 @@ namespace HIDSP15
             this.numericDigital.Name = "numericDigital";
             this.numericDigital.Size = new System.Drawing.Size(50, 21);
             this.numericDigital.TabIndex = 4;
+            this.numericDigital.ValueChanged += new System.EventHandler(this.checkBoxPM_CheckedChanged);
             // 
             // groupBox6
             // 
@@ -2304,7 +2306,7 @@ namespace HIDSP15
             // labelMB
             // 
             this.labelMB.AutoSize = true;
-            this.labelMB.Location = new System.Drawing.Point(146, 40);
+            this.labelMB.Location = new System.Drawing.Point(146, 80);
             this.labelMB.Name = "labelMB";
             this.labelMB.Size = new System.Drawing.Size(40, 15);
             this.labelMB.TabIndex = 4;
@@ -2322,7 +2324,7 @@ namespace HIDSP15
             // labelMU
             // 
             this.labelMU.AutoSize = true;
-            this.labelMU.Location = new System.Drawing.Point(146, 80);
+            this.labelMU.Location = new System.Drawing.Point(146, 40);
             this.labelMU.Name = "labelMU";
             this.labelMU.Size = new System.Drawing.Size(40, 15);
             this.labelMU.TabIndex = 6;

@@ -174,6 +174,7 @@ namespace HIDSP15.Tests
                 Assert.Equal(6, exposure.Value);
                 App.Call(viewer.pictureBoxdark, "OnClick", EventArgs.Empty);
                 Assert.Equal(5, exposure.Value);
+                Assert.Equal("Photo Mode >> 1, A Gain :5 D Gain :1", App.Get<TextBox>(form, "textBoxMSG").Text);
 
                 viewer.buttonCancel.PerformClick();
                 Assert.False(viewer.Visible);

@@ -67,6 +67,9 @@ namespace HIDSP15.Tests
                 Assert.Equal("(1800,3800)", C<Label>(form, "Pt4_list").Text);
                 Assert.Equal("(1400,3400)", C<Label>(form, "labelMC").Text);
                 Assert.Equal("(1300,3300)", C<Label>(form, "labelMB").Text);
+                // The middle column, top to bottom: the 6th, 5th and 4th touch (slots 5, 4, 3).
+                Assert.Equal("(1500,3500)", C<Label>(form, "labelMU").Text);
+                Assert.True(C<Label>(form, "labelMU").Top < C<Label>(form, "labelMC").Top && C<Label>(form, "labelMC").Top < C<Label>(form, "labelMB").Top);
             }
             finally { App.Stop(form); }
         }
