@@ -837,6 +837,8 @@ namespace HIDSP15 {
                         {
                             this.checkBoxLaserSync.Checked = true;
                         }
+                        // Mono learns that the form was minimised only from its message queue; until then Normal does nothing.
+                        Application.DoEvents();
                         base.WindowState = FormWindowState.Normal;
                         this.TopMost = false;
                         Thread.Sleep(500);
@@ -849,6 +851,7 @@ namespace HIDSP15 {
                     else
                     {
                         DialogResult cancel;
+                        Application.DoEvents();
                         base.WindowState = FormWindowState.Normal;
                         this.TopMost = false;
                         cancel = DialogResult.Cancel;

@@ -283,6 +283,8 @@ namespace HIDSP15
                 Userpanel.Location = new Point(0, 0);
                 Userpanel.Size = new Size(648, Userpanel.Size.Height);
                 this.FormBorderStyle = FormBorderStyle.None;
+                // Mono keeps the FixedDialog's fixed size on the window after the border goes; a minimum size renews it.
+                this.MinimumSize = new Size(648, 285); this.MinimumSize = Size.Empty;
                 this.Size = new Size(648, 285);
                 // The compact form is centred on the primary screen. For example, on a 1920x1080
                 // screen the form is placed at (636, 397).

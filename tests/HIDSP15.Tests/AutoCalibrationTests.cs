@@ -86,6 +86,7 @@ namespace HIDSP15.Tests
                 StartAuto(form);
                 Assert.True(App.PumpUntil(() => box != null, 60000));
                 Assert.Equal(App.Get<string>(form, "AutoFinishStr"), box);
+                Assert.True(App.PumpUntil(() => form.WindowState == FormWindowState.Normal, 3000));
                 Assert.True(App.Get<AutoCalibrationForm>(form, "ImageCalibrationForm").IsDisposed);
                 Assert.Equal(0, App.Get<byte>(form, "MaskOrCalibration"));
 
@@ -127,6 +128,7 @@ namespace HIDSP15.Tests
                 StartAuto(form);
                 Assert.True(App.PumpUntil(() => box != null, 60000));
                 Assert.Equal(App.Get<string>(form, "AutoFailStr"), box);
+                Assert.True(App.PumpUntil(() => form.WindowState == FormWindowState.Normal, 3000));
                 Assert.Equal(new Point(0, 0), Slot(Module.Query(0xFE, 0x00, 0x20), 0));
 
                 // Redo: the touch area editor opens; closed again here.

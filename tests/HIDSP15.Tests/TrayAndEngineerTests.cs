@@ -179,6 +179,7 @@ namespace HIDSP15.Tests
                 Assert.True(App.PumpUntil(() => !split.Visible, 15000));
                 Assert.Equal(new Point(0, 0), panel.Location);
                 Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
+                App.Pump(500);
                 Assert.Equal(new Size(648, 285), form.Size);
                 Assert.Null(App.Error);
             }
