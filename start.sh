@@ -6,6 +6,8 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build src/HIDSP15.csproj -nologo -v q
 export MONO_IOMAP=all
+# The simulated module keeps its registers and gain table across starts, as the module's flash does: one file a model.
+export HIDSP15_STATE="${HIDSP15_STATE:-$HOME/.hidsp15-module${HIDSP15_MODEL:-15}}"
 # With no sound card Mono's SoundPlayer loops for ever on its fallback device: play into ALSA's null device.
 [ -e /dev/snd ] || export ALSA_CONFIG_PATH="$PWD/stubs/asound.conf"
 # The program reads the two-letter language of the current culture: give Mono one.

@@ -7,6 +7,9 @@
  * Settings (environment):
  *   HIDSP15_MODEL=12     the module is model 12 (USB PID 0403); otherwise model 15 (PID 0502).
  *   HIDSP15_NODEVICE=1   no module: the HID enumeration is empty. Both are read at each enumeration.
+ *   HIDSP15_STATE=path   the module's flash: its registers and gain table are taken from this file
+ *                        when the setting first names it (start values when there is no such file)
+ *                        and written to it on each change. Without it they live in memory only.
  *   HIDSP15_TOUCH=path   file or FIFO of input reports, one per line as hex bytes from byte 1 (the
  *                        type 01, 32 or FA), e.g. "01 00 00 01 00 01 00 10 00 10"; report ID 0 is
  *                        added, the rest is zero. A regular file is followed from where it ends
@@ -14,7 +17,8 @@
  *                        by line, reopened for each writer. Each report goes to every open handle.
  *
  * The module: one reply per command, a copy of the request with the fields the program reads
- * filled from register state; writes change that state and reads return it. 04 01 02 answers
+ * filled from register state; writes change that state and reads return it; FE 02 30 (default)
+ * puts the registers back to their start values. 04 01 02 answers
  * with the 69 reports of a 64x64 tile of a 1280x512 grey image; 04 00 02 and FE 01 E0 get no
  * reply. Every report is queued on every open handle (256 each, the oldest dropped).
  *
@@ -35,6 +39,7 @@
 #include <semaphore.h>
 #include <signal.h>
 #include <stdint.h>
+#include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <sys/stat.h>
@@ -42,7 +47,6 @@
 #include <X11/Xlibint.h>
 #include <X11/keysym.h>
 #include <X11/extensions/XTest.h>
-#include <X11/extensions/XResproto.h>
 
 #define API __attribute__((visibility("default")))
 #define ALIAS(f) __attribute__((visibility("default"), alias(#f)))
@@ -72,6 +76,7 @@ static unsigned char gain[8192];
 static unsigned char lastcmd[65];
 static int nwrites;
 static int touch_started;
+static char statepath[4096];	/* the HIDSP15_STATE file the state was taken from */
 
 #define HBASE 0x100
 
@@ -128,25 +133,77 @@ static void defaults(void)
 	g->b[4] = 1;
 }
 
+/* The state file: nregs, the registers, the gain table. Caller holds mu. */
+static void load_state(void)
+{
+	const char *p = getenv("HIDSP15_STATE");
+	FILE *f;
+
+	if (!p || !*p) {
+		statepath[0] = 0;
+		return;
+	}
+	if (strcmp(p, statepath) == 0)
+		return;
+	snprintf(statepath, sizeof statepath, "%s", p);
+	nregs = 0;
+	memset(gain, 0, sizeof gain);
+	if ((f = fopen(p, "rb"))) {
+		if (fread(&nregs, sizeof nregs, 1, f) != 1 || nregs < 0 || nregs > 64
+				|| fread(regs, sizeof *regs, nregs, f) != (size_t)nregs || fread(gain, 1, sizeof gain, f) != sizeof gain) {
+			nregs = 0;
+			memset(gain, 0, sizeof gain);
+		}
+		fclose(f);
+	}
+}
+
+static void save_state(void)
+{
+	char tmp[sizeof statepath + 8];
+	FILE *f;
+
+	if (!statepath[0])
+		return;
+	snprintf(tmp, sizeof tmp, "%s.new", statepath);
+	if (!(f = fopen(tmp, "wb")))
+		return;
+	fwrite(&nregs, sizeof nregs, 1, f);
+	fwrite(regs, sizeof *regs, nregs, f);
+	fwrite(gain, 1, sizeof gain, f);
+	if (fclose(f) == 0)
+		rename(tmp, statepath);
+}
+
 /* Builds the reply to request q in r; returns 0 for the commands the module does not answer, 69 for
    a tile request (r then holds only the echo), 1 otherwise. Caller holds mu. */
 static int answer(const unsigned char *q, unsigned char *r)
 {
-	int first, write;
+	int first, write, n;
+	unsigned char old[65];
 	struct reg *g;
 
+	load_state();
 	defaults();
+	n = nregs;
 	memcpy(r, q, 65);
 	r[0] = 0;
+	if (q[1] == 0xFE && q[2] == 2 && q[3] == 0x30) {
+		nregs = 0;
+		defaults();
+		save_state();
+		return 1;
+	}
 	if (q[1] == 0x04 && q[3] == 0x02)
 		return q[2] == 1 ? 69 : 0;
 	if (q[1] == 0xFE && q[2] == 1 && q[3] == 0xE0)
 		return 0;
 	if (q[1] == 0x12) {
 		int a = (q[3] | q[4] << 8) & 0x1FE0;
-		if (q[2])
+		if (q[2] && memcmp(gain + a, q + 5, 32)) {
 			memcpy(gain + a, q + 5, 32);
-		else
+			save_state();
+		} else if (!q[2])
 			memcpy(r + 5, gain + a, 32);
 		return 1;
 	}
@@ -156,9 +213,12 @@ static int answer(const unsigned char *q, unsigned char *r)
 	write = q[1] == 0x03 ? q[2] & 1 : q[2] == 1;
 	g = findreg(q[1], q[1] == 0x03 ? q[2] & 0xFE : q[3], q[1] == 0xFE && q[3] == 0x25 ? q[4] : 0, write);
 	if (write && g) {
+		memcpy(old, g->b, 65);
 		memcpy(g->b + first, q + first, 65 - first);
 		if (q[1] == 0x04 && q[3] == 0x01)
 			g->b[14] = q[13] & 1;   /* laser type = bit 0 of the written [13] */
+		if (nregs != n || memcmp(old, g->b, 65))
+			save_state();
 	}
 	if (g)
 		memcpy(r + first, g->b + first, 65 - first);
@@ -553,8 +613,8 @@ API void sim_input(const unsigned char *report65)
 	pthread_mutex_unlock(&mu);
 }
 
-/* ---- user32, on the program's own X windows ----
-   A Mono control's Handle is its X client window, a child of its X "whole" window, which carries
+/* ---- user32 over X11 ----
+   FindWindow finds a top-level window of any client by its title. A Mono control's Handle is its X client window, a child of its X "whole" window, which carries
    the title. Mono turns a ClientMessage of type _SWF_PostMessageAtom (l[0] hwnd, l[1] message,
    l[2] wParam, l[3] lParam) into a window message for that Handle, so posting one reaches the
    control's WndProc as PostMessage does on Windows. */
@@ -584,44 +644,6 @@ static void post(Display *d, Window w, long msg, long wp, long lp)
 	e.xclient.data.l[3] = lp;
 	XSendEvent(d, w, False, NoEventMask, &e);
 	XFlush(d);
-}
-
-/* process id of the client that made window w (X-Resource QueryClientIds), -1 if unknown */
-static long window_pid(Display *dpy, Window w)
-{
-	static int op = -2;
-	xXResQueryClientIdsReq *req;
-	xXResQueryClientIdsReply rep;
-	long spec[2] = { (long)w, X_XResLocalClientPIDMask };
-	long pid = -1;
-
-	if (op == -2) {
-		int ev, er;
-		if (!XQueryExtension(dpy, "X-Resource", &op, &ev, &er))
-			op = -1;
-	}
-	if (op < 0)
-		return -1;
-	LockDisplay(dpy);
-	GetReq(XResQueryClientIds, req);
-	req->reqType = op;
-	req->XResReqType = X_XResQueryClientIds;
-	req->length += sz_xXResClientIdSpec >> 2;
-	req->numSpecs = 1;
-	Data32(dpy, spec, sz_xXResClientIdSpec);
-	if (_XReply(dpy, (xReply *)&rep, 0, xFalse)) {
-		unsigned long len = rep.length * 4UL;
-		unsigned char *v = len ? malloc(len) : NULL;
-		if (v) {
-			_XRead(dpy, (char *)v, len);
-			if (rep.numIds > 0 && len >= 16)
-				pid = *(CARD32 *)(v + 12);
-			free(v);
-		}
-	}
-	UnlockDisplay(dpy);
-	SyncHandle();
-	return pid;
 }
 
 static int has_title(Display *d, Window w, const char *title)
@@ -654,11 +676,8 @@ static Window find_titled(Display *d, Window w, int depth, const char *title)
 	if (!XQueryTree(d, w, &root, &parent, &kids, &n))
 		return 0;
 	for (unsigned int i = 0; i < n && !found; i++) {
-		if (has_title(d, kids[i], title)) {
-			long pid = window_pid(d, kids[i]);
-			if (pid == -1 || pid == getpid())
-				found = kids[i];
-		}
+		if (has_title(d, kids[i], title))
+			found = kids[i];
 		if (!found && depth < 2)
 			found = find_titled(d, kids[i], depth + 1, title);
 	}
@@ -700,9 +719,49 @@ API int PostMessage(intptr_t hwnd, int msg, intptr_t wp, intptr_t lp)
 }
 API int PostMessageA(intptr_t, int, intptr_t, intptr_t) ALIAS(PostMessage);
 
-/* delivered as a posted message: the caller does not wait for the window's answer */
+struct copydata { intptr_t dwData; int cbData; const unsigned char *lpData; };
+
+/* WM_COPYDATA: the COPYDATASTRUCT's dwData (8 bytes, little-endian) and cbData bytes are set as the
+   8-bit property WM_COPYDATA of the window, then the message is posted with that atom as lParam. As
+   on Windows the call returns once the receiver has taken the data, which it shows by deleting the
+   property (reading it with delete set); it waits a second at most. */
+static int send_copydata(Window w, intptr_t wp, const struct copydata *cd)
+{
+	int n = 8 + (cd->cbData > 0 ? cd->cbData : 0), done = 0;
+	unsigned char *buf = malloc(n);
+	Atom a;
+	XEvent e;
+
+	for (int i = 0; i < 8; i++)
+		buf[i] = (unsigned char)((uint64_t)cd->dwData >> 8 * i);
+	memcpy(buf + 8, cd->lpData, n - 8);
+	pthread_mutex_lock(&xmu);
+	if (xopen()) {
+		a = XInternAtom(xd, "WM_COPYDATA", False);
+		XSelectInput(xd, w, PropertyChangeMask);
+		while (XCheckTypedWindowEvent(xd, w, PropertyNotify, &e))
+			;
+		XChangeProperty(xd, w, a, a, 8, PropModeReplace, buf, n);
+		post(xd, w, 74, wp, a);
+		for (int t = 0; t < 100 && !done; t++) {
+			while (!done && XCheckTypedWindowEvent(xd, w, PropertyNotify, &e))
+				done = e.xproperty.atom == a && e.xproperty.state == PropertyDelete;
+			if (!done)
+				usleep(10000);
+		}
+		XSelectInput(xd, w, NoEventMask);
+		XFlush(xd);
+	}
+	pthread_mutex_unlock(&xmu);
+	free(buf);
+	return done;
+}
+
+/* other messages are posted: the caller does not wait for the window's answer */
 API intptr_t SendMessage(intptr_t hwnd, uint32_t msg, intptr_t wp, intptr_t lp)
 {
+	if (msg == 74 && hwnd && lp)
+		return send_copydata(hwnd, wp, (const struct copydata *)lp);
 	PostMessage(hwnd, (int)msg, wp, lp);
 	return 0;
 }

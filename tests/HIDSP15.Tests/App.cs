@@ -50,6 +50,34 @@ namespace HIDSP15.Tests
             Pump(100);
         }
 
+        /// <summary>Gives the simulated module a flash file of its own (HIDSP15_STATE): a fresh module whose state outlives a restart.</summary>
+        public static string Flash()
+        {
+            string flash = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "hidsp15-flash-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("HIDSP15_STATE", flash);
+            return flash;
+        }
+
+        /// <summary>
+        /// Stops the form and starts the program again as a new process meets the module: the stand-in
+        /// forgets what it holds (another file in between) and takes its state from the flash file.
+        /// </summary>
+        public static MainForm Restart(MainForm form, string flash)
+        {
+            Stop(form);
+            Environment.SetEnvironmentVariable("HIDSP15_STATE", flash + ".other");
+            Module.Query(0x04, 0x00, 0x10);
+            Environment.SetEnvironmentVariable("HIDSP15_STATE", flash);
+            return Start();
+        }
+
+        /// <summary>The module lives in memory again; the flash file goes.</summary>
+        public static void EndFlash(string flash)
+        {
+            Environment.SetEnvironmentVariable("HIDSP15_STATE", null);
+            System.IO.File.Delete(flash);
+        }
+
         /// <summary>Runs the message loop for ms milliseconds.</summary>
         public static void Pump(int ms)
         {

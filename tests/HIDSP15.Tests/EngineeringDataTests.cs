@@ -156,9 +156,14 @@ namespace HIDSP15.Tests
             {
                 s["Sensitivity"] = 5;
                 s["PenOrTouch"] = 0;
+                var th = C<NumericUpDown>(form, "numeric_TH");
+                th.Value = 90;
                 App.Call(form, "buttonDefault_Click", null, EventArgs.Empty);
                 Assert.Equal("FE-02-30", Last(3));
                 Assert.Equal("Default >> OK ", Msg(form));
+                // The module's registers are back at their start values: the threshold reads 50.
+                App.Call(form, "buttonGetTH_Click", null, EventArgs.Empty);
+                Assert.Equal(50, th.Value);
                 s.Reload();
                 Assert.Equal(true, s["ResetDefault"]);
                 Assert.Equal(3, s["Sensitivity"]);

@@ -3,6 +3,8 @@ using System.Diagnostics;
 using System.Configuration;
 using System.Drawing;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -67,6 +69,7 @@ namespace HIDSP15.Tests
         [Fact]
         public void T1_TrayMouseOnOff_SetsReportModeAndSaves()
         {
+            string flash = App.Flash();
             MainForm form = App.Start();
             try
             {
@@ -90,8 +93,13 @@ namespace HIDSP15.Tests
                 Assert.True(off.Checked);
                 Assert.False(on.Checked);
                 Assert.True(App.Get<bool>(form, "TouchDeviceFlag"));
+
+                // The module keeps the mode: after a restart the tray shows OFF again.
+                form = App.Restart(form, flash);
+                Assert.True(Item(form, "oFFToolStripMenuItem").Checked);
+                Assert.False(Item(form, "oNToolStripMenuItem").Checked);
             }
-            finally { Module.Query(0xFE, 0x01, 0x05, 0x00); App.Stop(form); }
+            finally { Module.Query(0xFE, 0x01, 0x05, 0x00); App.Stop(form); App.EndFlash(flash); }
         }
 
         [Fact]
@@ -207,16 +215,29 @@ namespace HIDSP15.Tests
         public void P1_EngineerButtons_WallDesktopFactoryDefault_ActThenRestart()
         {
             object pen = Saved["PenOrTouch"], sens = Saved["Sensitivity"];
+            string flash = App.Flash();
             MainForm form = App.Start();
             try
             {
                 Exception wall = null, desktop = null, factory = null;
                 int wallMode = -1, desktopMode = -1;
+                Color wallShown = Color.Empty;
                 byte[] last = null;
                 App.When<PasswordForm>(f =>
                 {
                     wall = Record.Exception(() => f.buttonCL.PerformClick());
                     wallMode = Module.Query(0x03, 0x40)[3];
+                    f.TextBoxMsg = "4641";
+                    f.button1.PerformClick();
+                }, 30000);
+                HotKey(form, 111);
+                Assert.True(App.PumpUntil(() => wallMode != -1, 30000));
+
+                // The module keeps Wall over the restart: the dialog shows it.
+                form = App.Restart(form, flash);
+                App.When<PasswordForm>(f =>
+                {
+                    wallShown = f.buttonCL.BackColor;
                     desktop = Record.Exception(() => f.buttonDT.PerformClick());
                     desktopMode = Module.Query(0x03, 0x40)[3];
                     factory = Record.Exception(() => f.buttonFdefault.PerformClick());
@@ -228,6 +249,7 @@ namespace HIDSP15.Tests
                 Assert.True(App.PumpUntil(() => last != null, 30000));
                 AssertRestart(wall);
                 Assert.Equal(1, wallMode);
+                Assert.Equal(Color.Green, wallShown);
                 AssertRestart(desktop);
                 Assert.Equal(0, desktopMode);
                 // Factory default: defaults saved on the module, USB reset, pen mode stored, then the restart.
@@ -244,12 +266,14 @@ namespace HIDSP15.Tests
                 Saved["Sensitivity"] = sens;
                 Saved.Save();
                 App.Stop(form);
+                App.EndFlash(flash);
             }
         }
 
         [Fact]
-        public void P2_CurtainType_EdiThenCt_SentAndSaved()
+        public void P2_CurtainType_CtThenEdi_SentAndSaved()
         {
+            string flash = App.Flash();
             MainForm form = App.Start();
             try
             {
@@ -257,25 +281,31 @@ namespace HIDSP15.Tests
                 string done = null;
                 App.When<PasswordForm>(f =>
                 {
-                    Box("Info.", true, t => done = t);
-                    App.Call(f.pictureBoxEDI, "OnClick", EventArgs.Empty);
-                    edi = Module.Query(0x04, 0x00, 0x01)[14];
                     Box("Info.", true, t => { });
                     f.radioButtonCT.PerformClick();
                     ct = Module.Query(0x04, 0x00, 0x01)[14];
+                    Box("Info.", true, t => done = t);
+                    App.Call(f.pictureBoxEDI, "OnClick", EventArgs.Empty);
+                    edi = Module.Query(0x04, 0x00, 0x01)[14];
                     f.button1.PerformClick();
                 });
                 HotKey(form, 112);
                 Assert.True(App.PumpUntil(() => App.Error != null, 15000));
-                Assert.Equal(1, edi);
-                Assert.Contains("Setup completed.", done);
                 Assert.Equal(0, ct);
-                Assert.Equal(0, App.Get<byte>(form, "CurtainType"));
+                Assert.Contains("Setup completed.", done);
+                Assert.Equal(1, edi);
+                Assert.Equal(1, App.Get<byte>(form, "CurtainType"));
                 Assert.Equal(new byte[] { 0xFE, 0x01, 0x30 }, Module.LastCommand().Skip(1).Take(3));
                 AssertRestart(App.Error);
                 App.Error = null;
+
+                // The module keeps EDI over the restart; the start, made for CT curtains only
+                // (WellaroOnly), sets CT again and restarts once more.
+                form = App.Restart(form, flash);
+                Assert.Equal(0, Module.Query(0x04, 0x00, 0x01)[14]);
+                Assert.False(App.Get<NotifyIcon>(form, "notifyIcon1").Visible);
             }
-            finally { App.Stop(form); }
+            finally { App.Stop(form); App.EndFlash(flash); }
         }
 
         [Fact]
@@ -367,6 +397,15 @@ namespace HIDSP15.Tests
                 Assert.Equal(3, Module.Query(0xFE, 0x00, 0x10)[6]);
                 Assert.StartsWith("Driver Free >> :3", Msg(form));
 
+                // Touches now go to the whiteboard, a window of another X client, as WM_COPYDATA text.
+                using (var board = new WhiteBoard())
+                {
+                    Module.Input(0x32, 0, 0, 1, 0, 1, 0x00, 0x40, 0x00, 0x40);
+                    Module.Input(0x32, 0, 0, 2, 0, 1, 0x00, 0x20, 0x00, 0x20, 0, 1, 0x00, 0x60, 0x00, 0x60);
+                    Assert.True(App.PumpUntil(() => board.Texts.Count >= 2));
+                    Assert.Equal(new[] { "1,960,540", "2,480,270,1440,810" }, board.Texts);
+                }
+
                 Win32Api.PostMessage(form.Handle, 0x8011, IntPtr.Zero, IntPtr.Zero);
                 Assert.True(App.PumpUntil(() => !App.Get<bool>(form, "MouseorPoint") && !timer.Enabled && driver.Checked));
                 Assert.Equal(1, Module.Query(0xFE, 0x00, 0x10)[6]);
@@ -410,6 +449,68 @@ namespace HIDSP15.Tests
                 Assert.Null(App.Error);
             }
             finally { App.Stop(form); }
+        }
+    }
+    /// <summary>
+    /// A window titled "Dual Pen White Board" of another X client (its own X connection) that takes the
+    /// WM_COPYDATA text as the win32 stand-in hands it over: the property named by lParam, read with delete.
+    /// </summary>
+    sealed class WhiteBoard : IDisposable
+    {
+        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr d);
+        [DllImport("libX11.so.6")] static extern IntPtr XDefaultRootWindow(IntPtr d);
+        [DllImport("libX11.so.6")] static extern IntPtr XCreateSimpleWindow(IntPtr d, IntPtr parent, int x, int y, uint w, uint h, uint border, UIntPtr borderColor, UIntPtr background);
+        [DllImport("libX11.so.6")] static extern int XStoreName(IntPtr d, IntPtr w, string name);
+        [DllImport("libX11.so.6")] static extern int XFlush(IntPtr d);
+        [DllImport("libX11.so.6")] static extern int XPending(IntPtr d);
+        [DllImport("libX11.so.6")] static extern int XNextEvent(IntPtr d, byte[] ev);
+        [DllImport("libX11.so.6")] static extern int XGetWindowProperty(IntPtr d, IntPtr w, IntPtr property, IntPtr offset, IntPtr length, bool delete, IntPtr type, out IntPtr actualType, out int format, out IntPtr items, out IntPtr after, out IntPtr data);
+        [DllImport("libX11.so.6")] static extern int XFree(IntPtr p);
+
+        public readonly System.Collections.Generic.List<string> Texts = new System.Collections.Generic.List<string>();
+        readonly System.Threading.Thread thread;
+        volatile bool stop;
+
+        public WhiteBoard()
+        {
+            var ready = new System.Threading.ManualResetEvent(false);
+            thread = new System.Threading.Thread(() =>
+            {
+                IntPtr d = XOpenDisplay(IntPtr.Zero);
+                IntPtr w = XCreateSimpleWindow(d, XDefaultRootWindow(d), 0, 0, 10, 10, 0, UIntPtr.Zero, UIntPtr.Zero);
+                XStoreName(d, w, "Dual Pen White Board");
+                XFlush(d);
+                ready.Set();
+                var ev = new byte[192];
+                while (!stop)
+                {
+                    while (XPending(d) > 0)
+                    {
+                        XNextEvent(d, ev);
+                        // A ClientMessage (33) with message 74 in l[1]; l[3] names the property.
+                        if (BitConverter.ToInt32(ev, 0) != 33 || BitConverter.ToInt64(ev, 64) != 74)
+                            continue;
+                        IntPtr type, items, after, data;
+                        int format;
+                        XGetWindowProperty(d, w, (IntPtr)BitConverter.ToInt64(ev, 80), IntPtr.Zero, (IntPtr)1024, true, IntPtr.Zero, out type, out format, out items, out after, out data);
+                        var bytes = new byte[(long)items];
+                        Marshal.Copy(data, bytes, 0, bytes.Length);
+                        XFree(data);
+                        lock (Texts) Texts.Add(Encoding.ASCII.GetString(bytes, 8, bytes.Length - 8));
+                    }
+                    System.Threading.Thread.Sleep(5);
+                }
+                XCloseDisplay(d);
+            });
+            thread.Start();
+            ready.WaitOne();
+        }
+
+        public void Dispose()
+        {
+            stop = true;
+            thread.Join();
         }
     }
 }
