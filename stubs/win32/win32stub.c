@@ -200,11 +200,12 @@ static int answer(const unsigned char *q, unsigned char *r)
 		return 0;
 	if (q[1] == 0x12) {
 		int a = (q[3] | q[4] << 8) & 0x1FE0;
-		if (q[2] && memcmp(gain + a, q + 5, 32)) {
+		if (!q[2]) {
+			memcpy(r + 5, gain + a, 32);
+		} else if (memcmp(gain + a, q + 5, 32)) {
 			memcpy(gain + a, q + 5, 32);
 			save_state();
-		} else if (!q[2])
-			memcpy(r + 5, gain + a, 32);
+		}
 		return 1;
 	}
 	/* family 03: register in [2] (odd = set), data from [3]; others: [2] 1 = write, register in [3],

@@ -175,6 +175,26 @@ namespace HIDSP15.Tests
             return reply;
         }
 
+        /// <summary>The module's gain table, read 32 bytes at a time.</summary>
+        public static byte[] GainTable()
+        {
+            var t = new byte[0x2000];
+            for (int a = 0; a < 0x2000; a += 32)
+                Array.Copy(Query(0x12, 0x00, (byte)a, (byte)(a >> 8)), 5, t, a, 32);
+            return t;
+        }
+
+        public static void ClearGainTable()
+        {
+            for (int a = 0; a < 0x2000; a += 32) Query(0x12, 0x01, (byte)a, (byte)(a >> 8));
+        }
+
+        /// <summary>Calibration slot k of a reply: X and Y at [5 + 6k].</summary>
+        public static System.Drawing.Point Slot(byte[] reply, int k)
+        {
+            return new System.Drawing.Point(reply[5 + 6 * k] | reply[6 + 6 * k] << 8, reply[7 + 6 * k] | reply[8 + 6 * k] << 8);
+        }
+
         /// <summary>Sends an input report (bytes from byte 1) to every open handle.</summary>
         public static void Input(params byte[] report)
         {

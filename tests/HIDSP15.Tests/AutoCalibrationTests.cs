@@ -39,20 +39,7 @@ namespace HIDSP15.Tests
         {
             Module.Query(0xFE, 0x01, 0x20, 0x00);
             Module.Query(0x04, 0x01, 0x04, 0x00);
-            for (int a = 0; a < 0x2000; a += 32) Module.Query(0x12, 0x01, (byte)a, (byte)(a >> 8));
-        }
-
-        static byte[] GainTable()
-        {
-            var t = new byte[0x2000];
-            for (int a = 0; a < 0x2000; a += 32)
-                Array.Copy(Module.Query(0x12, 0x00, (byte)a, (byte)(a >> 8)), 5, t, a, 32);
-            return t;
-        }
-
-        static Point Slot(byte[] reply, int k)
-        {
-            return new Point(reply[5 + 6 * k] | reply[6 + 6 * k] << 8, reply[7 + 6 * k] | reply[8 + 6 * k] << 8);
+            Module.ClearGainTable();
         }
 
         /// <summary>Auto selected, Start pressed, and Start in the camera dialog once frames arrive.</summary>
@@ -99,7 +86,7 @@ namespace HIDSP15.Tests
                 mask.AddPolygon(Enumerable.Range(0, 8).Select(i => new Point(m[5 + 4 * i] | m[6 + 4 * i] << 8, m[7 + 4 * i] | m[8 + 4 * i] << 8)).ToArray());
                 for (int k = 0; k < 9; k++)
                 {
-                    Point p = Slot(cal, k), q = Seen(at[k, 0], at[k, 1]);
+                    Point p = Module.Slot(cal, k), q = Seen(at[k, 0], at[k, 1]);
                     Assert.InRange(p.X, q.X - 48, q.X + 48);
                     Assert.InRange(p.Y, q.Y - 48, q.Y + 48);
                     Assert.True(mask.IsVisible(p));
@@ -108,7 +95,7 @@ namespace HIDSP15.Tests
 
                 byte[] table = App.Get<byte[]>(form, "DataArray");
                 Assert.Contains(table, b => b != 0);
-                Assert.True(App.PumpUntil(() => table.SequenceEqual(GainTable()), 10000));
+                Assert.True(App.PumpUntil(() => table.SequenceEqual(Module.GainTable()), 10000));
                 Assert.Null(App.Error);
             }
             finally { App.Stop(form); }
@@ -129,7 +116,7 @@ namespace HIDSP15.Tests
                 Assert.True(App.PumpUntil(() => box != null, 60000));
                 Assert.Equal(App.Get<string>(form, "AutoFailStr"), box);
                 Assert.True(App.PumpUntil(() => form.WindowState == FormWindowState.Normal, 3000));
-                Assert.Equal(new Point(0, 0), Slot(Module.Query(0xFE, 0x00, 0x20), 0));
+                Assert.Equal(new Point(0, 0), Module.Slot(Module.Query(0xFE, 0x00, 0x20), 0));
 
                 // Redo: the touch area editor opens; closed again here.
                 Assert.True(App.PumpUntil(() => App.Get<TInstallForm>(form, "installationDialg") != null

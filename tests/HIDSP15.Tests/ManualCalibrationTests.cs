@@ -34,11 +34,6 @@ namespace HIDSP15.Tests
             return pts;
         }
 
-        static Point Slot(byte[] reply, int k)
-        {
-            return new Point(reply[5 + 6 * k] | reply[6 + 6 * k] << 8, reply[7 + 6 * k] | reply[8 + 6 * k] << 8);
-        }
-
         /// <summary>Closes the next message box once it shows and hands its text to seen.</summary>
         static void CloseBox(Action<string> seen)
         {
@@ -102,7 +97,7 @@ namespace HIDSP15.Tests
                 {
                     byte[][] batches = { Module.Query(0xFE, 0x00, 0x25, 10), Module.Query(0xFE, 0x00, 0x25, 20), Module.Query(0xFE, 0x00, 0x25, 25) };
                     for (int i = 0; i < n; i++)
-                        Assert.Equal(taps[i], Slot(batches[i / 10], i % 10));
+                        Assert.Equal(taps[i], Module.Slot(batches[i / 10], i % 10));
                 }
                 else
                 {
@@ -110,7 +105,7 @@ namespace HIDSP15.Tests
                     Assert.Equal(n, data[4]);
                     int[] order = n == 4 ? new[] { 0, 1, 2, 3 } : new[] { 0, 6, 2, 8, 1, 5, 4, 3, 7 };
                     for (int k = 0; k < n; k++)
-                        Assert.Equal(taps[order[k]], Slot(data, k));
+                        Assert.Equal(taps[order[k]], Module.Slot(data, k));
                 }
                 // The parameters were saved after the calibration.
                 Assert.Equal(new byte[] { 0xFE, 0x01, 0x30 }, new[] { Module.LastCommand()[1], Module.LastCommand()[2], Module.LastCommand()[3] });
