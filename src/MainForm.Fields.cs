@@ -79,7 +79,7 @@ namespace HIDSP15
         bool displayuiflag = false;
         // false: the branded colours, images and model label.
         bool EDIGeneric = false;
-        bool OpenModifyPIDUI = false;
+        bool OpenModifyPIDUI = true;
         bool HD = false;
         bool LE = false;
         bool RedoCalibrationOnly = false;

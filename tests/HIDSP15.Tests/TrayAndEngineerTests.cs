@@ -315,10 +315,10 @@ namespace HIDSP15.Tests
             MainForm form = App.Start(device: false);
             try
             {
-                App.Set(form, "OpenModifyPIDUI", true);
-                string warning = null;
+                string warning = null, shown = null;
                 App.When<FormDevice>(f =>
                 {
+                    shown = f.PIDBoxMsg + " " + f.UVCPIDBoxMsg;
                     Box("Anto Info.", false, t => warning = t);
                     f.textPassword.Text = "1234";
                     f.buttonSavePID.PerformClick();
@@ -326,12 +326,13 @@ namespace HIDSP15.Tests
                 HotKey(form, 111);
                 Assert.True(App.PumpUntil(() => warning != null));
                 Assert.Contains("Password is incorrect.", warning);
+                Assert.Equal(pid + " " + uvc, shown);
                 Assert.True(App.PumpUntil(() => !Application.OpenForms.Cast<Form>().Any(f => f.Text == "Anto Info.")));
 
                 App.When<FormDevice>(f =>
                 {
-                    f.PIDBoxMsg = "hid#vid_1c4d&pid_0502&mi_01";
-                    f.UVCPIDBoxMsg = "vid_1c4d&pid_0502&mi_03";
+                    f.PIDBoxMsg = "hid#vid_1c4d&pid_0503&mi_01";
+                    f.UVCPIDBoxMsg = "vid_1c4d&pid_0503&mi_03";
                     f.textPassword.Text = "6667350";
                     f.buttonSavePID.PerformClick();
                 });
@@ -339,8 +340,8 @@ namespace HIDSP15.Tests
                 Assert.True(App.PumpUntil(() => App.Error != null, 8000));
                 AssertRestart(App.Error);
                 App.Error = null;
-                Assert.Equal("hid#vid_1c4d&pid_0502&mi_01", Saved["SP15DevicePID"]);
-                Assert.Equal("vid_1c4d&pid_0502&mi_03", Saved["SP15DeviceUVCPID"]);
+                Assert.Equal("hid#vid_1c4d&pid_0503&mi_01", Saved["SP15DevicePID"]);
+                Assert.Equal("vid_1c4d&pid_0503&mi_03", Saved["SP15DeviceUVCPID"]);
             }
             finally
             {
