@@ -431,7 +431,7 @@ namespace HIDSP15.Tests
         }
 
         [Fact]
-        public void NoModule_TrayItemsAndCtrlQ_DoNothing()
+        public void NoModule_TrayItemsAndCtrlL_DoNothing()
         {
             MainForm form = App.Start(device: false);
             try
@@ -440,13 +440,13 @@ namespace HIDSP15.Tests
                 Item(form, "oNToolStripMenuItem").PerformClick();
                 Item(form, "oFFToolStripMenuItem").PerformClick();
                 Item(form, "CeilingToolStripMenuItem").PerformClick();
-                HotKey(form, 111);
+                // Ctrl+Q (111) opens the device ID editor here: P3.
                 HotKey(form, 112);
                 App.Pump(500);
                 Assert.Equal(commands, Module.Commands());
                 Assert.False(Item(form, "oNToolStripMenuItem").Checked || Item(form, "oFFToolStripMenuItem").Checked);
                 Assert.False(Item(form, "CeilingToolStripMenuItem").Checked);
-                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is PasswordForm || f is FormDevice);
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is PasswordForm);
                 Assert.Null(App.Error);
             }
             finally { App.Stop(form); }
