@@ -19,6 +19,8 @@ namespace HIDSP15.Tests
         /// <summary>The last exception a handler let through to the message loop.</summary>
         public static Exception Error;
 
+        static readonly Stopwatch Started = new Stopwatch();
+
         static App()
         {
             // Without a handler Mono ends the application on such an exception.
@@ -32,6 +34,7 @@ namespace HIDSP15.Tests
             var form = new MainForm();
             Error = null;
             form.Show();
+            Started.Restart();
             Pump(300);
             Assert.Null(Error);
             return form;
@@ -43,6 +46,8 @@ namespace HIDSP15.Tests
         /// </summary>
         public static void Stop(MainForm form)
         {
+            // The start's driverless save lands about 2 s after it (jobSave): on this form, not in the next test.
+            Pump(Math.Max(0, 3000 - (int)Started.ElapsedMilliseconds));
             Kill(form, "Read_Write_Thread");
             foreach (var name in new[] { "timerSTriger", "timer1", "timer2", "click_timer" })
                 Get<System.Windows.Forms.Timer>(form, name).Stop();
