@@ -168,6 +168,8 @@ namespace HIDSP15.Tests
                 Assert.Equal(true, s["ResetDefault"]);
                 Assert.Equal(3, s["Sensitivity"]);
                 Assert.Equal(1, s["PenOrTouch"]);
+                // A setting that was never set is saved as it is, not as an empty value.
+                Assert.Equal("hid#vid_1c4d&pid_0502&mi_01", s["SP15DevicePID"]);
             }
             finally
             {
