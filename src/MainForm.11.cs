@@ -101,9 +101,9 @@ namespace HIDSP15 {
                         frameFound = true;
                         break;
                     }
-                    // This loop has no limit. It cycles photo mode and reconnects until UVCConnect
-                    // returns true, so a camera that never reconnects blocks this thread here.
-                    while (true)
+                    // It cycles photo mode and reconnects until UVCConnect returns true, at most
+                    // three times, so a camera that never reconnects ends in the failure box below.
+                    for (int retry = 0; retry < 3; retry++)
                     {
                         this.ImagePhotoMode(false);
                         Thread.Sleep(milliseconds);

@@ -130,9 +130,8 @@ namespace HIDSP15
 
                 int WidthBK = 0, XStartBK = 0, YStartBK = 0;
 
-                // Each of the 8192 passes writes one byte, DataArray[v]. After the inner loops
-                // finish, v1 and h1 both equal 8, so the gain test below uses the point just past
-                // the 8x8 block (vCount+8, hCount+8), not its centre.
+                // Each of the 8192 passes writes one byte, DataArray[v]. The gain test below uses
+                // the block's own corner (vCount, hCount), as the SP12 grid tests its cells.
                 for (v = 0; v < MCount; v++)
                 {
                     v1 = 0;//Vertical
@@ -225,6 +224,7 @@ namespace HIDSP15
                             }
                         }
                     }
+                    v1 = 0; h1 = 0;
                     point = new Point(WidthBK, YStartBK);
 
                     // A block with no point inside the outline gets gain 0.

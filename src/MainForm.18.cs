@@ -622,6 +622,7 @@ namespace HIDSP15
             timerSTriger.Stop();
             if (b_IsDeviceOn)
             {
+                numericUpDownSM.Value = SMMode[ThresholdtrackBar.Value];
                 numeric_TH.Value = THMode[ThresholdtrackBar.Value];
                 labelSensivity.Text = (ThresholdtrackBar.Value + 1).ToString();
                 HIDSP15.Properties.Settings.Default.Sensitivity = ThresholdtrackBar.Value + 1;
@@ -632,7 +633,7 @@ namespace HIDSP15
         }
 
         /// <summary>
-        /// Scroll events toggle the timer, so timerSTriger_Tick applies the value only after
+        /// Each scroll event restarts the timer, so timerSTriger_Tick applies the value only after
         /// scrolling has settled.
         /// </summary>
         private void ThresholdtrackBar_Scroll(object sender, EventArgs e)
@@ -643,7 +644,7 @@ namespace HIDSP15
                 timerSTriger.Start();
             }
             else
-                timerSTriger.Enabled = false;
+            { timerSTriger.Stop(); timerSTriger.Start(); }
         }
 
         private void touchdelaytimer_Tick(object sender, EventArgs e)

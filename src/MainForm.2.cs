@@ -408,6 +408,8 @@ namespace HIDSP15
                                 catch { }
                             }
                         }
+                        // A failed read (the device gone) waits before the next try.
+                        else Thread.Sleep(10);
                     }
                 }
             }

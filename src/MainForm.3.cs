@@ -165,7 +165,7 @@ namespace HIDSP15
                         if (!cursorControl)
                         {
 
-                            // Builds a move to absolute coordinates (flags 0x8000 | 0x0001)
+                            // Sends a move to absolute coordinates (flags 0x8000 | 0x0001)
                             // followed by a left-button-down (0x0002). Absolute mouse coordinates
                             // span 0..65535 across the screen, so 960 px on a 1920 px wide screen
                             // gives 960 * 65535 / 1920 = 32767.
@@ -185,6 +185,7 @@ namespace HIDSP15
                             pInputs[1].mi.dwFlags = (0x0002);
                             pInputs[1].mi.time = 0;
                             pInputs[1].mi.dwExtraInfo = (IntPtr)0;
+                            Win32Api.SendInput(2, pInputs, Marshal.SizeOf(pInputs[0]));
                             // cursorControl stays true until the contact lifts, so later reports
                             // in the same press only move the cursor.
                             cursorControl = true;
@@ -202,6 +203,7 @@ namespace HIDSP15
                             pInputs[0].mi.dwFlags = (0x8000) + (0x0001);
                             pInputs[0].mi.time = 0;
                             pInputs[0].mi.dwExtraInfo = (IntPtr)0;
+                            Win32Api.SendInput(1, pInputs, Marshal.SizeOf(pInputs[0]));
                         }
                     }
                 }
@@ -267,6 +269,7 @@ namespace HIDSP15
                         pInputs[0].mi.dwFlags = (0x0004);
                         pInputs[0].mi.time = 0;
                         pInputs[0].mi.dwExtraInfo = (IntPtr)0;
+                        Win32Api.SendInput(1, pInputs, Marshal.SizeOf(pInputs[0]));
                         cursorControl = false;
 
                         buttonDown = false;

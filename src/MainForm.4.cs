@@ -193,7 +193,7 @@ namespace HIDSP15
 
             #region Hot Key            
             // The engineer hot keys act only while the device is connected.
-            if (this.b_IsDeviceOn)
+            if (m.Msg == 0x0312 && this.b_IsDeviceOn) //WM_HOTKEY
             {
                 IntPtr iFinduiParam = m.WParam;
                 int findId = iFinduiParam.ToInt32();
@@ -219,7 +219,7 @@ namespace HIDSP15
                 int findId = iFinduiParam.ToInt32();
                 // With no device connected, hot key 111 opens the device ID editor instead, but
                 // only when OpenModifyPIDUI is set.
-                if (findId == 111 && OpenModifyPIDUI)
+                if (m.Msg == 0x0312 && findId == 111 && OpenModifyPIDUI)
                 {
                     PIDENGMode(Properties.Settings.Default.SP15DevicePID, Properties.Settings.Default.SP15DeviceUVCPID);
                 }

@@ -490,7 +490,7 @@ namespace HIDSP15
                     if (info.Path.Contains(USBDevicePID))
                     {
                         CurrentDevice--;
-                        HIDSP14.Open(HIDList[CurrentDevice]);
+                        flag = HIDSP14.Open(HIDList[CurrentDevice]);
                         break;
                     }
                 }

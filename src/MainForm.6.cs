@@ -977,11 +977,12 @@ namespace HIDSP15
         }
         /// <summary>
         /// This runs on the capture thread. AForge disposes the frame after the handlers return, so
-        /// it is cloned before use. NewFrameTest gets a second clone that outlives this call.
+        /// it is cloned before use. NewFrameTest gets a second clone that outlives this call; the
+        /// first is disposed at the end.
         /// </summary>
         private void videoDevice_NewFrame(object sender, AForge.Video.NewFrameEventArgs eventArgs)
         {
-            Bitmap NewFrame = new Bitmap(640, 480);
+            Bitmap NewFrame;
             NewFrame = (Bitmap)eventArgs.Frame.Clone();
 
             // When ReadyforAuto is set, the frame is only stored and the preview is left
@@ -997,6 +998,7 @@ namespace HIDSP15
                 // it returns.
                 this.Invoke(new MyDelegate(this.UpdatePIC));
             }
+            NewFrame.Dispose();
         }
         /// <summary>
         /// Must run on the UI thread; videoDevice_NewFrame reaches it through Invoke.

@@ -320,7 +320,7 @@ namespace HIDSP15
             // k is the fraction of r^2 carried by x. For example, x=3 and y=4 give k = 9/25 =
             // 0.36. The new x^2 is 0.36*rp and the new y^2 is the remaining 0.64*rp, so the point
             // keeps its direction and only its distance changes.
-            k = x2 / r2;  // share of x^2 in r^2
+            k = r2 == 0 ? 0 : x2 / r2;  // share of x^2 in r^2 (none at the center itself)
             r4 = r2 * r2;
             r6 = r4 * r2;
             r8 = r4 * r4;

@@ -73,7 +73,7 @@ namespace HIDSP15
                                     MaskBuffer[2].Y = (int)((PointArray[2].Y - (int)((CenterBianBigger) * AutoMaskArrayRatioYD[2])) * 16);
                                     break;
                                 }
-                            case 3:
+                            case 7:
                                 {
                                     // Point 3 feeds slot 7 and point 5 feeds slot 3. The ratio
                                     // index follows the slot, not the point.
@@ -81,7 +81,7 @@ namespace HIDSP15
                                     MaskBuffer[7].Y = (int)((PointArray[3].Y - (int)((CenterBianBigger) * AutoMaskArrayRatioYD[7])) * 16);
                                     break;
                                 }
-                            case 5:
+                            case 3:
                                 {
                                     MaskBuffer[3].X = (int)((PointArray[5].X + (int)((CenterBianBigger) * AutoMaskArrayRatioXD[3])) * 16);
                                     MaskBuffer[3].Y = (int)((PointArray[5].Y - (int)((CenterBianBigger) * AutoMaskArrayRatioYD[3])) * 16);
@@ -95,7 +95,7 @@ namespace HIDSP15
                                     MaskBuffer[6].Y = (int)((PointArray[6].Y + (int)((CenterBianLess) * AutoMaskArrayRatioYD[6])) * 16);
                                     break;
                                 }
-                            case 7:
+                            case 5:
                                 {
                                     MaskBuffer[5].X = (int)((PointArray[7].X + (int)((CenterBianLess) * AutoMaskArrayRatioXD[5])) * 16);
                                     MaskBuffer[5].Y = (int)((PointArray[7].Y + (int)((CenterBianLess) * AutoMaskArrayRatioYD[5])) * 16);
@@ -136,13 +136,13 @@ namespace HIDSP15
                                     MaskBuffer[2].Y = (int)((PointArray[2].Y - (int)((CenterBianBigger) * AutoMaskArrayRatioY[2])) * 16);
                                     break;
                                 }
-                            case 3:
+                            case 7:
                                 {
                                     MaskBuffer[7].X = (int)((PointArray[3].X - (int)((CenterBianBigger) * AutoMaskArrayRatioX[7])) * 16);
                                     MaskBuffer[7].Y = (int)((PointArray[3].Y - (int)((CenterBianBigger) * AutoMaskArrayRatioY[7])) * 16);
                                     break;
                                 }
-                            case 5:
+                            case 3:
                                 {
                                     MaskBuffer[3].X = (int)((PointArray[5].X + (int)((CenterBianBigger) * AutoMaskArrayRatioX[3])) * 16);
                                     MaskBuffer[3].Y = (int)((PointArray[5].Y - (int)((CenterBianBigger) * AutoMaskArrayRatioY[3])) * 16);
@@ -154,7 +154,7 @@ namespace HIDSP15
                                     MaskBuffer[6].Y = (int)((PointArray[6].Y + (int)((CenterBianLess) * AutoMaskArrayRatioY[6])) * 16);
                                     break;
                                 }
-                            case 7:
+                            case 5:
                                 {
                                     MaskBuffer[5].X = (int)((PointArray[7].X + (int)((CenterBianLess) * AutoMaskArrayRatioX[5])) * 16);
                                     MaskBuffer[5].Y = (int)((PointArray[7].Y + (int)((CenterBianLess) * AutoMaskArrayRatioY[5])) * 16);
