@@ -119,6 +119,9 @@ namespace HIDSP15
                 // The circle is inset by one pixel on each side so the antialiased edge stays
                 // inside the bitmap. At size 80 it is a 78 pixel circle starting at (1,1).
                 g.FillEllipse(System.Drawing.Brushes.White, new Rectangle(1, 1, targetSize - 2, targetSize - 2));
+                g.Dispose();
+                pBlack.Dispose();
+                pWhite.Dispose();
 
                 ImageCalibrationForm.target.BackColor = System.Drawing.Color.Transparent;
                 ImageCalibrationForm.target2.BackColor = System.Drawing.Color.Transparent;
@@ -472,6 +475,8 @@ namespace HIDSP15
             };
             worker1.RunWorkerCompleted += (sender, e) =>
             {
+                if (e.Error == null) ((Bitmap)e.Result).Dispose();
+                worker1.Dispose();
             };
             worker1.RunWorkerAsync();//開始交給背景去作業  
         }
@@ -508,7 +513,11 @@ namespace HIDSP15
                     // 320. Values beyond 10240 by 7680 fall outside the image.
                     System.Drawing.Point pt = new Point((int)(x[i] / 16), (int)(y[i] / 16));
                     string pos = pt.X.ToString() + "," + pt.Y.ToString();
-                    g.DrawString(pos, new System.Drawing.Font("Arial", 10), new System.Drawing.SolidBrush(System.Drawing.Color.Black), pt);
+                    System.Drawing.Font posFont = new System.Drawing.Font("Arial", 10);
+                    System.Drawing.SolidBrush posBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
+                    g.DrawString(pos, posFont, posBrush, pt);
+                    posFont.Dispose();
+                    posBrush.Dispose();
 
 
                 }
@@ -516,6 +525,7 @@ namespace HIDSP15
             g.Dispose();
             // Each call overwrites the same file in the startup folder.
             map.Save(Application.StartupPath + "\\-SrcResult.PNG");
+            map.Dispose();
         }
 
         private void DrawSortPoint(List<Point> PointArray)
@@ -530,13 +540,18 @@ namespace HIDSP15
                     // label starts at its point and extends right and down.
                     Point pt = new Point(PointArray[i].X, PointArray[i].Y);
                     string pos = pt.X.ToString() + "," + pt.Y.ToString();
-                    g.DrawString(pos, new System.Drawing.Font("Arial", 10), new System.Drawing.SolidBrush(System.Drawing.Color.Black), pt);
+                    System.Drawing.Font posFont = new System.Drawing.Font("Arial", 10);
+                    System.Drawing.SolidBrush posBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
+                    g.DrawString(pos, posFont, posBrush, pt);
+                    posFont.Dispose();
+                    posBrush.Dispose();
 
                 }
             }
             g.Dispose();
             // Each call overwrites the same file in the startup folder.
             map.Save(Application.StartupPath + "\\-SortResult.PNG");
+            map.Dispose();
         }
         public unsafe System.Drawing.Bitmap LoadMaskImageALLSP12New(System.Drawing.Bitmap pic1, System.Drawing.Bitmap pic2)
         {

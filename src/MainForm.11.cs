@@ -77,7 +77,7 @@ namespace HIDSP15 {
                             rect = new Rectangle(0x27b, 0xf5, 10, 10);
                         }
                     }
-                    Bitmap bitmap2 = new Bitmap(10, 10, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                    Bitmap bitmap2;
                     bitmap2 = this._UVCWhiteBmp.Clone(rect, System.Drawing.Imaging.PixelFormat.Undefined);
                     // Both loops start at 1, so only the 9 x 9 inner pixels of the 10 x 10 patch
                     // are summed. That matches the divisor 81 below. Only the green channel
@@ -93,6 +93,7 @@ namespace HIDSP15 {
                         }
                         this.y++;
                     }
+                    bitmap2.Dispose();
                     // Truncated integer average in the range 0 to 255. Example: a patch with every
                     // green value at 200 gives 16200 / 81 = 200.
                     num = (int)(num2 / 81f);
@@ -389,6 +390,7 @@ namespace HIDSP15 {
                         {
                             graphics.DrawPolygon(pen, pointArray3);
                         }
+                        graphics.Dispose();
                         this.ResearchPICGain.Save(Application.StartupPath + @"\" + str + "-Region.PNG");
                     }
                     List<Point> list = new List<Point>();

@@ -115,7 +115,11 @@ namespace HIDSP15
 							centerPoint.Add(new Point(tempX, tempY));
 							string result = null;
 							result = "X= " + tempX.ToString() + "  Y= " + tempY.ToString() + "\nSize=" + recta.Width + ", " + recta.Height;
-							g.DrawString(result, new Font("Arial", 10), new SolidBrush(Color.LightSkyBlue), p2);
+							Font resultFont = new Font("Arial", 10);
+							SolidBrush resultBrush = new SolidBrush(Color.LightSkyBlue);
+							g.DrawString(result, resultFont, resultBrush, p2);
+							resultFont.Dispose();
+							resultBrush.Dispose();
 						}
 					}
 					g.Dispose();
@@ -124,6 +128,7 @@ namespace HIDSP15
 
 			if (OutputResult)
 				BBB.Save(Application.StartupPath + @"\-Result.PNG");
+			BBB.Dispose();
 
 			return crossCount;
 		}
@@ -168,7 +173,11 @@ namespace HIDSP15
 							centerPoint.Add(new Point(tempX, tempY));
 							string result = null;
 							result = "X= " + tempX.ToString() + "  Y= " + tempY.ToString() + "\nSize=" + recta.Width + ", " + recta.Height;
-							g.DrawString(result, new Font("Arial", 10), new SolidBrush(Color.LightSkyBlue), p2);
+							Font resultFont = new Font("Arial", 10);
+							SolidBrush resultBrush = new SolidBrush(Color.LightSkyBlue);
+							g.DrawString(result, resultFont, resultBrush, p2);
+							resultFont.Dispose();
+							resultBrush.Dispose();
 						}
 					}
 					g.Dispose();
@@ -177,6 +186,7 @@ namespace HIDSP15
 
 			if (OutputResult)
 				BBB.Save(Application.StartupPath + @"\" + rawindex.ToString() + "-Result.PNG");
+			BBB.Dispose();
 
 			return crossCount;
 		}
@@ -365,6 +375,7 @@ namespace HIDSP15
 			Bitmap varImageBuffer = new Bitmap((Int32)B1.Width, (Int32)B1.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 			Graphics varGraphAIO = Graphics.FromImage(varImageBuffer);
 			varGraphAIO.Clear(Color.Black);
+			varGraphAIO.Dispose();
 			try
 			{
 				if ((pic1 != null) && (pic2 != null))
@@ -673,6 +684,10 @@ namespace HIDSP15
 				e.Graphics.DrawString("P3", f13, ppBrush, new PointF((MaskBuffer[2].X / 32 * picturebox_zoom) - ptMargin, ((int)((MaskBuffer[2].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
 				e.Graphics.DrawString("P4", f13, ppBrush, new PointF((MaskBuffer[3].X / 32 * picturebox_zoom) + ptMargin, ((int)((MaskBuffer[3].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
 			}
+			redPen.Dispose();
+			f13.Dispose();
+			drawBrush.Dispose();
+			ppBrush.Dispose();
 		}
 		#endregion
 

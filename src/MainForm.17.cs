@@ -429,6 +429,7 @@ namespace HIDSP15
                     }
 
                 }
+                myPath.Dispose();
                 return;
             }
             else    // SP12
@@ -618,6 +619,7 @@ namespace HIDSP15
                     }
                 }
             }
+            myPath.Dispose();
         }
         #endregion SetManualGainTableTest
     }

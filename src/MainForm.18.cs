@@ -540,6 +540,7 @@ namespace HIDSP15
                     }
                 }
             }
+            lightArea.Dispose();
         }
         /// <summary>
         /// True when the pixel lies inside the path's filled area, as decided by

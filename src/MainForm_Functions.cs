@@ -55,8 +55,8 @@ namespace HIDSP15
                     }
                 }
 
-                Bitmap FullExampleImage = new Bitmap(640, 480, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-                // A copy of the worker's current frame replaces the blank bitmap. It is disposed
+                Bitmap FullExampleImage;
+                // A copy of the worker's current frame. It is disposed
                 // below once the cell has been drawn into image64; pictureBox1 keeps the frame.
                 FullExampleImage = (Bitmap)PreviewWorkerObject.RequestFullImageValue().Clone();
 
@@ -70,7 +70,9 @@ namespace HIDSP15
                 // check above this block must change if the cell size or frame size changes, or
                 // Clone is handed a rectangle outside the bitmap.
                 Rectangle srcRect = new Rectangle(StartQX * 64, StartQY * 64, 64, 64);
-                g.DrawImage(FullExampleImage.Clone(srcRect, PixelFormat.Undefined), 0, 0);
+                Bitmap cellImage = FullExampleImage.Clone(srcRect, PixelFormat.Undefined);
+                g.DrawImage(cellImage, 0, 0);
+                cellImage.Dispose();
 
                 g.Dispose();
                 FullExampleImage.Dispose();
@@ -97,6 +99,7 @@ namespace HIDSP15
                         }
                     }
                 }
+                image64.Dispose();
 
                 // When no pixel reaches the threshold, the result is 0 rather than a division by
                 // zero.
@@ -604,6 +607,7 @@ namespace HIDSP15
                 g.DrawRectangle(pen, (int)screenWidth * 2 / 4, (int)screenHeight * 3 / 4, (int)screenWidth / 4, (int)screenHeight / 4);
                 g.DrawRectangle(pen, (int)screenWidth * 3 / 4, (int)screenHeight * 3 / 4, (int)screenWidth / 4, (int)screenHeight / 4);
             }
+            pen.Dispose();
         }
     }
 }
