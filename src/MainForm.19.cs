@@ -389,7 +389,7 @@ namespace HIDSP15
                 List<HIDInfo> infolist = HIDBrowse.Browse();
                 Int32 CHNT8searchcount = 0;
                 bool CHNT8ONOFF = false;
-                HIDDev hid = new HIDDev();
+                HIDDev hid = null;
                 try
                 {
                     foreach (var CHNT8info in infolist)
@@ -535,6 +535,11 @@ namespace HIDSP15
                 }
                 catch (Exception ex)
                 {
+                    // A device error or an out-of-range tile still ends the exchange: the opened
+                    // device is closed and the worker reports done (0xFF) with _retvalue 0.
+                    if (hid != null) { hid.Close(); }
+                    _retvalue = 0;
+                    _finishvalue = 0xFF;
                 }
             }
 
@@ -674,12 +679,12 @@ namespace HIDSP15
                                 DM2TM4 = DateTime.Now;
 
                                 // Ticks are 100 ns units, so 10,000,000 ticks make one second. The
-                                // fraction printed after the dot is the leftover tick count and is
-                                // not zero-padded, so 3 s plus 500 ticks shows as "3.500" rather
-                                // than "3.0000500".
+                                // fraction printed after the dot is the leftover tick count,
+                                // zero-padded to seven digits, so 3 s plus 500 ticks shows as
+                                // "3.0000500".
                                 long elapsedSeconds = (DM2TM4.Ticks - DM1TM3.Ticks) / 10000000L;
                                 // In a finally block, as Windows holds the caller's Abort until its native box returns; Mono would abort the box's own loop and leave it dead.
-                                try { } finally { MessageBox.Show(elapsedSeconds.ToString() + "." + ((DM2TM4.Ticks - DM1TM3.Ticks) % 10000000L).ToString() + " Sec 花費時間"); }
+                                try { } finally { MessageBox.Show(elapsedSeconds.ToString() + "." + ((DM2TM4.Ticks - DM1TM3.Ticks) % 10000000L).ToString("D7") + " Sec 花費時間"); }
                             }
                         }
                     }

@@ -91,12 +91,15 @@ namespace HIDSP15
                 OutputBuffer[7] = this.SetValue1;
 
                 // using regular Write which uses overlaped I/O (2)
-                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out lrwlength, IntPtr.Zero);
+                // A failed write or read returns before the reply values and the finish mark
+                // (0xFF) are set, so the exchange is not reported as finished.
+                if (!Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out lrwlength, IntPtr.Zero)) { return; }
 
                 // Gives the device 50 ms before the single read of its reply. Every
                 // WriteFile-based method below uses the same pause.
                 System.Threading.Thread.Sleep(50);
                 rd = Win32Api.ReadFile(this.DeviceHandle, InputBuffer, 65, out cbRead, ref osRead);
+                if (!rd) { return; }
 
                 this._retvalue = InputBuffer[5];
                 this._retvalue2 = InputBuffer[6];

@@ -71,15 +71,16 @@ namespace HIDSP15
 
 
         /// <summary>
-        /// SM_DIGITIZER bit 0x01 marks integrated touch and 0x40 marks readiness. With bit 0x01
-        /// clear the device is reported as not ready even if 0x40 is set, and the multitouch text
-        /// uses SM_MAXIMUMTOUCHES for the point count.
+        /// SM_DIGITIZER bits 0x01 and 0x02 mark integrated and external touch, 0x40 multiple
+        /// inputs and 0x80 readiness. Without a touch bit or without 0x80 the device is reported
+        /// as not ready, and the multitouch text uses SM_MAXIMUMTOUCHES for the point count. A
+        /// ready external touch without 0x40 matches no branch and leaves labelTouch as it is.
         /// </summary>
         private void GetTouchAbility()
         {
             int PointAPI = Win32Api.GetSystemMetrics(SystemMetric.SM_MAXIMUMTOUCHES);
             int PointAPI2 = Win32Api.GetSystemMetrics(SystemMetric.SM_DIGITIZER);
-            if (((PointAPI2 & 0xFF) & 1) == 0)
+            if (((PointAPI2 & 0xFF) & 0x03) == 0 || ((PointAPI2 & 0xFF) & 0x80) == 0)
             {
                 labelTouch.Text = "Touch Device is not Ready";
             }

@@ -51,10 +51,13 @@ namespace HIDSP15
             /******************PenDriver********************/
             if (buffer[1] == 1)
             {
+                Icon oldTrayIcon = notifyIcon1.Icon;
                 if (PenMode == 0)
                     notifyIcon1.Icon = new Icon(this.GetType(), "ConnectPen.ico");
                 else
                     notifyIcon1.Icon = new Icon(this.GetType(), "ConnectTouch.ico");
+                // The icon just replaced is no longer shown, so its handle is released.
+                if (oldTrayIcon != null) oldTrayIcon.Dispose();
 
                 if (buffer[4] > 0)
                 {
@@ -226,6 +229,9 @@ namespace HIDSP15
                                 timerdelaytriger.Enabled = true;
                                 SoundPlayer player = new SoundPlayer(@"c:\Windows\Media\chimes.wav");
                                 player.Play();
+                                // Dispose does not stop a sound that Play has started, so the
+                                // chime still plays out.
+                                player.Dispose();
                             }
 
                             if ((calibrationState > 0))

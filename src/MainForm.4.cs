@@ -322,6 +322,7 @@ namespace HIDSP15
                     UserResetBoxFail("Anto Info.", "Password is incorrect.", OKStr, CancelStr, false, Language);
                 }
             }
+            Pidform.Dispose();
         }
 
         void buttonSavePID_Click(object sender, EventArgs e)
