@@ -145,6 +145,8 @@ namespace HIDSP15
             // square.
             e.Graphics.DrawLine(blackpen, new Point(CheckPointPos[pindex].X, CheckPointPos[pindex].Y - size), new Point(CheckPointPos[pindex].X, CheckPointPos[pindex].Y + size));
             e.Graphics.DrawLine(blackpen, new Point(CheckPointPos[pindex].X - size, CheckPointPos[pindex].Y), new Point(CheckPointPos[pindex].X + size, CheckPointPos[pindex].Y));
+            skypen.Dispose(); polypen.Dispose(); greenpen.Dispose(); blackpen.Dispose();
+            mr.Dispose(); FontB_Color.Dispose(); FontB2_Color.Dispose();
         }
 
         private void NewTest_Load(object sender, EventArgs e)
@@ -312,7 +314,10 @@ namespace HIDSP15
                 // exceed pointarray.Length.
                 Grfx.DrawEllipse(whitepen, Convert.ToUInt32(pointarray[i].X) / 64, Convert.ToUInt32(pointarray[i].Y) / 64, 3, 3);
             }
+            Grfx.Dispose(); redpen.Dispose(); whitepen.Dispose(); greenpen.Dispose(); blackpen.Dispose();
+            Image oldPointView = pictureBoxPointView.Image;
             pictureBoxPointView.Image = drawBitmap;
+            if (oldPointView != null) oldPointView.Dispose();
             pictureBoxPointView.Refresh();
         }
 
@@ -590,6 +595,7 @@ namespace HIDSP15
                     pictureBox1.Image = bmp;
                     pictureBox1.Refresh();
                 }
+                HIDSP14.Close();
 
                 DateTime dt2 = DateTime.Now;
                 pictureBox1.Image = bmp;
@@ -601,7 +607,7 @@ namespace HIDSP15
                 long sec = (dt2.Ticks - dt1.Ticks) / 10000000;
                 long remsec = (dt2.Ticks - dt1.Ticks) % 10000000;
 
-                MessageBox.Show(sec.ToString() + "." + remsec.ToString() + " Sec 花費時間");
+                MessageBox.Show(sec.ToString() + "." + remsec.ToString("0000000") + " Sec 花費時間");
             }
             catch (Exception ex)
             {
@@ -817,7 +823,7 @@ namespace HIDSP15
             CompareDevice.ProductID = 0;
             CompareDevice.VersionNumber = 0;
             ListForHidDevice(CompareDevice, DeviceType_List.Text, 0, 3, false, false, 0);
-            if (VID_List.Items.Count > 0)
+            if (PID_List.Items.Count > 0)
             {
                 PID_List.SelectedIndex = 0;
             }
@@ -833,7 +839,7 @@ namespace HIDSP15
             CompareDevice.ProductID = Convert.ToUInt16(PID_List.Text.Substring(2), 16);
             CompareDevice.VersionNumber = 0;
             ListForHidDevice(CompareDevice, DeviceType_List.Text, 0, 3, false, false, 0);
-            if (PID_List.Items.Count > 0)
+            if (SN_List.Items.Count > 0)
             {
                 SN_List.SelectedIndex = 0;
             }
@@ -853,7 +859,7 @@ namespace HIDSP15
             // rebuilt.
             ListForHidDevice(CompareDevice, DeviceType_List.Text, 0, 3, true, false, 0);
 
-            if (SN_List.Items.Count > 0)
+            if (DeviceType_List.Items.Count > 0)
             {
                 DeviceType_List.SelectedIndex = 0;
             }
@@ -908,12 +914,12 @@ namespace HIDSP15
                     if (hHidDevDataObject.ToInt32() != Win32Api.INVALID_HANDLE_VALUE)
                     {
                         oAttributes.Size = (UInt16)Marshal.SizeOf(oAttributes);
-                        Result = Win32Api.HidD_GetAttributes(hHidDevDataObject, out oAttributes);
-                        // This runs before Result is checked because it fills the VID, PID and SN
+                        bool AttributesRead = Win32Api.HidD_GetAttributes(hHidDevDataObject, out oAttributes);
+                        // This runs before AttributesRead is checked because it fills the VID, PID and SN
                         // list boxes as a side effect. Its return value is true only when both VID
                         // and PID match.
                         IsEqual = ShowHIDAttributes(CompareDevice, oAttributes, ShowDeviceType);
-                        if (Result)
+                        if (AttributesRead)
                         {
                             if (IsEqual)
                             {
@@ -969,6 +975,7 @@ namespace HIDSP15
                                                 // stored in OpenHIDHandle for the report calls.
                                                 // Every other path that opened a handle closes it
                                                 // below.
+                                                Win32Api.SetupDiDestroyDeviceInfoList(hInfoSet);
                                                 return;
                                             default:
                                                 break;

@@ -1028,6 +1028,7 @@ namespace HIDSP15
             Bitmap test2 = new Bitmap(640, 480, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             Graphics g4 = Graphics.FromImage(test2);
             g4.Clear(Color.Green);
+            g4.Dispose(); penblue.Dispose(); penwhite.Dispose(); pengreen.Dispose(); penblack.Dispose();
 
             pictureBox1.Image = test2;
             pictureBox1.Refresh();
@@ -1060,7 +1061,7 @@ namespace HIDSP15
 
                 if (SNAP != null && saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    SNAP.Save(saveFileDialog1.FileName);
+                    SNAP.Save(saveFileDialog1.FileName, new System.Drawing.Imaging.ImageFormat[] { System.Drawing.Imaging.ImageFormat.Png, System.Drawing.Imaging.ImageFormat.Bmp, System.Drawing.Imaging.ImageFormat.Gif, System.Drawing.Imaging.ImageFormat.Jpeg }[saveFileDialog1.FilterIndex - 1]);
                 }
             }
             else

@@ -685,6 +685,10 @@ namespace HIDSP15
 			form.KeyUp += new KeyEventHandler(form_KeyUp);
 
 			DialogResult dialogResult = form.ShowDialog();
+			Font[] aboutFonts = { label2.Font, label3.Font, buttonOk.Font, ft };
+			form.Dispose(); textBox.Dispose();
+			foreach (Font aboutFont in aboutFonts) aboutFont.Dispose();
+			ftp.Dispose();
 
 			
 			return dialogResult;
@@ -776,6 +780,10 @@ namespace HIDSP15
 			form.ShowInTaskbar = false;
 			
 			DialogResult dialogResult = form.ShowDialog();
+			Font[] aboutFonts = { label2.Font, label3.Font, buttonOk.Font, ft };
+			form.Dispose(); textBox.Dispose();
+			foreach (Font aboutFont in aboutFonts) aboutFont.Dispose();
+			ftp.Dispose();
 			
 
 
