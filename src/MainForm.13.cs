@@ -48,6 +48,10 @@ namespace HIDSP15
 						e.Graphics.DrawString("P" + (i+1).ToString(), font, brush2, new PointF((int)(srcX[i]/64f)+offset, (int)(srcY[i]/64f)-200+offset));
 					}
 				}
+				pen.Dispose();
+				font.Dispose();
+				brush.Dispose();
+				brush2.Dispose();
 			}
 
 			private void manualToolStripMenuItem_Click(object sender, EventArgs e)
@@ -307,6 +311,7 @@ namespace HIDSP15
 				NewTest.buttonUPP.Click += buttonUPP_Click;
 				NewTest.buttonNextP.Click += buttonNextP_Click;
 				NewTest.ShowDialog(this);
+				NewTest.Dispose();
 			}
 
 			private void buttonXP_Click(object sender, EventArgs e)
@@ -693,6 +698,10 @@ namespace HIDSP15
 					e.Graphics.DrawRectangle(pen, (int)(srcX[i]/64f), (int)(srcY[i]/64f)-200, 5, 5);
 					e.Graphics.DrawString("P" + (i+1).ToString(), font, brush2, new PointF((int)(srcX[i]/64f)+offset, (int)(srcY[i]/64f)-200+offset));
 				}
+				pen.Dispose();
+				font.Dispose();
+				brush.Dispose();
+				brush2.Dispose();
 			}
 
 			private void buttonGet25Point_Click(object sender, EventArgs e)

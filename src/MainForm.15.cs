@@ -43,7 +43,7 @@ namespace HIDSP15
                 // A click within CircleRadius of a drawn point selects that point first. The
                 // checks and the store below then apply to the newly selected index.
                 // MaskBufferDraw holds positions from the last paint.
-                for (int i = 0; i < 8; i++)  //SP15
+                for (int i = 0; i < (SPType == 12 ? 4 : 8); i++)  //SP15
                 {
                     // CircleRadius is used here as a radius, but DrawEllipse uses it as the
                     // diameter. The clickable area is therefore twice as wide as the ring that is
@@ -549,6 +549,11 @@ namespace HIDSP15
                 // ManualMaskPointIndex must be 1 to 4 for this type.
                 g.DrawEllipse(penOuter, (int)((double)MaskBuffer[ManualMaskPointIndex - 1].X / 16 * rate2 * ScreenRate) - (CircleRadius / 2), (int)((double)MaskBuffer[ManualMaskPointIndex - 1].Y / 16 * rate * ScreenRate) - (CircleRadius / 2), CircleRadius, CircleRadius);
 			}
+            penOuter.Dispose();
+            penLine.Dispose();
+            fontOuter.Dispose();
+            penShow.Dispose();
+            penShow2.Dispose();
 		}
 		
 		/// <summary>
@@ -656,6 +661,7 @@ namespace HIDSP15
             Pen pen = new Pen(Color.White, 20);             //初始化画笔对象
             Rectangle rect = new Rectangle(0, 0, (int)screenWidth, (int)screenHeight);    //矩形对象
             g.DrawRectangle(pen, rect);                                  //绘制矩形
+            pen.Dispose();
         }
 
         /// <summary>

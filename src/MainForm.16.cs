@@ -273,6 +273,7 @@ namespace HIDSP15
                 g.DrawLine(p, new Point(40 * ii, 30), new Point(40 * ii, Screen.PrimaryScreen.Bounds.Height - 30));
                 ii++;
             }
+            p.Dispose();
         }
 
         private void mouseToolStripMenuItem_Click(object sender, EventArgs e)

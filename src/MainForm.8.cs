@@ -23,6 +23,7 @@ namespace HIDSP15
             Graphics g = this.CreateGraphics();
             dx = g.DpiX;
             float dy = g.DpiY;
+            g.Dispose();
             multilangDialog = new LangsForm();
             multilangDialog.StartPosition = FormStartPosition.Manual;
             Rectangle bounds = Screen.PrimaryScreen.Bounds;

@@ -104,6 +104,12 @@ namespace HIDSP15
             form.TopMost = true;
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
+            form.Dispose();
+            label.Font.Dispose();
+            buttonOk.Font.Dispose();
+            buttonCancel.Font.Dispose();
+            WindowsFont.Dispose();
+            Arial.Dispose();
             return dialogResult;
         }
 
@@ -194,6 +200,12 @@ namespace HIDSP15
             form.Load += new System.EventHandler(form_Load);
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
+            form.Dispose();
+            label.Font.Dispose();
+            buttonOk.Font.Dispose();
+            buttonCancel.Font.Dispose();
+            WindowsFont.Dispose();
+            Arial.Dispose();
             return dialogResult;
         }
 
@@ -273,6 +285,12 @@ namespace HIDSP15
             form.Load += new System.EventHandler(form_Load);
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
+            form.Dispose();
+            label.Font.Dispose();
+            buttonOk.Font.Dispose();
+            buttonCancel.Font.Dispose();
+            WindowsFont.Dispose();
+            Arial.Dispose();
             return dialogResult;
         }
 
@@ -347,6 +365,12 @@ namespace HIDSP15
             form.Load += new System.EventHandler(form_Load);
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
+            form.Dispose();
+            label.Font.Dispose();
+            buttonOk.Font.Dispose();
+            buttonCancel.Font.Dispose();
+            WindowsFont.Dispose();
+            Arial.Dispose();
             return dialogResult;
         }
 
@@ -446,6 +470,12 @@ namespace HIDSP15
             form.Load += new System.EventHandler(form_Load);
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
+            form.Dispose();
+            label.Font.Dispose();
+            buttonOk.Font.Dispose();
+            buttonCancel.Font.Dispose();
+            WindowsFont.Dispose();
+            Arial.Dispose();
             return dialogResult;
         }
 
@@ -538,6 +568,12 @@ namespace HIDSP15
             form.TopMost = true;
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
+            form.Dispose();
+            label.Font.Dispose();
+            buttonOk.Font.Dispose();
+            buttonCancel.Font.Dispose();
+            WindowsFont.Dispose();
+            Arial.Dispose();
             return dialogResult;
         }
     }
