@@ -205,7 +205,9 @@ namespace HIDSP15
                     }
 
                     // line_len is the region width and rowpointcntTemp is its height in pixels.
-                    // Both are split into quarters to place the band boundaries.
+                    // Both are split into quarters to place the band boundaries. The bands are
+                    // tested at the block's own corner (GainTable_row, GainTable_column).
+                    points_row_wdh = 0; points_col_wdh = 0;
                     middle_points.X = line_len;
                     middle_points.Y = rowpointcntTemp;
 

@@ -456,6 +456,7 @@ namespace HIDSP15
             NewTest.buttonNextP.Click += new EventHandler(buttonNextP_Click);
             NewTest.TopMost = true;
             NewTest.ShowDialog(this);
+            NewTest.Dispose();
         }
         
         #endregion

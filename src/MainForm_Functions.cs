@@ -56,8 +56,8 @@ namespace HIDSP15
                 }
 
                 Bitmap FullExampleImage;
-                // A copy of the worker's current frame. It is disposed
-                // below once the cell has been drawn into image64; pictureBox1 keeps the frame.
+                // A copy of the worker's current frame. It is disposed below once the cell has been
+                // drawn into image64; pictureBox1 keeps the frame.
                 FullExampleImage = (Bitmap)PreviewWorkerObject.RequestFullImageValue().Clone();
 
                 Bitmap image64 = new Bitmap(64, 64, System.Drawing.Imaging.PixelFormat.Format24bppRgb);

@@ -93,8 +93,14 @@ namespace HIDSP15.Tests
                 }
                 Assert.Equal(1, m[4]);
 
+                // The gain table: 64 rows of 128 blocks, 8 units each (x1/16). A block whose corner lies inside
+                // the outline, 4 units clear of its right and bottom edges, gets a gain.
                 byte[] table = App.Get<byte[]>(form, "DataArray");
-                Assert.Contains(table, b => b != 0);
+                var outline = new System.Drawing.Drawing2D.GraphicsPath();
+                outline.AddPolygon(App.Get<Point[]>(form, "GainMaskBuffer").Select(p => new Point(p.X / 16, p.Y / 16)).ToArray());
+                for (int v = 0; v < table.Length; v++)
+                    if (outline.IsVisible(v % 128 * 8, v / 128 * 8) && outline.IsVisible(v % 128 * 8 + 4, v / 128 * 8 + 4))
+                        Assert.True(table[v] != 0, "block " + v);
                 Assert.True(App.PumpUntil(() => table.SequenceEqual(Module.GainTable()), 10000));
                 Assert.Null(App.Error);
             }
@@ -128,6 +134,47 @@ namespace HIDSP15.Tests
                 Assert.Null(App.Error);
             }
             finally { App.Stop(form); }
+        }
+
+        [Fact]
+        public void U3a_AutoMask_PointsNearTheFrameEdge_AreClampedIntoTheFrame()
+        {
+            MainForm form = App.Start();
+            try
+            {
+                // The nine points found, in rows, the right and bottom ones near the frame's edge (640 x 480).
+                var found = new System.Collections.Generic.List<Point>();
+                foreach (int y in new[] { 20, 240, 470 })
+                    foreach (int x in new[] { 20, 320, 630 })
+                        found.Add(new Point(x, y));
+                App.Call(form, "DoAutoMask", found);
+                Assert.All(App.Get<Point[]>(form, "MaskBuffer"), p => { Assert.InRange(p.X, 0, 10240); Assert.InRange(p.Y, 0, 7680); });
+            }
+            finally { App.Stop(form); }
+        }
+
+        [Fact]
+        public void U3a_AutoCalibration_CameraLostOnTheWhiteScreen_Fails()
+        {
+            ClearModule();
+            MainForm form = App.Start();
+            try
+            {
+                // On the white screen the camera sees dark and is gone for good (unplugged): it never reconnects.
+                When<AutoCalibrationForm>(f => true, f => f.KeyDown += (s, e) =>
+                {
+                    if (e.KeyCode != Keys.W) return;
+                    f.BackColor = Color.Black;
+                    Environment.SetEnvironmentVariable("HIDSP15_NODEVICE", "1");
+                });
+                string box = null;
+                Answer(DialogResult.OK, t => box = t);
+                StartAuto(form);
+                Assert.True(App.PumpUntil(() => box != null, 120000));
+                Assert.Equal(App.Get<string>(form, "Msg_UVCERROR"), box);
+                Assert.True(App.Get<AutoCalibrationForm>(form, "ImageCalibrationForm").IsDisposed);
+            }
+            finally { Environment.SetEnvironmentVariable("HIDSP15_NODEVICE", null); App.Stop(form); }
         }
 
         [Fact]

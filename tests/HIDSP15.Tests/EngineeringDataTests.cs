@@ -394,6 +394,8 @@ namespace HIDSP15.Tests
                 C<CheckBox>(form, "checkBoxPointON").Checked = true;
                 ListBox log = C<ListBox>(form, "listBox2");
                 log.Items.Clear();
+                // The pen's press reaches the pointer at (480, 135): beside the form, not on a control.
+                form.Location = new Point(600, 300);
 
                 Module.Input(0x01, 0x00, 0x00, 0x01, 0x00, 0x01, 0x00, 0x20, 0x00, 0x10);
                 Assert.True(App.PumpUntil(() => log.Items.Count == 1));
@@ -405,6 +407,15 @@ namespace HIDSP15.Tests
                 Module.Input(0x32, 0x00, 0x00, 0x01, 0x00, 0x01, 0x00, 0x40, 0x00, 0x40);
                 Assert.True(App.PumpUntil(() => log.Items.Count == 2));
                 Assert.Equal("0001    1 points   16384 ,16384   ", log.Items[0]);
+                Module.Input(0x01, 0x00, 0x00, 0x00);
+                Assert.True(App.PumpUntil(() => log.Items.Count == 3));
+
+                // The module goes away under the reader: its failed reads wait instead of spinning.
+                object dev = C<object>(form, "Globaldev");
+                dev.GetType().GetMethod("Close").Invoke(dev, null);
+                TimeSpan cpu = Process.GetCurrentProcess().TotalProcessorTime;
+                Thread.Sleep(1000);
+                Assert.InRange((Process.GetCurrentProcess().TotalProcessorTime - cpu).TotalMilliseconds, 0, 300);
             }
             finally { App.Stop(form); }
         }

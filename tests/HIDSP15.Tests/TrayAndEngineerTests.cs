@@ -163,6 +163,12 @@ namespace HIDSP15.Tests
             MainForm form = App.Start();
             try
             {
+                // Another message to the form with the same word parameter (a typed 'o') opens nothing.
+                bool stray = false;
+                App.When<PasswordForm>(f => { stray = true; f.Close(); }, 1500);
+                Win32Api.PostMessage(form.Handle, 0x0102, (IntPtr)111, IntPtr.Zero);
+                App.Pump(2000);
+                Assert.False(stray);
                 string ver = null;
                 Color desktop = Color.Empty;
                 App.When<PasswordForm>(f =>
@@ -428,6 +434,31 @@ namespace HIDSP15.Tests
                 Assert.Null(App.Error);
             }
             finally { Module.Query(0x03, 0x41, 0x00, 0x01); App.Stop(form); }
+        }
+
+        [Fact]
+        public void PenReports_PressMoveAndReleaseThePointer()
+        {
+            MainForm form = App.Start();
+            var pad = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(860, 440, 300, 200), TopMost = true };
+            var seen = new System.Collections.Generic.List<string>();
+            pad.MouseDown += (s, e) => seen.Add("down " + pad.PointToScreen(e.Location));
+            pad.MouseUp += (s, e) => seen.Add("up " + pad.PointToScreen(e.Location));
+            try
+            {
+                pad.Show();
+                App.Pump(500);
+                // Module points through the 5 % mapping: (16384, 16384) is (960, 540), (18432, 16384) is (1080, 540).
+                Module.Input(0x01, 0, 0, 1, 0, 1, 0x00, 0x40, 0x00, 0x40);
+                Assert.True(App.PumpUntil(() => seen.Count == 1));
+                Module.Input(0x01, 0, 0, 1, 0, 1, 0x00, 0x48, 0x00, 0x40);
+                Assert.True(App.PumpUntil(() => Cursor.Position == new Point(1080, 540)));
+                Module.Input(0x01, 0, 0, 0);
+                Assert.True(App.PumpUntil(() => seen.Count == 2));
+                Assert.Equal(new[] { "down {X=960,Y=540}", "up {X=1080,Y=540}" }, seen);
+                Assert.Null(App.Error);
+            }
+            finally { pad.Dispose(); App.Stop(form); }
         }
 
         [Fact]
