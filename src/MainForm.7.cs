@@ -685,10 +685,8 @@ namespace HIDSP15
 			form.KeyUp += new KeyEventHandler(form_KeyUp);
 
 			DialogResult dialogResult = form.ShowDialog();
-			Font[] aboutFonts = { label2.Font, label3.Font, buttonOk.Font, ft };
-			form.Dispose(); textBox.Dispose();
-			foreach (Font aboutFont in aboutFonts) aboutFont.Dispose();
-			ftp.Dispose();
+			DisposeBox(form, ftp, label2.Font, label3.Font, buttonOk.Font, ft);
+			textBox.Dispose();
 
 			
 			return dialogResult;
@@ -780,10 +778,8 @@ namespace HIDSP15
 			form.ShowInTaskbar = false;
 			
 			DialogResult dialogResult = form.ShowDialog();
-			Font[] aboutFonts = { label2.Font, label3.Font, buttonOk.Font, ft };
-			form.Dispose(); textBox.Dispose();
-			foreach (Font aboutFont in aboutFonts) aboutFont.Dispose();
-			ftp.Dispose();
+			DisposeBox(form, ftp, label2.Font, label3.Font, buttonOk.Font, ft);
+			textBox.Dispose();
 			
 
 

@@ -9,6 +9,17 @@ namespace HIDSP15
     public partial class MainForm : Form
     {
         /// <summary>
+        /// Releases a closed box: the form with its controls, then the fonts and the font family
+        /// made for it (read by the caller before the form goes).
+        /// </summary>
+        static void DisposeBox(Form form, FontFamily family, params Font[] fonts)
+        {
+            form.Dispose();
+            foreach (Font font in fonts) font.Dispose();
+            family.Dispose();
+        }
+
+        /// <summary>
         /// Shows a borderless, top-most warning box centred on screen and blocks until it closes.
         /// OKCancel decides whether the Cancel button is added next to OK. Returns the DialogResult
         /// of the button used: OK or Cancel.
@@ -104,12 +115,7 @@ namespace HIDSP15
             form.TopMost = true;
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
-            form.Dispose();
-            label.Font.Dispose();
-            buttonOk.Font.Dispose();
-            buttonCancel.Font.Dispose();
-            WindowsFont.Dispose();
-            Arial.Dispose();
+            DisposeBox(form, Arial, label.Font, buttonOk.Font, buttonCancel.Font, WindowsFont);
             return dialogResult;
         }
 
@@ -200,12 +206,7 @@ namespace HIDSP15
             form.Load += new System.EventHandler(form_Load);
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
-            form.Dispose();
-            label.Font.Dispose();
-            buttonOk.Font.Dispose();
-            buttonCancel.Font.Dispose();
-            WindowsFont.Dispose();
-            Arial.Dispose();
+            DisposeBox(form, Arial, label.Font, buttonOk.Font, buttonCancel.Font, WindowsFont);
             return dialogResult;
         }
 
@@ -285,12 +286,7 @@ namespace HIDSP15
             form.Load += new System.EventHandler(form_Load);
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
-            form.Dispose();
-            label.Font.Dispose();
-            buttonOk.Font.Dispose();
-            buttonCancel.Font.Dispose();
-            WindowsFont.Dispose();
-            Arial.Dispose();
+            DisposeBox(form, Arial, label.Font, buttonOk.Font, buttonCancel.Font, WindowsFont);
             return dialogResult;
         }
 
@@ -365,12 +361,7 @@ namespace HIDSP15
             form.Load += new System.EventHandler(form_Load);
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
-            form.Dispose();
-            label.Font.Dispose();
-            buttonOk.Font.Dispose();
-            buttonCancel.Font.Dispose();
-            WindowsFont.Dispose();
-            Arial.Dispose();
+            DisposeBox(form, Arial, label.Font, buttonOk.Font, buttonCancel.Font, WindowsFont);
             return dialogResult;
         }
 
@@ -470,12 +461,7 @@ namespace HIDSP15
             form.Load += new System.EventHandler(form_Load);
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
-            form.Dispose();
-            label.Font.Dispose();
-            buttonOk.Font.Dispose();
-            buttonCancel.Font.Dispose();
-            WindowsFont.Dispose();
-            Arial.Dispose();
+            DisposeBox(form, Arial, label.Font, buttonOk.Font, buttonCancel.Font, WindowsFont);
             return dialogResult;
         }
 
@@ -568,12 +554,7 @@ namespace HIDSP15
             form.TopMost = true;
             form.ShowInTaskbar = false;
             DialogResult dialogResult = form.ShowDialog();
-            form.Dispose();
-            label.Font.Dispose();
-            buttonOk.Font.Dispose();
-            buttonCancel.Font.Dispose();
-            WindowsFont.Dispose();
-            Arial.Dispose();
+            DisposeBox(form, Arial, label.Font, buttonOk.Font, buttonCancel.Font, WindowsFont);
             return dialogResult;
         }
     }
