@@ -13,9 +13,6 @@ using AForge.Imaging.Filters;
 using System.Management;
 using System.Security.Permissions;
 using Microsoft.VisualBasic;
-using System.Windows.Forms;
-
-using System.Windows.Forms;
 
 namespace HIDSP15
 {
