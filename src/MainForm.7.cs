@@ -409,7 +409,7 @@ namespace HIDSP15
 				ListForHidDevice(CompareDevice,DeviceType_List.Text, Win32Api.GENERIC_WRITE | Win32Api.GENERIC_READ,Win32Api.FILE_SHARE_READ|Win32Api.FILE_SHARE_WRITE,false,false,1);	
 				
 				Worker calibrationWorker = new Worker(OpenHIDHandle);
-				Thread calibrationthread = new Thread(new ThreadStart(calibrationWorker.DoGetCalibtationWork));
+				Thread calibrationthread = new Thread(new ThreadStart(calibrationWorker.DoGetCalibrationWork));
 				calibrationthread.Start();
 				while(!calibrationthread.IsAlive);
 				byte Wait_Result=0;

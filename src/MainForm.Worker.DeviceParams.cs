@@ -75,7 +75,7 @@ namespace HIDSP15
 								// Each calibration point takes six bytes: X low, X high, Y low, Y
 								// high, then two percentage bytes. Points go out in index order 0,
 								// 6, 2, 8 and, in the nine-point form, then 1, 5, 4, 3, 7.
-								// DoGetCalibtationWork unpacks a reply in the same order, so the
+								// DoGetCalibrationWork unpacks a reply in the same order, so the
 								// two must change together. Example: an X of 1000 goes out as
 								// 0xE8, then 0x03.
 								OutBuf[5] = (byte)( ((int)m_srcX[0]) & 0xff );
@@ -710,7 +710,7 @@ namespace HIDSP15
 				}
 			}
 			
-			public void DoGetCalibtationWork()
+			public void DoGetCalibrationWork()
 			{
 				uint	byteRead = 0;
 				
