@@ -232,8 +232,6 @@ namespace HIDSP15
 
 			public void DoSaveDeviceSerial()
 			{
-				uint	byteRead = 0;
-				
 				byte [] OutBuf = new byte[65];
 				int     bytesRead = 0;
 				
@@ -256,7 +254,7 @@ namespace HIDSP15
 				
 				// This method and most others below use the already open DeviceHandle, not the
 				// browse-and-open-by-ID path.
-				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out byteRead, IntPtr.Zero );
+				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out _, IntPtr.Zero );
 
 				Thread.Sleep(50);
 
@@ -268,8 +266,6 @@ namespace HIDSP15
 
 			public void DoGetProjectorScaleWork()
 			{
-				uint	byteRead = 0;
-				
 				byte [] OutBuf = new byte[65];
 				int     bytesRead = 0;
 				
@@ -282,11 +278,11 @@ namespace HIDSP15
 
 				OutBuf[0] = 0x00;
 				OutBuf[1] = 5;
-				OutBuf[2] = (byte)0;
+				OutBuf[2] = 0;
 				OutBuf[3] = 1;
 				OutBuf[4] = 0;
 				
-				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out byteRead, IntPtr.Zero );
+				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out _, IntPtr.Zero );
 
 				// This request waits 250 ms before reading, five times the usual 50 ms. Its reply
 				// goes to InputPacketBufferUARTTemp, not InputPacketBuffer.
@@ -299,8 +295,6 @@ namespace HIDSP15
 			
 			public void DoGetDeviceSerial()
 			{
-				uint	byteRead = 0;
-				
 				byte [] OutBuf = new byte[65];
 				int     bytesRead = 0;
 				
@@ -315,7 +309,7 @@ namespace HIDSP15
 				// This is the same 0x28 command the save sends, with byte 2 at 0 instead of 1.
 				OutBuf[3] = 0x28;
 
-				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out byteRead, IntPtr.Zero );
+				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out _, IntPtr.Zero );
 
 				Thread.Sleep(50);
 
@@ -327,8 +321,6 @@ namespace HIDSP15
 			
 			public void DoSetRegionGainTable()
 			{
-				uint	byteRead = 0;
-				
 				byte [] OutBuf = new byte[65];
 				int     bytesRead = 0;
 				
@@ -367,7 +359,7 @@ namespace HIDSP15
 					    	OutBuf[5+t] = rawdata[ (i*(128)) + (j*32) + t ];
 						}
 
-						Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out byteRead, IntPtr.Zero );
+						Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out _, IntPtr.Zero );
 
 						// 257 packets with a 5 ms pause each keep this call busy for at least
 						// about 1.3 seconds.
@@ -381,7 +373,7 @@ namespace HIDSP15
 				// offset 8160 and that chunk's 32 data bytes, with byte 2 set to 2.
 				OutBuf[2] = 2; // Write
 
-				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out byteRead, IntPtr.Zero );
+				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out _, IntPtr.Zero );
 
 				Thread.Sleep(5);
 
@@ -392,8 +384,6 @@ namespace HIDSP15
 
 			public void DoSaveParamWork()
 			{
-				uint	byteRead = 0;
-				
 				byte [] OutBuf = new byte[65];
 				byte [] InBuf = new byte[65];
 				int     bytesRead = 0;
@@ -410,7 +400,7 @@ namespace HIDSP15
 				// 2 at 2.
 				OutBuf[3] = 0x30;
 				
-				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out byteRead, IntPtr.Zero );
+				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out _, IntPtr.Zero );
 				
 				Thread.Sleep(50);
 				
@@ -467,8 +457,6 @@ namespace HIDSP15
 			
 			public void DoSetTouchModeWork()
 			{
-				uint	byteRead = 0;
-				
 				byte [] OutBuf = new byte[65];
 				byte [] InBuf = new byte[65];
 				int     bytesRead = 0;
@@ -486,7 +474,7 @@ namespace HIDSP15
 				// DoGetTouchorMouseModeWork reads it back from reply byte 4.
 				OutBuf[4] = 2;
 				
-				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out byteRead, IntPtr.Zero );
+				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out _, IntPtr.Zero );
 				
 				Thread.Sleep(50);
 				
@@ -498,8 +486,6 @@ namespace HIDSP15
 			
 			public void DoSetXPModeWork()
 			{
-				uint BytesRead = 0;
-				
 				byte [] OutBuf = new byte[65];
 				byte [] InBuf = new byte[65];
 				int     bytesRead = 0;
@@ -517,7 +503,7 @@ namespace HIDSP15
 				// 2.
 				OutBuf[4] = 0;
 				
-				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out BytesRead, IntPtr.Zero );
+				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out _, IntPtr.Zero );
 				
 				Thread.Sleep(50);
 				
@@ -529,8 +515,6 @@ namespace HIDSP15
 			
 			public void DoSetDefaultWork()
 			{
-				uint	byteRead = 0;
-				
 				byte [] OutBuf = new byte[65];
 				byte [] InBuf = new byte[65];
 				int     bytesRead = 0;
@@ -546,7 +530,7 @@ namespace HIDSP15
 				// 48 is 0x30, the command DoSaveParamWork sends with byte 2 at 1.
 				OutBuf[3] = 48;
 				
-				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out byteRead, IntPtr.Zero );
+				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out _, IntPtr.Zero );
 				
 				Thread.Sleep(50);
 				
@@ -560,8 +544,6 @@ namespace HIDSP15
 
 			public void DoSetMaskWork()
 			{
-				uint	byteRead = 0;
-				
 				byte [] OutBuf = new byte[65];
 				byte [] InBuf = new byte[65];
 				int     bytesRead = 0;
@@ -624,7 +606,7 @@ namespace HIDSP15
 				OutBuf[35] = (byte)( (m_Mask[7].Y) & 0xff );
 				OutBuf[36] = (byte)( ( (m_Mask[7].Y) >> 8) & 0xff );
 				
-				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out byteRead, IntPtr.Zero );
+				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out _, IntPtr.Zero );
 				
 				Thread.Sleep(50);
 
@@ -712,8 +694,6 @@ namespace HIDSP15
 			
 			public void DoGetCalibrationWork()
 			{
-				uint	byteRead = 0;
-				
 				byte [] OutBuf = new byte[65];
 				byte [] InBuf = new byte[65];
 				int     bytesRead = 0;
@@ -729,7 +709,7 @@ namespace HIDSP15
 				OutBuf[3] = 0x20; // Original Value
 				OutBuf[4] = 9; // 값 9個
 				
-				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out byteRead, IntPtr.Zero );
+				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out _, IntPtr.Zero );
 				
 				Thread.Sleep(50);
 				
@@ -798,8 +778,6 @@ namespace HIDSP15
 			
 			public void DoGetCurtainWork()
 			{
-				uint	byteRead = 0;
-				
 				byte [] OutBuf = new byte[65];
 				byte [] InBuf = new byte[65];
 				int     bytesRead = 0;
@@ -815,7 +793,7 @@ namespace HIDSP15
 				OutBuf[3] = 0x01; // Curtain Control
 				OutBuf[4] = 0x00;
 
-				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out byteRead, IntPtr.Zero );
+				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out _, IntPtr.Zero );
 
 				// This read follows the write with no pause, unlike the requests that sleep 50 ms.
 				// The status comes from reply byte 14.
@@ -827,8 +805,6 @@ namespace HIDSP15
 			// 讀取 Mask
 			public void DoGetMaskWork()
 			{
-				uint	byteRead = 0;
-				
 				byte [] OutBuf = new byte[65];
 				byte [] InBuf = new byte[65];
 				int     bytesRead = 0;
@@ -843,7 +819,7 @@ namespace HIDSP15
 				OutBuf[2] = 0x00; // Read
 				OutBuf[3] = 0x04; // Mask Control
 
-				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out byteRead, IntPtr.Zero );
+				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out _, IntPtr.Zero );
 
 				// No pause before the read here either. The status is in byte 4 and the eight
 				// points follow it.
@@ -864,8 +840,6 @@ namespace HIDSP15
 			}
 			public void DoResetUSBWork()
 			{
-				uint	byteRead = 0;
-				
 				byte [] OutBuf = new byte[65];
 				Win32Api.OVERLAPPED NoOverlapped;
 				NoOverlapped = new Win32Api.OVERLAPPED();
@@ -880,7 +854,7 @@ namespace HIDSP15
 
 				// No reply is read after this write, and _finishvalue is set as soon as the write
 				// returns.
-				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out byteRead, IntPtr.Zero );
+				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out _, IntPtr.Zero );
 
 				_finishvalue = 0xff;
 			}
@@ -934,8 +908,6 @@ namespace HIDSP15
 			
 			public void DoSetBGModeWork()
 			{
-				uint	byteRead = 0;
-				
 				byte [] OutBuf = new byte[65];
 				byte [] InBuf = new byte[65];
 				int     bytesRead = 0;
@@ -958,7 +930,7 @@ namespace HIDSP15
 				// Byte 5 carries SetValue1 unchanged, next to the ONOFF flag in byte 4.
 				OutBuf[5] = SetValue1;
 				
-				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out byteRead, IntPtr.Zero );
+				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out _, IntPtr.Zero );
 				
 				Thread.Sleep(50);
 				
@@ -972,8 +944,6 @@ namespace HIDSP15
 			
 			public void DoGetCMOSModeWork()
 			{
-				uint	byteRead = 0;
-				
 				byte [] OutBuf = new byte[65];
 				byte [] InBuf = new byte[65];
 				int     bytesRead = 0;
@@ -989,7 +959,7 @@ namespace HIDSP15
 				// with its two values in bytes 3 and 4.
 				OutBuf[2] = 0x40;
 				
-				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out byteRead, IntPtr.Zero );
+				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out _, IntPtr.Zero );
 				
 				Thread.Sleep(50);
 				
@@ -1003,8 +973,6 @@ namespace HIDSP15
 			
 			public void DoSetCMOSModeWork()
 			{
-				uint	byteRead = 0;
-				
 				byte [] OutBuf = new byte[65];
 				byte [] InBuf = new byte[65];
 				int     bytesRead = 0;
@@ -1021,7 +989,7 @@ namespace HIDSP15
 				OutBuf[3] = SetValue1;
 				OutBuf[4] = SetValue2;
 				
-				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out byteRead, IntPtr.Zero );
+				Win32Api.WriteFile( DeviceHandle, OutBuf, 65, out _, IntPtr.Zero );
 				
 				Thread.Sleep(50);
 				
