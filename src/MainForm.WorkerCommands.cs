@@ -44,8 +44,6 @@ namespace HIDSP15
                 // Every report is 65 bytes. Byte 0 is report ID 0 and the command starts at byte
                 // 1. This method reads ONOFF, ONOFF2, ONOFF3 and SetValue1, so set them before the
                 // call.
-                uint lrwlength = 0;    // actually not used
-
                 byte[] InputBuffer = new byte[65];
                 int cbRead = 0;
 
@@ -93,7 +91,7 @@ namespace HIDSP15
                 // using regular Write which uses overlaped I/O (2)
                 // A failed write or read returns before the reply values and the finish mark
                 // (0xFF) are set, so the exchange is not reported as finished.
-                if (!Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out lrwlength, IntPtr.Zero)) { return; }
+                if (!Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out _, IntPtr.Zero)) { return; }
 
                 // Gives the device 50 ms before the single read of its reply. Every
                 // WriteFile-based method below uses the same pause.
@@ -113,7 +111,6 @@ namespace HIDSP15
             public void DoRegionGainWork()
             {
                 // Byte 4 carries ONOFF as 1 or 0, and the reply echoes it in byte 4.
-                uint lrwlength = 0;    // actually not used
                 byte[] InputBuffer = new byte[65];
 
                 int cbRead = 0;
@@ -138,7 +135,7 @@ namespace HIDSP15
                 }
 
                 // using regular Write which uses overlaped I/O (2)
-                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out lrwlength, IntPtr.Zero);
+                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out _, IntPtr.Zero);
 
                 System.Threading.Thread.Sleep(50);
                 rd = Win32Api.ReadFile(this.DeviceHandle, InputBuffer, 65, out cbRead, ref osRead);
@@ -152,7 +149,6 @@ namespace HIDSP15
             {
                 // Shutter command 0x03 0xE1 with ONOFF in byte 3. Reply byte 3 is kept for
                 // RequestValue.
-                uint lrwlength = 0;    // actually not used
                 byte[] InputBuffer = new byte[65];
                 int cbRead = 0;
 
@@ -177,7 +173,7 @@ namespace HIDSP15
                     OutputBuffer[3] = 0x00;
                 }
 
-                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out lrwlength, IntPtr.Zero);
+                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out _, IntPtr.Zero);
 
                 System.Threading.Thread.Sleep(50);
                 rd = Win32Api.ReadFile(this.DeviceHandle, InputBuffer, 65, out cbRead, ref osRead);
@@ -330,9 +326,7 @@ namespace HIDSP15
             // [0x00,0x03,0x21,value2,value1]
             public void DoSetGAGCGainWork()
             {
-                uint lrwlength = 0;        // actually not used
                 byte[] InputBuffer = new byte[65];
-                byte m_template = 0;
                 int cbRead = 0;
                 Byte[] OutputBuffer = new Byte[65];
 
@@ -346,11 +340,11 @@ namespace HIDSP15
                 OutputBuffer[1] = 0x03;
                 OutputBuffer[2] = 0x21;
                 // The bytes go out swapped: SetValue2 in byte 3 and SetValue1 in byte 4.
-                OutputBuffer[3] = (byte)this.SetValue2;
-                OutputBuffer[4] = (byte)this.SetValue1;
+                OutputBuffer[3] = this.SetValue2;
+                OutputBuffer[4] = this.SetValue1;
 
                 // using regular Write which uses overlaped I/O (2)
-                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out lrwlength, IntPtr.Zero);
+                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out _, IntPtr.Zero);
 
                 System.Threading.Thread.Sleep(50);
                 rd = Win32Api.ReadFile(this.DeviceHandle, InputBuffer, 65, out cbRead, ref osRead);
@@ -400,8 +394,8 @@ namespace HIDSP15
                             tx_data[0] = 0;
                             tx_data[1] = 0x03;
                             tx_data[2] = 0x61;
-                            tx_data[3] = (byte)this.SetValue2;
-                            tx_data[4] = (byte)this.SetValue1;
+                            tx_data[3] = this.SetValue2;
+                            tx_data[4] = this.SetValue1;
 
                             dev.Write(tx_data);
                             dev.Read(rx_data);
@@ -419,7 +413,6 @@ namespace HIDSP15
             // [0x00,0x03,0xF1,onoff]
             public void DoSetPhotoModeWork()
             {
-                uint lrwlength = 0;    // actually not used
                 Byte[] OutputBuffer = new Byte[65];
                 byte[] InputBuffer = new byte[65];
                 int cbRead = 0;
@@ -448,7 +441,7 @@ namespace HIDSP15
                 OutputBuffer[4] = this.SetValue1;
                 OutputBuffer[5] = this.SetValue2;
 
-                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out lrwlength, IntPtr.Zero);
+                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out _, IntPtr.Zero);
 
                 System.Threading.Thread.Sleep(50);
                 rd = Win32Api.ReadFile(this.DeviceHandle, InputBuffer, 65, out cbRead, ref osRead);
@@ -492,7 +485,7 @@ namespace HIDSP15
                             tx_data[0] = 0;
                             tx_data[1] = 0x03;
                             tx_data[2] = 0x71;
-                            tx_data[3] = (byte)this.SetValue1;
+                            tx_data[3] = this.SetValue1;
 
                             dev.Write(tx_data);
                             dev.Read(rx_data);
@@ -510,13 +503,10 @@ namespace HIDSP15
             // Set TH
             public void DoSetTHWork()
             {
-                UInt32 lrwlength = 0;        // actually not used
-                byte m_template = 0;
                 Byte[] OutputBuffer = new Byte[65];
                 byte[] InputBuffer = new byte[65];
                 int cbRead = 0;
 
-                Boolean ret;
                 Boolean rd;
                 Win32Api.OVERLAPPED osRead = new Win32Api.OVERLAPPED();
                 osRead.Offset = 0;
@@ -536,7 +526,7 @@ namespace HIDSP15
                 OutputBuffer[6] = this.SetValue1;
 
                 // using regular Write which uses overlaped I/O (2)
-                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out lrwlength, IntPtr.Zero);
+                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out _, IntPtr.Zero);
 
                 System.Threading.Thread.Sleep(50);
                 rd = Win32Api.ReadFile(this.DeviceHandle, InputBuffer, 65, out cbRead, ref osRead);
@@ -600,7 +590,6 @@ namespace HIDSP15
             // [0x00? 0x03,0x31,Gain_value]
             public void DoSetAGainWork()
             {
-                uint lrwlength = 0;    // actually not used
                 byte[] InputBuffer = new byte[65];
 
                 int cbRead = 0;
@@ -622,7 +611,7 @@ namespace HIDSP15
                 OutputBuffer[4] = 0x00;
 
                 // using regular Write which uses overlaped I/O (2)
-                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out lrwlength, IntPtr.Zero);
+                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out _, IntPtr.Zero);
 
                 System.Threading.Thread.Sleep(50);
                 rd = Win32Api.ReadFile(this.DeviceHandle, InputBuffer, 65, out cbRead, ref osRead);
@@ -694,7 +683,6 @@ namespace HIDSP15
             // [0x00,0x04,0x01,0x12,value]
             public void DoSetPixelsTHWork()
             {
-                uint lrwlength = 0;    // actually not used
                 byte[] InputBuffer = new byte[65];
 
                 Byte[] OutputBuffer = new Byte[65];
@@ -715,7 +703,7 @@ namespace HIDSP15
                 OutputBuffer[4] = this.SetValue1;
 
                 // using regular Write which uches overlaped I/O (2)
-                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out lrwlength, IntPtr.Zero);
+                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out _, IntPtr.Zero);
 
                 System.Threading.Thread.Sleep(50);
                 rd = Win32Api.ReadFile(this.DeviceHandle, InputBuffer, 65, out cbRead, ref osRead);
@@ -728,9 +716,7 @@ namespace HIDSP15
             //FAE
             public void DoSetAWBGainWork()
             {
-                uint lrwlength = 0;        // actually not used
                 byte[] InputBuffer = new byte[65];
-                byte m_template = 0;
                 int cbRead = 0;
                 Byte[] OutputBuffer = new Byte[65];
 
@@ -745,11 +731,11 @@ namespace HIDSP15
                 // values are taken from reply bytes 3 and 4.
                 OutputBuffer[1] = 0x03;
                 OutputBuffer[2] = 0x31;
-                OutputBuffer[3] = (byte)this.SetValue1;
-                OutputBuffer[4] = (byte)this.SetValue2;
+                OutputBuffer[3] = this.SetValue1;
+                OutputBuffer[4] = this.SetValue2;
 
                 // using regular Write which uses overlaped I/O (2)
-                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out lrwlength, IntPtr.Zero);
+                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out _, IntPtr.Zero);
 
                 System.Threading.Thread.Sleep(50);
                 rd = Win32Api.ReadFile(this.DeviceHandle, InputBuffer, 65, out cbRead, ref osRead);
@@ -825,7 +811,6 @@ namespace HIDSP15
             /// </summary>
             public void DoSetProjectorScaleWork()
             {
-                uint lrwlength = 0;        // actually not used
                 byte[] InputBuffer = new byte[65];
                 int cbRead = 0;
                 Byte[] OutputBuffer = new Byte[65];
@@ -847,7 +832,7 @@ namespace HIDSP15
                 OutputBuffer[4] = 0x01;
 
                 // using regular Write which uches overlaped I/O (2)
-                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out lrwlength, IntPtr.Zero);
+                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out _, IntPtr.Zero);
                 System.Threading.Thread.Sleep(50);
                 rd = Win32Api.ReadFile(this.DeviceHandle, InputBuffer, 65, out cbRead, ref osRead);
                 this._finishvalue = 0xff;
@@ -912,9 +897,7 @@ namespace HIDSP15
             // [0x00,0x03,0x11,high,low]
             public void DoSetExposureWork()
             {
-                uint lrwlength = 0;        // actually not used
                 byte[] InputBuffer = new byte[65];
-                byte m_template = 0;
                 int cbRead = 0;
                 Byte[] OutputBuffer = new Byte[65];
 
@@ -934,7 +917,7 @@ namespace HIDSP15
                 OutputBuffer[4] = this.SetValue2;
 
                 // using regular Write which uches overlaped I/O (2)
-                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out lrwlength, IntPtr.Zero);
+                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out _, IntPtr.Zero);
 
                 System.Threading.Thread.Sleep(50);
                 rd = Win32Api.ReadFile(this.DeviceHandle, InputBuffer, 65, out cbRead, ref osRead);
@@ -947,7 +930,6 @@ namespace HIDSP15
             // Laser Lamp ON/OFF
             public void DoLaserSyncModeWork()
             {
-                uint lrwlength = 0;        // actually not used
                 byte[] InputBuffer = new byte[65];
                 int cbRead = 0;
                 Byte[] OutputBuffer = new Byte[65];
@@ -983,7 +965,7 @@ namespace HIDSP15
                     OutputBuffer[13] = 0xC0; //11000000
                 }
 
-                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out lrwlength, IntPtr.Zero);
+                Win32Api.WriteFile(this.DeviceHandle, OutputBuffer, 65, out _, IntPtr.Zero);
 
                 System.Threading.Thread.Sleep(50);
                 rd = Win32Api.ReadFile(this.DeviceHandle, InputBuffer, 65, out cbRead, ref osRead);
