@@ -331,33 +331,33 @@ namespace HIDSP15
             {
                 byte[] buffer = new byte[65];
                 List<HIDInfo> infolist = HIDBrowse.Browse();
-                Int32 CHNT8searchcount = 0;
-                bool CHNT8ONOFF = false;
+                Int32 deviceIndex = 0;
+                bool deviceFound = false;
                 HIDDev hid = new HIDDev();
                 try
                 {
-                    foreach (var CHNT8info in infolist)
+                    foreach (var info in infolist)
                     {
                         // The counter is raised first and lowered again on a match, so it ends up
                         // as the list index of the first path that contains ID. If nothing
-                        // matches, `CHNT8ONOFF` stays false and the index is never used.
-                        CHNT8searchcount++;
-                        if (CHNT8info.Path.Contains(ID))
+                        // matches, `deviceFound` stays false and the index is never used.
+                        deviceIndex++;
+                        if (info.Path.Contains(ID))
                         {
-                            CHNT8searchcount--;
-                            CHNT8ONOFF = true;
+                            deviceIndex--;
+                            deviceFound = true;
                             break;
                         }
                     }
 
                     if (infolist.Count > 0)
                     {
-                        if (CHNT8ONOFF)
+                        if (deviceFound)
                         {
                             hid = new HIDDev();
                             // Bytes 1..3 = 04 00 02 make the stop request. The preview request
                             // uses 04 01 02, so byte 2 is the only difference.
-                            if (hid.Open(infolist[CHNT8searchcount]))
+                            if (hid.Open(infolist[deviceIndex]))
                             {
                                 buffer[0] = 0x00;
                                 buffer[1] = 0x04;
@@ -383,32 +383,32 @@ namespace HIDSP15
                 byte[] buffer = new byte[65];
                 byte[] convert = new byte[65];
                 int X, Y, j, k, col, row;
-                byte[,] canvansbuf = new byte[512, 640];
+                byte[,] canvasbuf = new byte[512, 640];
                 Bitmap baseimage = new Bitmap(640, 480, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
                 List<HIDInfo> infolist = HIDBrowse.Browse();
-                Int32 CHNT8searchcount = 0;
-                bool CHNT8ONOFF = false;
+                Int32 deviceIndex = 0;
+                bool deviceFound = false;
                 HIDDev hid = null;
                 try
                 {
-                    foreach (var CHNT8info in infolist)
+                    foreach (var info in infolist)
                     {
-                        CHNT8searchcount++;
-                        if (CHNT8info.Path.Contains(ID))
+                        deviceIndex++;
+                        if (info.Path.Contains(ID))
                         {
-                            CHNT8searchcount--;
-                            CHNT8ONOFF = true;
+                            deviceIndex--;
+                            deviceFound = true;
                             break;
                         }
                     }
 
                     if (infolist.Count > 0)
                     {
-                        if (CHNT8ONOFF)
+                        if (deviceFound)
                         {
                             hid = new HIDDev();
-                            if (hid.Open(infolist[CHNT8searchcount]))
+                            if (hid.Open(infolist[deviceIndex]))
                             {
                                 // Only one band of tiles is fetched. X is the row offset and runs
                                 // through just the single value 64·SetValue3. Y is the column
@@ -458,7 +458,7 @@ namespace HIDSP15
                                                     Thread.Sleep(0);
                                                     for (k = 5; k <= 20; k++)
                                                     {
-                                                        canvansbuf[row + X, col + Y] = convert[k];
+                                                        canvasbuf[row + X, col + Y] = convert[k];
                                                         col++;
                                                         // By the last report the tile has filled up to row
                                                         // 63, col 48. Sixteen more bytes bring `col` to 64,
@@ -471,7 +471,7 @@ namespace HIDSP15
                                                 {
                                                     for (k = 5; k <= 64; k++)
                                                     {
-                                                        canvansbuf[row + X, col + Y] = convert[k];
+                                                        canvasbuf[row + X, col + Y] = convert[k];
                                                         col++;
                                                         if (col == 64)
                                                         {
@@ -496,28 +496,28 @@ namespace HIDSP15
                                                                                                         System.Drawing.Imaging.ImageLockMode.ReadWrite,
                                                                                                         System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
-                                    byte* fourthscan0 = (byte*)bmpData.Scan0.ToPointer();
+                                    byte* scan0 = (byte*)bmpData.Scan0.ToPointer();
 
-                                    int fourthstrideWidth = bmpData.Stride;
+                                    int strideWidth = bmpData.Stride;
 
-                                    int skipthPixelint = 0;
+                                    int rowPadding = 0;
 
                                     // Each locked scan line can carry padding past the 3 bytes per
                                     // pixel it holds. That padding is skipped at the end of every
                                     // row so the next row starts at the correct scan line. For a
                                     // 640-wide row the padding is 0 bytes.
-                                    skipthPixelint = fourthstrideWidth - (baseimage.Width * 3);
+                                    rowPadding = strideWidth - (baseimage.Width * 3);
 
                                     for (j = 0; j < 480; ++j)
                                     {
                                         for (k = 0; k < 640; ++k)
                                         {
-                                            byte ahhit = canvansbuf[j, k];
-                                            *fourthscan0 = *(fourthscan0 + 1) = *(fourthscan0 + 2) = ahhit;
-                                            fourthscan0 += 3;
+                                            byte gray = canvasbuf[j, k];
+                                            *scan0 = *(scan0 + 1) = *(scan0 + 2) = gray;
+                                            scan0 += 3;
                                         }
 
-                                        fourthscan0 += skipthPixelint;
+                                        scan0 += rowPadding;
                                     }
 
                                     baseimage.UnlockBits(bmpData);
@@ -551,37 +551,37 @@ namespace HIDSP15
                 // The canvas has 768 rows, which leaves room past the 480 rows the loop fills.
                 // That 480 is 8 row bands × 64 = 512 rows, so the last band (X = 448) writes rows
                 // 448..511. It also covers 1280 columns, as 20 column tiles × 64.
-                byte[,] canvansbuf = new byte[768, 1280];
+                byte[,] canvasbuf = new byte[768, 1280];
                 Bitmap baseimage = new Bitmap(1280, 480, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
                 List<HIDInfo> infolist = HIDBrowse.Browse();
-                Int32 CHNT8searchcount = 0;
-                bool CHNT8ONOFF = false;
+                Int32 deviceIndex = 0;
+                bool deviceFound = false;
                 HIDDev hid = new HIDDev();
                 try
                 {
-                    foreach (var CHNT8info in infolist)
+                    foreach (var info in infolist)
                     {
-                        CHNT8searchcount++;
-                        if (CHNT8info.Path.Contains(ID))
+                        deviceIndex++;
+                        if (info.Path.Contains(ID))
                         {
-                            CHNT8searchcount--;
-                            CHNT8ONOFF = true;
+                            deviceIndex--;
+                            deviceFound = true;
                             break;
                         }
                     }
 
                     if (infolist.Count > 0)
                     {
-                        if (CHNT8ONOFF)
+                        if (deviceFound)
                         {
                             hid = new HIDDev();
-                            if (hid.Open(infolist[CHNT8searchcount]))
+                            if (hid.Open(infolist[deviceIndex]))
                             {
                                 // The clock runs from just after the device opens until after it
                                 // closes. The message box then reports the total time for the full
                                 // scan.
-                                var DM1TM3 = DateTime.Now;
+                                var startTime = DateTime.Now;
 
                                 // This is a full scan: 8 row bands × 20 column tiles, 160 requests
                                 // in all, each answered with 69 reports.
@@ -620,7 +620,7 @@ namespace HIDSP15
                                                 Thread.Sleep(0);
                                                 for (k = 5; k <= 20; k++)
                                                 {
-                                                    canvansbuf[row + X, col + Y] = convert[k];
+                                                    canvasbuf[row + X, col + Y] = convert[k];
                                                     col++;
                                                     if (col == 64) { break; }
                                                 }
@@ -630,7 +630,7 @@ namespace HIDSP15
                                                 Thread.Sleep(0);
                                                 for (k = 5; k <= 64; k++)
                                                 {
-                                                    canvansbuf[row + X, col + Y] = convert[k];
+                                                    canvasbuf[row + X, col + Y] = convert[k];
                                                     col++;
                                                     if (col == 64)
                                                     {
@@ -645,13 +645,13 @@ namespace HIDSP15
                                                                                                         System.Drawing.Imaging.ImageLockMode.ReadWrite,
                                                                                                         System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
-                                    byte* fourthscan0 = (byte*)bmpData.Scan0.ToPointer();
+                                    byte* scan0 = (byte*)bmpData.Scan0.ToPointer();
 
-                                    int fourthstrideWidth = bmpData.Stride;
+                                    int strideWidth = bmpData.Stride;
 
-                                    int skipthPixelint = 0;
+                                    int rowPadding = 0;
 
-                                    skipthPixelint = fourthstrideWidth - (baseimage.Width * 3);
+                                    rowPadding = strideWidth - (baseimage.Width * 3);
 
                                     // Only the first 480 canvas rows are copied, which matches the
                                     // 480-pixel bitmap height. Rows 480..511 from the last band
@@ -660,12 +660,12 @@ namespace HIDSP15
                                     {
                                         for (k = 0; k < 1280; ++k)
                                         {
-                                            byte ahhit = canvansbuf[j, k];
-                                            *fourthscan0 = *(fourthscan0 + 1) = *(fourthscan0 + 2) = ahhit;
-                                            fourthscan0 += 3;
+                                            byte gray = canvasbuf[j, k];
+                                            *scan0 = *(scan0 + 1) = *(scan0 + 2) = gray;
+                                            scan0 += 3;
                                         }
 
-                                        fourthscan0 += skipthPixelint;
+                                        scan0 += rowPadding;
                                     }
 
                                     baseimage.UnlockBits(bmpData);
@@ -675,16 +675,16 @@ namespace HIDSP15
                                 _retvalue = 1;
                                 hid.Close();
 
-                                var DM2TM4 = DateTime.Now;
-                                DM2TM4 = DateTime.Now;
+                                var endTime = DateTime.Now;
+                                endTime = DateTime.Now;
 
                                 // Ticks are 100 ns units, so 10,000,000 ticks make one second. The
                                 // fraction printed after the dot is the leftover tick count,
                                 // zero-padded to seven digits, so 3 s plus 500 ticks shows as
                                 // "3.0000500".
-                                long elapsedSeconds = (DM2TM4.Ticks - DM1TM3.Ticks) / 10000000L;
+                                long elapsedSeconds = (endTime.Ticks - startTime.Ticks) / 10000000L;
                                 // In a finally block, as Windows holds the caller's Abort until its native box returns; Mono would abort the box's own loop and leave it dead.
-                                try { } finally { MessageBox.Show(elapsedSeconds.ToString() + "." + ((DM2TM4.Ticks - DM1TM3.Ticks) % 10000000L).ToString("D7") + " Sec 花費時間"); }
+                                try { } finally { MessageBox.Show(elapsedSeconds.ToString() + "." + ((endTime.Ticks - startTime.Ticks) % 10000000L).ToString("D7") + " Sec 花費時間"); }
                             }
                         }
                     }
@@ -705,24 +705,24 @@ namespace HIDSP15
             public void DoSetDriverLessCalibrationData25P()
             {
                 List<HIDInfo> infolist = HIDBrowse.Browse();
-                Int32 CHNT8searchcount = 0;
-                bool CHNT8ONOFF = false;
-                foreach (var CHNT8info in infolist)
+                Int32 deviceIndex = 0;
+                bool deviceFound = false;
+                foreach (var info in infolist)
                 {
-                    CHNT8searchcount++;
-                    if (CHNT8info.Path.Contains(ID))
+                    deviceIndex++;
+                    if (info.Path.Contains(ID))
                     {
-                        CHNT8searchcount--;
-                        CHNT8ONOFF = true;
+                        deviceIndex--;
+                        deviceFound = true;
                         break;
                     }
                 }
                 if (infolist.Count > 0)
                 {
-                    if (CHNT8ONOFF)
+                    if (deviceFound)
                     {
                         var hid = new HIDDev();
-                        if (hid.Open(infolist[CHNT8searchcount]))
+                        if (hid.Open(infolist[deviceIndex]))
                         {
                             var sendbuffer = new byte[65];
                             var readbuffer = new byte[65];
@@ -753,8 +753,7 @@ namespace HIDSP15
                             sendbuffer[6] = (byte)((srcX2 >> 8) & 0xFF);
                             sendbuffer[7] = (byte)(srcY1 & 0xFF);
                             sendbuffer[8] = (byte)((srcY2 >> 8) & 0xFF);
-                            byte texti2 = SetValue2;
-                            switch (texti2)
+                            switch (SetValue2)
                             {
                                 // The first target byte depends on the batch: SetValue1 for batch
                                 // 0, 50 for batch 10, and 100 − SetValue1 for batch 20. For
@@ -783,8 +782,7 @@ namespace HIDSP15
                             sendbuffer[12] = (byte)((srcX4 >> 8) & 0xFF);
                             sendbuffer[13] = (byte)(srcY3 & 0xFF);
                             sendbuffer[14] = (byte)((srcY4 >> 8) & 0xFF);
-                            byte texti3 = SetValue2;
-                            switch (texti3)
+                            switch (SetValue2)
                             {
                                 case 0:
                                     sendbuffer[15] = (byte)(SetValue1 & 0xFF);
@@ -807,8 +805,7 @@ namespace HIDSP15
                             sendbuffer[18] = (byte)((srcX6 >> 8) & 0xFF);
                             sendbuffer[19] = (byte)(srcY5 & 0xFF);
                             sendbuffer[20] = (byte)((srcY6 >> 8) & 0xFF);
-                            byte texti4 = SetValue2;
-                            switch (texti4)
+                            switch (SetValue2)
                             {
                                 case 0:
                                     sendbuffer[21] = (byte)(SetValue1 & 0xFF);
@@ -831,8 +828,7 @@ namespace HIDSP15
                             sendbuffer[24] = (byte)((srcX8 >> 8) & 0xFF);
                             sendbuffer[25] = (byte)(srcY7 & 0xFF);
                             sendbuffer[26] = (byte)((srcY8 >> 8) & 0xFF);
-                            byte texti5 = SetValue2;
-                            switch (texti5)
+                            switch (SetValue2)
                             {
                                 case 0:
                                     sendbuffer[27] = (byte)(SetValue1 & 0xFF);
@@ -855,8 +851,7 @@ namespace HIDSP15
                             sendbuffer[30] = (byte)((srcX10 >> 8) & 0xFF);
                             sendbuffer[31] = (byte)(srcY9 & 0xFF);
                             sendbuffer[32] = (byte)((srcY10 >> 8) & 0xFF);
-                            byte texti6 = SetValue2;
-                            switch (texti6)
+                            switch (SetValue2)
                             {
                                 case 0:
                                     sendbuffer[33] = (byte)(SetValue1 & 0xFF);
@@ -879,8 +874,7 @@ namespace HIDSP15
                             sendbuffer[36] = (byte)((srcX12 >> 8) & 0xFF);
                             sendbuffer[37] = (byte)(srcY11 & 0xFF);
                             sendbuffer[38] = (byte)((srcY12 >> 8) & 0xFF);
-                            byte texti7 = SetValue2;
-                            switch (texti7)
+                            switch (SetValue2)
                             {
                                 case 0:
                                     sendbuffer[39] = 25;
@@ -899,8 +893,7 @@ namespace HIDSP15
                             sendbuffer[42] = (byte)((srcX14 >> 8) & 0xFF);
                             sendbuffer[43] = (byte)(srcY13 & 0xFF);
                             sendbuffer[44] = (byte)((srcY14 >> 8) & 0xFF);
-                            byte texti8 = SetValue2;
-                            switch (texti8)
+                            switch (SetValue2)
                             {
                                 case 0:
                                     sendbuffer[45] = 25;
@@ -919,8 +912,7 @@ namespace HIDSP15
                             sendbuffer[48] = (byte)((srcX16 >> 8) & 0xFF);
                             sendbuffer[49] = (byte)(srcY15 & 0xFF);
                             sendbuffer[50] = (byte)((srcY16 >> 8) & 0xFF);
-                            byte texti9 = SetValue2;
-                            switch (texti9)
+                            switch (SetValue2)
                             {
                                 case 0:
                                     sendbuffer[51] = 25;
@@ -940,8 +932,7 @@ namespace HIDSP15
                             sendbuffer[54] = (byte)((srcX18 >> 8) & 0xFF);
                             sendbuffer[55] = (byte)(srcY17 & 0xFF);
                             sendbuffer[56] = (byte)((srcY18 >> 8) & 0xFF);
-                            byte texti10 = SetValue2;
-                            switch (texti10)
+                            switch (SetValue2)
                             {
                                 case 0:
                                     sendbuffer[57] = 25;
