@@ -32,7 +32,7 @@ namespace HIDSP15
         public void ShowHIDData(Byte[] buffer)
         {
             string strTag = string.Empty;
-            byte strtemp = 0;
+            byte pointsCopied = 0;
             Point[] tempcount = new Point[10];
             Point[] point = new Point[10];
             float Mousex = 0; float Mousey = 0;
@@ -41,12 +41,6 @@ namespace HIDSP15
             float touch3x = 0, touch3y = 0;
             float touch4x = 0, touch4y = 0;
             float touch5x = 0, touch5y = 0;
-
-            DateTime dt = System.DateTime.Now;
-
-            int index = dt.Millisecond;
-            string xxx = index.ToString();
-
 
             /******************PenDriver********************/
             if (buffer[1] == 1)
@@ -90,21 +84,21 @@ namespace HIDSP15
                     // count above ten still yields at most ten points.
                     for (int g = 0; g < Convert.ToInt32(buffer[4]); g++)
                     {
-                        point[strtemp].X = tempcount[g].X;
-                        point[strtemp].Y = tempcount[g].Y;
+                        point[pointsCopied].X = tempcount[g].X;
+                        point[pointsCopied].Y = tempcount[g].Y;
 
                         tempcount[g].X = 0;
                         tempcount[g].Y = 0;
 
-                        strtemp++;
+                        pointsCopied++;
 
-                        if (strtemp >= 10)
+                        if (pointsCopied >= 10)
                             break;
                     }
 
                     // Writes the clamped count back into the caller's buffer, so byte 4 is changed
                     // for any later reader of the same array.
-                    buffer[4] = (byte)strtemp;
+                    buffer[4] = pointsCopied;
 
                     if (displayuiflag)
                     {
@@ -162,7 +156,7 @@ namespace HIDSP15
 
                         // Maps camera coordinates to screen pixels through the calibration
                         // mapping, outside calibration only.
-                        warper.warp((float)x, (float)y, ref (Mousex), ref (Mousey));
+                        warper.warp(x, y, ref Mousex, ref Mousey);
 
 
                         if (!cursorControl)
@@ -173,19 +167,19 @@ namespace HIDSP15
                             // span 0..65535 across the screen, so 960 px on a 1920 px wide screen
                             // gives 960 * 65535 / 1920 = 32767.
                             INPUT[] pInputs = new INPUT[2];
-                            pInputs[0].type = 0;
+                            pInputs[0].type = (uint)InputType.INPUT_MOUSE;
                             pInputs[0].mi.mouseData = 0;
                             pInputs[0].mi.dx = (int)(Mousex * 65535 / screenWidth);
                             pInputs[0].mi.dy = (int)(Mousey * 65535 / screenHeight);
-                            pInputs[0].mi.dwFlags = (0x8000) + (0x0001);
+                            pInputs[0].mi.dwFlags = (uint)(MouseEventFlags.ABSOLUTE | MouseEventFlags.MOVE);
                             pInputs[0].mi.time = 0;
                             pInputs[0].mi.dwExtraInfo = (IntPtr)0;
 
-                            pInputs[1].type = 0;
+                            pInputs[1].type = (uint)InputType.INPUT_MOUSE;
                             pInputs[1].mi.dx = 0;
                             pInputs[1].mi.dy = 0;
                             pInputs[1].mi.mouseData = 0;
-                            pInputs[1].mi.dwFlags = (0x0002);
+                            pInputs[1].mi.dwFlags = (uint)(MouseEventFlags.LEFTDOWN);
                             pInputs[1].mi.time = 0;
                             pInputs[1].mi.dwExtraInfo = (IntPtr)0;
                             Win32Api.SendInput(2, pInputs, Marshal.SizeOf(pInputs[0]));
@@ -199,11 +193,11 @@ namespace HIDSP15
                         {
                             // Move-only input while the button is already held.
                             INPUT[] pInputs = new INPUT[1];
-                            pInputs[0].type = 0;
+                            pInputs[0].type = (uint)InputType.INPUT_MOUSE;
                             pInputs[0].mi.mouseData = 0;
                             pInputs[0].mi.dx = (int)(Mousex * 65535 / screenWidth);
                             pInputs[0].mi.dy = (int)(Mousey * 65535 / screenHeight);
-                            pInputs[0].mi.dwFlags = (0x8000) + (0x0001);
+                            pInputs[0].mi.dwFlags = (uint)(MouseEventFlags.ABSOLUTE | MouseEventFlags.MOVE);
                             pInputs[0].mi.time = 0;
                             pInputs[0].mi.dwExtraInfo = (IntPtr)0;
                             Win32Api.SendInput(1, pInputs, Marshal.SizeOf(pInputs[0]));
@@ -268,11 +262,11 @@ namespace HIDSP15
                         // contact, and clears cursorControl so the next contact sends a
                         // button-down again.
                         INPUT[] pInputs = new INPUT[1];
-                        pInputs[0].type = 0;
+                        pInputs[0].type = (uint)InputType.INPUT_MOUSE;
                         pInputs[0].mi.dx = 0;
                         pInputs[0].mi.dy = 0;
                         pInputs[0].mi.mouseData = 0;
-                        pInputs[0].mi.dwFlags = (0x0004);
+                        pInputs[0].mi.dwFlags = (uint)(MouseEventFlags.LEFTUP);
                         pInputs[0].mi.time = 0;
                         pInputs[0].mi.dwExtraInfo = (IntPtr)0;
                         Win32Api.SendInput(1, pInputs, Marshal.SizeOf(pInputs[0]));
@@ -291,7 +285,7 @@ namespace HIDSP15
 
                 if (checkBoxPointON.Checked && displayuiflag)
                 {
-                    DrawPoint(point, strtemp);
+                    DrawPoint(point, pointsCopied);
                 }
             }
             else if (buffer[1] == 0xFA)
@@ -339,22 +333,22 @@ namespace HIDSP15
 
                     for (int g = 0; g < Convert.ToInt32(buffer[4]); g++)
                     {
-                        point[strtemp].X = tempcount[g].X;
-                        point[strtemp].Y = tempcount[g].Y;
+                        point[pointsCopied].X = tempcount[g].X;
+                        point[pointsCopied].Y = tempcount[g].Y;
 
                         tempcount[g].X = 0;
                         tempcount[g].Y = 0;
 
-                        strtemp++;
+                        pointsCopied++;
 
                         // The touch report path keeps at most five points, matching the five-point
                         // limit of the whiteboard messages. Because of this, the switch cases for
                         // six to ten points below are never reached.
-                        if (strtemp >= 5)
+                        if (pointsCopied >= 5)
                             break;
                     }
 
-                    buffer[4] = (byte)strtemp;
+                    buffer[4] = pointsCopied;
 
                     // While a touch test is in progress, the point count is stored in
                     // DetectAvgGray.
@@ -387,7 +381,7 @@ namespace HIDSP15
 
                         if (!IntoCalibration)
                         {
-                            DrawPoint(point, strtemp);
+                            DrawPoint(point, pointsCopied);
                         }
 
                     }
@@ -432,7 +426,6 @@ namespace HIDSP15
                             // on a 1920 px wide screen gives 16384 * 1920 / 32768 = 960.
                             Mousex = (int)(x * screenWidth / 32768);
                             Mousey = (int)(y * screenHeight / 32768);
-                            Convert.ToInt32(buffer[4]);
                             break;
 
                         case 2:
@@ -444,7 +437,6 @@ namespace HIDSP15
                             Mousey = (int)(y * screenHeight / 32768);
                             touch2x = (int)(x2 * screenWidth / 32768);
                             touch2y = (int)(y2 * screenHeight / 32768);
-                            Convert.ToInt32(buffer[4]);
                             break;
 
                         case 3:
@@ -460,7 +452,6 @@ namespace HIDSP15
                             touch2y = (int)(y2 * screenHeight / 32768);
                             touch3x = (int)(x3 * screenWidth / 32768);
                             touch3y = (int)(y3 * screenHeight / 32768);
-                            Convert.ToInt32(buffer[4]);
                             break;
 
                         case 4:
@@ -480,7 +471,6 @@ namespace HIDSP15
                             touch3y = (int)(y3 * screenHeight / 32768);
                             touch4x = (int)(x4 * screenWidth / 32768);
                             touch4y = (int)(y4 * screenHeight / 32768);
-                            Convert.ToInt32(buffer[4]);
                             break;
 
                         case 5:
@@ -504,7 +494,6 @@ namespace HIDSP15
                             touch4y = (int)(y4 * screenHeight / 32768);
                             touch5x = (int)(x5 * screenWidth / 32768);
                             touch5y = (int)(y5 * screenHeight / 32768);
-                            Convert.ToInt32(buffer[4]);
                             break;
 
                         case 6:
@@ -530,7 +519,6 @@ namespace HIDSP15
                             touch4y = y4;
                             touch5x = x5;
                             touch5y = y5;
-                            Convert.ToInt32(buffer[4]);
                             break;
 
                         case 7:
@@ -558,7 +546,6 @@ namespace HIDSP15
                             touch4y = y4;
                             touch5x = x5;
                             touch5y = y5;
-                            Convert.ToInt32(buffer[4]);
                             break;
 
                         case 8:
@@ -588,7 +575,6 @@ namespace HIDSP15
                             touch4y = y4;
                             touch5x = x5;
                             touch5y = y5;
-                            Convert.ToInt32(buffer[4]);
                             break;
 
                         case 9:
@@ -620,7 +606,6 @@ namespace HIDSP15
                             touch4y = y4;
                             touch5x = x5;
                             touch5y = y5;
-                            Convert.ToInt32(buffer[4]);
                             break;
 
                         case 10:
@@ -654,7 +639,6 @@ namespace HIDSP15
                             touch4y = y4;
                             touch5x = x5;
                             touch5y = y5;
-                            Convert.ToInt32(buffer[4]);
                             break;
 
                         default:
@@ -740,7 +724,7 @@ namespace HIDSP15
             // byte count.
             cds.cbData = str.Length;
             cds.lpData = ptr;
-            Win32Api.SendMessage(hWnd, 74/*WM_COPYDATA*/, 0, ref cds);
+            Win32Api.SendMessage(hWnd, WM_COPYDATA, 0, ref cds);
             Marshal.FreeHGlobal(ptr);
 
         }
@@ -761,7 +745,7 @@ namespace HIDSP15
             cds.dwData = (IntPtr)0;
             cds.cbData = str.Length;
             cds.lpData = ptr;
-            Win32Api.SendMessage(hWnd, 74/*WM_COPYDATA*/, 0, ref cds);
+            Win32Api.SendMessage(hWnd, WM_COPYDATA, 0, ref cds);
             Marshal.FreeHGlobal(ptr);
 
         }
@@ -782,7 +766,7 @@ namespace HIDSP15
             cds.dwData = (IntPtr)0;
             cds.cbData = str.Length;
             cds.lpData = ptr;
-            Win32Api.SendMessage(hWnd, 74/*WM_COPYDATA*/, 0, ref cds);
+            Win32Api.SendMessage(hWnd, WM_COPYDATA, 0, ref cds);
             Marshal.FreeHGlobal(ptr);
 
         }
@@ -803,7 +787,7 @@ namespace HIDSP15
             cds.dwData = (IntPtr)0;
             cds.cbData = str.Length;
             cds.lpData = ptr;
-            Win32Api.SendMessage(hWnd, 74/*WM_COPYDATA*/, 0, ref cds);
+            Win32Api.SendMessage(hWnd, WM_COPYDATA, 0, ref cds);
             Marshal.FreeHGlobal(ptr);
 
         }
@@ -824,7 +808,7 @@ namespace HIDSP15
             cds.dwData = (IntPtr)0;
             cds.cbData = str.Length;
             cds.lpData = ptr;
-            Win32Api.SendMessage(hWnd, 74/*WM_COPYDATA*/, 0, ref cds);
+            Win32Api.SendMessage(hWnd, WM_COPYDATA, 0, ref cds);
             Marshal.FreeHGlobal(ptr);
 
         }
