@@ -110,14 +110,13 @@ namespace HIDSP15
             base.WndProc(ref m);
             List<HIDInfo> array;
             int num;
-            bool devicenumber;
+            bool deviceFound;
 
             //for device message
             if (m.Msg == 0x0219) //WM_DEVICECHANGE
             {
                 #region detect device by VID PID                
-                IntPtr msg = m.WParam;
-                int iWParam = msg.ToInt32();
+                int iWParam = m.WParam.ToInt32();
                 switch (iWParam)
                 {
                     case 0x0017: //DBT_QUERYCHANGECONFIG
@@ -139,7 +138,7 @@ namespace HIDSP15
                         {
                             array = HIDBrowse.Browse();
                             num = 0;
-                            devicenumber = false;
+                            deviceFound = false;
                             foreach (HIDInfo current in array)
                             {
                                 num++;
@@ -148,12 +147,12 @@ namespace HIDSP15
                                 if (current.Path.Contains(USBDevicePID))
                                 {
                                     num--;
-                                    devicenumber = true;
+                                    deviceFound = true;
                                     break;
                                 }
                             }
                             
-                            if (array.Count > 0 && devicenumber != false)
+                            if (array.Count > 0 && deviceFound != false)
                             {
                                 // Only the change from off to on hides the tray icon and reloads.
                                 // Later node changes while the device stays connected do nothing.
@@ -195,8 +194,7 @@ namespace HIDSP15
             // The engineer hot keys act only while the device is connected.
             if (m.Msg == 0x0312 && this.b_IsDeviceOn) //WM_HOTKEY
             {
-                IntPtr iFinduiParam = m.WParam;
-                int findId = iFinduiParam.ToInt32();
+                int findId = m.WParam.ToInt32();
                 switch (findId)
                 {
                     case 111: //showengineerMode
@@ -215,8 +213,7 @@ namespace HIDSP15
             }
             else
             {
-                IntPtr iFinduiParam = m.WParam;
-                int findId = iFinduiParam.ToInt32();
+                int findId = m.WParam.ToInt32();
                 // With no device connected, hot key 111 opens the device ID editor instead, but
                 // only when OpenModifyPIDUI is set.
                 if (m.Msg == 0x0312 && findId == 111 && OpenModifyPIDUI)
@@ -333,8 +330,8 @@ namespace HIDSP15
         void ENGMode(byte curtaintype, int lamptype, bool Engmode)
         {
             //open only when the engineer tool is not running
-            IntPtr iFindHotKeyParam = Win32Api.FindWindow(null, "engineer Tool");
-            if (iFindHotKeyParam == IntPtr.Zero)
+            IntPtr engineerToolWnd = Win32Api.FindWindow(null, "engineer Tool");
+            if (engineerToolWnd == IntPtr.Zero)
             {
                 PasswordForm passwordForm = new PasswordForm();
                 passwordForm.buttonFdefault.Click += new EventHandler(buttonFdefault_Click);
@@ -343,7 +340,7 @@ namespace HIDSP15
                 passwordForm.labelVer.Text = GetFWVersion(true);
                 passwordForm.pictureBoxEDI.Click += new EventHandler(radioButtonEDI_Click);
                 passwordForm.pictureBoxCT.Click += new EventHandler(radioButtonCT_Click);
-                passwordForm.Load += new EventHandler(obj_Load);
+                passwordForm.Load += new EventHandler(passwordForm_Load);
                 passwordForm.ShowInTaskbar = false;
                 #region Sync laser Type                
                 // Any non-zero curtain type shows EDI; zero shows CT.
@@ -415,8 +412,7 @@ namespace HIDSP15
         {
             StartKiller2();
             UserProcessStringBox("Anto Info.", ProcessStr, OKStr, CancelStr, true, Language);
-            byte[] regionGainData = new byte[8192];
-            regionGainData = GetRegionGainByteValue();
+            byte[] regionGainData = GetRegionGainByteValue();
             // The first byte of the region gain table holds the projector type (11 for laser, 10
             // for lamp). The rest of the table is written back exactly as it was read.
             regionGainData[0] = 11;  // laser projector
@@ -428,8 +424,7 @@ namespace HIDSP15
         {
             StartKiller2();
             UserProcessStringBox("Anto Info.", ProcessStr, OKStr, CancelStr, true, Language);
-            byte[] regionGainData = new byte[8192];
-            regionGainData = GetRegionGainByteValue();
+            byte[] regionGainData = GetRegionGainByteValue();
             regionGainData[0] = 10;  // lamp projector
             SetRegionGainTable(0, regionGainData, false);
             UserResetBoxOK("Info.", AutoFinishStr, OKStr, CancelStr, false, Language);
@@ -528,13 +523,13 @@ namespace HIDSP15
         #endregion
 
         #region LED engineer modebystep
-        void obj_Load(object sender, EventArgs e)
+        void passwordForm_Load(object sender, EventArgs e)
         {
             //bring the engineer tool to the front
-            IntPtr iFindHotKeyParam = Win32Api.FindWindow(null, "engineer Tool");
-            if (iFindHotKeyParam != IntPtr.Zero)
+            IntPtr engineerToolWnd = Win32Api.FindWindow(null, "engineer Tool");
+            if (engineerToolWnd != IntPtr.Zero)
             {
-                Win32Api.SetForegroundWindow(iFindHotKeyParam);
+                Win32Api.SetForegroundWindow(engineerToolWnd);
             }
         }
 
