@@ -78,17 +78,17 @@ namespace HIDSP15
         /// </summary>
         private void GetTouchAbility()
         {
-            int PointAPI = Win32Api.GetSystemMetrics(SystemMetric.SM_MAXIMUMTOUCHES);
-            int PointAPI2 = Win32Api.GetSystemMetrics(SystemMetric.SM_DIGITIZER);
-            if (((PointAPI2 & 0xFF) & 0x03) == 0 || ((PointAPI2 & 0xFF) & 0x80) == 0)
+            int maxTouches = Win32Api.GetSystemMetrics(SystemMetric.SM_MAXIMUMTOUCHES);
+            int digitizerFlags = Win32Api.GetSystemMetrics(SystemMetric.SM_DIGITIZER);
+            if (((digitizerFlags & 0xFF) & 0x03) == 0 || ((digitizerFlags & 0xFF) & 0x80) == 0)
             {
                 labelTouch.Text = "Touch Device is not Ready";
             }
-            else if (((PointAPI2 & 0xFF) & 0x40) > 0)
+            else if (((digitizerFlags & 0xFF) & 0x40) > 0)
             {
-                labelTouch.Text = PointAPI.ToString() + " Points Multitouch";
+                labelTouch.Text = maxTouches.ToString() + " Points Multitouch";
             }
-            else if (((PointAPI2 & 0xFF) & 1) > 0)
+            else if (((digitizerFlags & 0xFF) & 1) > 0)
             {
                 labelTouch.Text = "Integrated touch is Ready";
             }
@@ -136,10 +136,7 @@ namespace HIDSP15
         {
             Microsoft.VisualBasic.Devices.Computer MyComputer = new Microsoft.VisualBasic.Devices.Computer();
 
-            string getOSInfo = string.Format("{0} {1}", MyComputer.Info.OSFullName, Environment.OSVersion.ServicePack.ToString());
-
-
-            return getOSInfo;
+            return string.Format("{0} {1}", MyComputer.Info.OSFullName, Environment.OSVersion.ServicePack.ToString());
 
         }
 
@@ -165,17 +162,17 @@ namespace HIDSP15
 
             oq = new ObjectQuery("SELECT * FROM Win32_Processor");
             ManagementObjectSearcher search = new ManagementObjectSearcher(scope, oq);
-            string maker = "32 bits";
+            string addressWidth = "32 bits";
             foreach (var item in search.Get())
             {
                 if (item.GetPropertyValue("AddressWidth").ToString().Trim() == "64")
                 {
-                    maker = "64 bits";
+                    addressWidth = "64 bits";
                     break;
                 }
 
             }
-            return maker;
+            return addressWidth;
         }
 
         /// <summary>
