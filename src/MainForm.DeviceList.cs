@@ -32,7 +32,6 @@ namespace HIDSP15
 
             Pen skypen = new Pen(Color.FromArgb(150, 150, 150), 1f);
             Pen polypen = new Pen(Color.Red, 1f);
-            Pen greenpen = new Pen(Color.Green, 1f);
             Pen blackpen = new Pen(Color.Black, 1f);
 
             Font mr = new Font("Arial", 15);
@@ -145,16 +144,16 @@ namespace HIDSP15
             // square.
             e.Graphics.DrawLine(blackpen, new Point(CheckPointPos[pindex].X, CheckPointPos[pindex].Y - size), new Point(CheckPointPos[pindex].X, CheckPointPos[pindex].Y + size));
             e.Graphics.DrawLine(blackpen, new Point(CheckPointPos[pindex].X - size, CheckPointPos[pindex].Y), new Point(CheckPointPos[pindex].X + size, CheckPointPos[pindex].Y));
-            skypen.Dispose(); polypen.Dispose(); greenpen.Dispose(); blackpen.Dispose();
+            skypen.Dispose(); polypen.Dispose(); blackpen.Dispose();
             mr.Dispose(); FontB_Color.Dispose(); FontB2_Color.Dispose();
         }
 
         private void NewTest_Load(object sender, EventArgs e)
         {
-            IntPtr WorkerwHwnd = Win32Api.FindWindow(null, "TestForm");
-            if (WorkerwHwnd != IntPtr.Zero)
+            IntPtr hwnd = Win32Api.FindWindow(null, "TestForm");
+            if (hwnd != IntPtr.Zero)
             {
-                Win32Api.SetForegroundWindow(WorkerwHwnd);
+                Win32Api.SetForegroundWindow(hwnd);
             }
             Rectangle myrect = Screen.PrimaryScreen.Bounds;
             // Any other resolution closes the form before a test can start.
@@ -251,7 +250,7 @@ namespace HIDSP15
             System.Threading.Thread.Sleep(2000);
             buttonResetUSB_Click(null, null);
 
-            Properties.Settings.Default.PenOrTouch = 0;
+            Properties.Settings.Default.PenOrTouch = (int)PenTouchEnum.Pen;
             Properties.Settings.Default.Save();
             System.Threading.Thread.Sleep(2000);
             btn_reload_Click(null, null);
@@ -298,10 +297,7 @@ namespace HIDSP15
 
         public void DrawPoint(System.Drawing.Point[] pointarray, int counter)
         {
-            System.Drawing.Pen redpen = new System.Drawing.Pen(System.Drawing.Brushes.Blue, 1);
             System.Drawing.Pen whitepen = new System.Drawing.Pen(System.Drawing.Brushes.White, 2);
-            System.Drawing.Pen greenpen = new System.Drawing.Pen(System.Drawing.Brushes.Green, 1);
-            System.Drawing.Pen blackpen = new System.Drawing.Pen(System.Drawing.Brushes.Black, 1);
             Bitmap drawBitmap = new Bitmap(640, 480, PixelFormat.Format32bppArgb);
             Graphics Grfx = System.Drawing.Graphics.FromImage(drawBitmap);
 
@@ -314,7 +310,7 @@ namespace HIDSP15
                 // exceed pointarray.Length.
                 Grfx.DrawEllipse(whitepen, Convert.ToUInt32(pointarray[i].X) / 64, Convert.ToUInt32(pointarray[i].Y) / 64, 3, 3);
             }
-            Grfx.Dispose(); redpen.Dispose(); whitepen.Dispose(); greenpen.Dispose(); blackpen.Dispose();
+            Grfx.Dispose(); whitepen.Dispose();
             Image oldPointView = pictureBoxPointView.Image;
             pictureBoxPointView.Image = drawBitmap;
             if (oldPointView != null) oldPointView.Dispose();
@@ -386,7 +382,7 @@ namespace HIDSP15
             }
         }
 
-        private void photomode(object arg)
+        private void PhotoMode(object arg)
         {
             // 得到所有HID裝置
             List<HIDInfo> HIDList = HIDBrowse.Browse();
@@ -464,7 +460,7 @@ namespace HIDSP15
         // 為三點校正工具製的函式 end
 
 
-        unsafe void LoadPreviewFullShrunkImage2()
+        unsafe void LoadPreviewFullShrunkImage()
         {
             byte[] write_buf = new byte[65];	// 宣告buffer來放HID要送出的封包,buffer大小必須大於HID裝置實際大小
             byte[] read_buf = new byte[65]; // 宣告buffer來放HID要回收的封包,buffer大小必須大於HID裝置實際大小
@@ -882,9 +878,7 @@ namespace HIDSP15
             Win32Api.HIDD_ATTRIBUTES oAttributes = new Win32Api.HIDD_ATTRIBUTES();
             int nDevice = 0;
             Guid HidGuid = new Guid("{0x4D1E55B2, 0xF16F, 0x11CF, { 0x88, 0xCB, 0x00, 0x11, 0x11, 0x00, 0x00, 0x30}}");
-            IntPtr NextDevice = new System.IntPtr();
             IntPtr hInfoSet = new System.IntPtr();
-            IntPtr pDevicePathName = new System.IntPtr();
             hInfoSet = Win32Api.SetupDiGetClassDevs(ref HidGuid, null, IntPtr.Zero, 0x00000012);
             Win32Api.SP_DEVICE_INTERFACE_DATA oInterface = new Win32Api.SP_DEVICE_INTERFACE_DATA();
             // cbSize must be set before SetupDiEnumDeviceInterfaces fills the structure.
@@ -956,7 +950,7 @@ namespace HIDSP15
                                 {
                                     if (ShowDescriptor)
                                     {
-                                        ShowHIDDescriptrData(hHidDevDataObject, oCapabilities);
+                                        ShowHIDDescriptorData(hHidDevDataObject, oCapabilities);
                                         // Clearing Result ends the do-while after this device, so
                                         // only the first matching descriptor is shown.
                                         Result = false;     //Stop searching for more devices
@@ -1102,16 +1096,16 @@ namespace HIDSP15
 
         private void GetDeviceCapabilities(IntPtr DeviceHandle, ref Win32Api.HidCaps Capabilities)
         {
-            IntPtr hidHandle = IntPtr.Zero;
+            IntPtr preparsedData = IntPtr.Zero;
 
             //Get the Windows-internal report descriptor.
-            Win32Api.HidD_GetPreparsedData(DeviceHandle, ref hidHandle);
+            Win32Api.HidD_GetPreparsedData(DeviceHandle, ref preparsedData);
 
             //Get the Capabilities structure.
-            Win32Api.HidP_GetCaps(hidHandle, out Capabilities);
+            Win32Api.HidP_GetCaps(preparsedData, out Capabilities);
 
             //Free the report descriptor.
-            Win32Api.HidD_FreePreparsedData(ref hidHandle);
+            Win32Api.HidD_FreePreparsedData(ref preparsedData);
         }
     }
     

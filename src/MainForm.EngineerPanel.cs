@@ -13,7 +13,7 @@ namespace HIDSP15
         /// <summary>
         /// Lists the report lengths and capability counts from HidCaps in listBox1.
         /// </summary>
-        private void ShowHIDDescriptrData(IntPtr ReturnHIDHandle, Win32Api.HidCaps ReturnCapabilities)
+        private void ShowHIDDescriptorData(IntPtr ReturnHIDHandle, Win32Api.HidCaps ReturnCapabilities)
         {
             listBox1.Items.Add("HID Capabilities:");
             listBox1.Items.Add("  Number of collection nodes:" + Convert.ToString(ReturnCapabilities.NumberLinkCollectionNodes));
