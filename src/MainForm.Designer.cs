@@ -2868,7 +2868,7 @@ namespace HIDSP15
             // 
             // The code sets no interval for this timer; 1000 ms is a chosen value.
             this.timer1.Interval = 1000;
-            this.timer1.Tick += new System.EventHandler(this.timer1_Tick_1);
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
             // 
             // timer2
             // 

@@ -60,15 +60,15 @@ namespace HIDSP15
                 ThreadExecution.Start();
                 while (!ThreadExecution.IsAlive) ;
 
-                byte ReqestValue = 0;   //0x0 ~ 0xFF;
+                byte WaitResult = 0;   //0x0 ~ 0xFF;
                 int Count = 0;
                 // 255 from RequestWait marks completion and any other value keeps polling. Each
                 // poll sleeps at least 1 ms and often longer, so CmdTimeout is a count of polls,
                 // not a duration in milliseconds. Count > CmdTimeout allows CmdTimeout + 1 polls
                 // before giving up.
-                while (ReqestValue != 255)
+                while (WaitResult != 255)
                 {
-                    ReqestValue = ThreadObject.RequestWait();
+                    WaitResult = ThreadObject.RequestWait();
 
                     Thread.Sleep(1);
                     Count++;
@@ -103,11 +103,11 @@ namespace HIDSP15
                 ThreadExecution.Start();
                 while (!ThreadExecution.IsAlive) ;
 
-                byte ReqestValue = 0;   //0x0 ~ 0xFF;
+                byte WaitResult = 0;   //0x0 ~ 0xFF;
                 int Count = 0;
-                while (ReqestValue != 255)
+                while (WaitResult != 255)
                 {
-                    ReqestValue = ThreadObject.RequestWait();
+                    WaitResult = ThreadObject.RequestWait();
 
                     Thread.Sleep(1);
                     Count++;
@@ -139,11 +139,11 @@ namespace HIDSP15
                 ThreadExecution.Start();
                 while (!ThreadExecution.IsAlive) ;
 
-                byte ReqestValue = 0;   //0x0 ~ 0xFF;
+                byte WaitResult = 0;   //0x0 ~ 0xFF;
                 int Count = 0;
-                while (ReqestValue != 255)
+                while (WaitResult != 255)
                 {
-                    ReqestValue = ThreadObject.RequestWait();
+                    WaitResult = ThreadObject.RequestWait();
 
                     Thread.Sleep(1);
                     Count++;
@@ -172,11 +172,11 @@ namespace HIDSP15
             ThreadExecution.Start();
             while (!ThreadExecution.IsAlive) ;
 
-            byte ReqestValue = 0;   //0x0 ~ 0xFF;
+            byte WaitResult = 0;   //0x0 ~ 0xFF;
             int Count = 0;
-            while (ReqestValue != 255)
+            while (WaitResult != 255)
             {
-                ReqestValue = ThreadObject.RequestWait();
+                WaitResult = ThreadObject.RequestWait();
 
                 Thread.Sleep(1);
                 Count++;
@@ -204,11 +204,11 @@ namespace HIDSP15
             ThreadExecution.Start();
             while (!ThreadExecution.IsAlive) ;
 
-            byte ReqestValue = 0;   //0x0 ~ 0xFF;
+            byte WaitResult = 0;   //0x0 ~ 0xFF;
             int Count = 0;
-            while (ReqestValue != 255)
+            while (WaitResult != 255)
             {
-                ReqestValue = ThreadObject.RequestWait();
+                WaitResult = ThreadObject.RequestWait();
 
                 Thread.Sleep(1);
                 Count++;
@@ -246,11 +246,11 @@ namespace HIDSP15
                 ThreadExecution.Start();
                 while (!ThreadExecution.IsAlive) ;
 
-                byte ReqestValue = 0;   //0x0 ~ 0xFF;
+                byte WaitResult = 0;   //0x0 ~ 0xFF;
                 int Count = 0;
-                while (ReqestValue != 255)
+                while (WaitResult != 255)
                 {
-                    ReqestValue = ThreadObject.RequestWait();
+                    WaitResult = ThreadObject.RequestWait();
 
                     Thread.Sleep(1);
                     Count++;
@@ -286,11 +286,11 @@ namespace HIDSP15
                 ThreadExecution.Start();
                 while (!ThreadExecution.IsAlive) ;
 
-                byte ReqestValue = 0;   //0x0 ~ 0xFF;
+                byte WaitResult = 0;   //0x0 ~ 0xFF;
                 int Count = 0;
-                while (ReqestValue != 255)
+                while (WaitResult != 255)
                 {
-                    ReqestValue = ThreadObject.RequestWait();
+                    WaitResult = ThreadObject.RequestWait();
 
                     Thread.Sleep(1);
                     Count++;
@@ -326,11 +326,11 @@ namespace HIDSP15
                 ThreadExecution.Start();
                 while (!ThreadExecution.IsAlive) ;
 
-                byte ReqestValue = 0;   //0x0 ~ 0xFF;
+                byte WaitResult = 0;   //0x0 ~ 0xFF;
                 int Count = 0;
-                while (ReqestValue != 255)
+                while (WaitResult != 255)
                 {
-                    ReqestValue = ThreadObject.RequestWait();
+                    WaitResult = ThreadObject.RequestWait();
 
                     Thread.Sleep(1);
                     Count++;
@@ -365,11 +365,11 @@ namespace HIDSP15
             ThreadExecution.Start();
             while (!ThreadExecution.IsAlive) ;
 
-            byte ReqestValue = 0;   //0x0 ~ 0xFF;
+            byte WaitResult = 0;   //0x0 ~ 0xFF;
             int Count = 0;
-            while (ReqestValue != 255)
+            while (WaitResult != 255)
             {
-                ReqestValue = ThreadObject.RequestWait();
+                WaitResult = ThreadObject.RequestWait();
 
                 Thread.Sleep(1);
                 Count++;
@@ -393,11 +393,11 @@ namespace HIDSP15
             ThreadExecution.Start();
             while (!ThreadExecution.IsAlive) ;
 
-            byte ReqestValue = 0;   //0x0 ~ 0xFF;
+            byte WaitResult = 0;   //0x0 ~ 0xFF;
             int Count = 0;
-            while (ReqestValue != 255)
+            while (WaitResult != 255)
             {
-                ReqestValue = ThreadObject.RequestWait();
+                WaitResult = ThreadObject.RequestWait();
 
                 Thread.Sleep(1);
                 Count++;
@@ -431,11 +431,11 @@ namespace HIDSP15
                 ThreadExecution.Start();
                 while (!ThreadExecution.IsAlive) ;
 
-                byte ReqestValue = 0;   //0x0 ~ 0xFF;
+                byte WaitResult = 0;   //0x0 ~ 0xFF;
                 int Count = 0;
-                while (ReqestValue != 255)
+                while (WaitResult != 255)
                 {
-                    ReqestValue = ThreadObject.RequestWait();
+                    WaitResult = ThreadObject.RequestWait();
 
                     Thread.Sleep(1);
                     Count++;
@@ -462,11 +462,11 @@ namespace HIDSP15
             ThreadExecution.Start();
             while (!ThreadExecution.IsAlive) ;
 
-            byte ReqestValue = 0;   //0x0 ~ 0xFF;
+            byte WaitResult = 0;   //0x0 ~ 0xFF;
             int Count = 0;
-            while (ReqestValue != 255)
+            while (WaitResult != 255)
             {
-                ReqestValue = ThreadObject.RequestWait();
+                WaitResult = ThreadObject.RequestWait();
 
                 // Here each poll sleeps CmdTimeout ms instead of 1 ms, and the limit is 100 rather
                 // than CmdTimeout. The wait can therefore reach about 101 × CmdTimeout ms; with
@@ -505,11 +505,11 @@ namespace HIDSP15
                 ThreadExecution.Start();
                 while (!ThreadExecution.IsAlive) ;
 
-                byte ReqestValue = 0;   //0x0 ~ 0xFF;
+                byte WaitResult = 0;   //0x0 ~ 0xFF;
                 int Count = 0;
-                while (ReqestValue != 255)
+                while (WaitResult != 255)
                 {
-                    ReqestValue = ThreadObject.RequestWait();
+                    WaitResult = ThreadObject.RequestWait();
 
                     Thread.Sleep(1);
                     Count++;
@@ -538,11 +538,11 @@ namespace HIDSP15
             ThreadExecution.Start();
             while (!ThreadExecution.IsAlive) ;
 
-            byte ReqestValue = 0;   //0x0 ~ 0xFF;
+            byte WaitResult = 0;   //0x0 ~ 0xFF;
             int Count = 0;
-            while (ReqestValue != 255)
+            while (WaitResult != 255)
             {
-                ReqestValue = ThreadObject.RequestWait();
+                WaitResult = ThreadObject.RequestWait();
 
                 Thread.Sleep(1);
                 Count++;
@@ -572,11 +572,11 @@ namespace HIDSP15
                 ThreadExecution.Start();
                 while (!ThreadExecution.IsAlive) ;
 
-                byte ReqestValue = 0;   //0x0 ~ 0xFF;
+                byte WaitResult = 0;   //0x0 ~ 0xFF;
                 int Count = 0;
-                while (ReqestValue != 255)
+                while (WaitResult != 255)
                 {
-                    ReqestValue = ThreadObject.RequestWait();
+                    WaitResult = ThreadObject.RequestWait();
 
                     Thread.Sleep(1);
                     Count++;
@@ -631,11 +631,11 @@ namespace HIDSP15
                 ThreadExecution.Start();
                 while (!ThreadExecution.IsAlive) ;
 
-                byte ReqestValue = 0;   //0x0 ~ 0xFF;
+                byte WaitResult = 0;   //0x0 ~ 0xFF;
                 int Count = 0;
-                while (ReqestValue != 255)
+                while (WaitResult != 255)
                 {
-                    ReqestValue = ThreadObject.RequestWait();
+                    WaitResult = ThreadObject.RequestWait();
 
                     Thread.Sleep(1);
                     Count++;
@@ -679,11 +679,11 @@ namespace HIDSP15
                 ThreadExecution.Start();
                 while (!ThreadExecution.IsAlive) ;
 
-                byte ReqestValue = 0;   //0x0 ~ 0xFF;
+                byte WaitResult = 0;   //0x0 ~ 0xFF;
                 int Count = 0;
-                while (ReqestValue != 255)
+                while (WaitResult != 255)
                 {
-                    ReqestValue = ThreadObject.RequestWait();
+                    WaitResult = ThreadObject.RequestWait();
 
                     Thread.Sleep(1);
                     Count++;
@@ -705,21 +705,21 @@ namespace HIDSP15
             {
                 VID_List.SelectedIndex = 0;
                 ListForHidDevice(CompareDevice, DeviceType_List.Text, Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, 3, false, false, 1);
-                int Exporuer = (int)numeric_exposure.Value;
+                int Exposure = (int)numeric_exposure.Value;
 
                 // The exposure is split into low and high bytes. For example, 300 sends 44 (0x2C)
                 // and 1, and reads back as 1 * 256 + 44 = 300. Bits above 16 are dropped, so 65536
                 // would send 0 and 0.
-                Worker ThreadObject = new Worker(OpenHIDHandle, (byte)(Exporuer & 0xFF), (byte)(Exporuer >> 8 & 0xFF));
+                Worker ThreadObject = new Worker(OpenHIDHandle, (byte)(Exposure & 0xFF), (byte)(Exposure >> 8 & 0xFF));
                 Thread ThreadExecution = new Thread(new ThreadStart(ThreadObject.DoSetExposureWork));
                 ThreadExecution.Start();
                 while (!ThreadExecution.IsAlive) ;
 
-                byte ReqestValue = 0;   //0x0 ~ 0xFF;
+                byte WaitResult = 0;   //0x0 ~ 0xFF;
                 int Count = 0;
-                while (ReqestValue != 255)
+                while (WaitResult != 255)
                 {
-                    ReqestValue = ThreadObject.RequestWait();
+                    WaitResult = ThreadObject.RequestWait();
 
                     Thread.Sleep(1);
                     Count++;
@@ -755,11 +755,11 @@ namespace HIDSP15
                 ThreadExecution.Start();
                 while (!ThreadExecution.IsAlive) ;
 
-                byte ReqestValue = 0;   //0x0 ~ 0xFF;
+                byte WaitResult = 0;   //0x0 ~ 0xFF;
                 int Count = 0;
-                while (ReqestValue != 255)
+                while (WaitResult != 255)
                 {
-                    ReqestValue = ThreadObject.RequestWait();
+                    WaitResult = ThreadObject.RequestWait();
 
                     Thread.Sleep(1);
                     Count++;
@@ -787,11 +787,11 @@ namespace HIDSP15
                 ThreadExecution.Start();
                 while (!ThreadExecution.IsAlive) ;
 
-                byte ReqestValue = 0;   //0x0 ~ 0xFF;
+                byte WaitResult = 0;   //0x0 ~ 0xFF;
                 int Count = 0;
-                while (ReqestValue != 255)
+                while (WaitResult != 255)
                 {
-                    ReqestValue = ThreadObject.RequestWait();
+                    WaitResult = ThreadObject.RequestWait();
 
                     Thread.Sleep(1);
                     Count++;
@@ -818,11 +818,11 @@ namespace HIDSP15
                 ThreadExecution.Start();
                 while (!ThreadExecution.IsAlive) ;
 
-                byte ReqestValue = 0;   //0x0 ~ 0xFF;
+                byte WaitResult = 0;   //0x0 ~ 0xFF;
                 int Count = 0;
-                while (ReqestValue != 255)
+                while (WaitResult != 255)
                 {
-                    ReqestValue = ThreadObject.RequestWait();
+                    WaitResult = ThreadObject.RequestWait();
 
                     Thread.Sleep(1);
                     Count++;
@@ -867,16 +867,16 @@ namespace HIDSP15
                 videoCapabilities = videoDevice.VideoCapabilities;
                 snapshotCapabilities = videoDevice.SnapshotCapabilities;
 
-                foreach (VideoCapabilities capabilty in videoCapabilities)
+                foreach (VideoCapabilities capability in videoCapabilities)
                 {
                     videoResolutionsCombo.Items.Add(string.Format("{0} x {1}",
-                        capabilty.FrameSize.Width, capabilty.FrameSize.Height));
+                        capability.FrameSize.Width, capability.FrameSize.Height));
                 }
 
-                foreach (VideoCapabilities capabilty in snapshotCapabilities)
+                foreach (VideoCapabilities capability in snapshotCapabilities)
                 {
                     snapshotResolutionsCombo.Items.Add(string.Format("{0} x {1}",
-                        capabilty.FrameSize.Width, capabilty.FrameSize.Height));
+                        capability.FrameSize.Width, capability.FrameSize.Height));
                 }
 
                 // A "Not supported" entry keeps each combo non-empty, so setting SelectedIndex to
@@ -1020,17 +1020,12 @@ namespace HIDSP15
         /// </summary>
         private void ClearBackground()
         {
-            Pen penblue = new Pen(Brushes.Blue, 1.0f);
-            Pen penwhite = new Pen(Brushes.White, 2.0f);
-            Pen pengreen = new Pen(Brushes.Green, 1.0f);
-            Pen penblack = new Pen(Brushes.Black, 1.0f);
+            Bitmap background = new Bitmap(640, 480, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            Graphics g = Graphics.FromImage(background);
+            g.Clear(Color.Green);
+            g.Dispose();
 
-            Bitmap test2 = new Bitmap(640, 480, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-            Graphics g4 = Graphics.FromImage(test2);
-            g4.Clear(Color.Green);
-            g4.Dispose(); penblue.Dispose(); penwhite.Dispose(); pengreen.Dispose(); penblack.Dispose();
-
-            pictureBox1.Image = test2;
+            pictureBox1.Image = background;
             pictureBox1.Refresh();
         }
         private void UVCdisconnect()
@@ -1070,7 +1065,7 @@ namespace HIDSP15
             }
         }
 
-        private void timer1_Tick_1(object sender, EventArgs e)
+        private void timer1_Tick(object sender, EventArgs e)
         {
             if (videoDevice != null)          //為了要解決當UVC掛掉時 不可以按的問題
             {
