@@ -75,17 +75,17 @@ namespace HIDSP15
 				Thread laserSyncthread = new Thread(new ThreadStart(laserSyncworker.DoLaserSyncModeWork));
 				laserSyncthread.Start();
 				while(!laserSyncthread.IsAlive);
-				byte m=0;
-				int k=0;
+				byte Wait_Result=0;
+				int count=0;
 				// The result is polled on the UI thread, and 255 means done. Each pass sleeps at
 				// least 1 ms, so the form is blocked for at least CmdTimeout ms before RequestStop
 				// is called. The result is still read after a timeout.
-				while(m!=255)
+				while(Wait_Result!=255)
 				{
-					m=laserSyncworker.RequestWait();
+					Wait_Result=laserSyncworker.RequestWait();
 					Thread.Sleep(1);
-					k++;
-					if(k>CmdTimeout)
+					count++;
+					if(count>CmdTimeout)
 					{
 						laserSyncworker.RequestStop();
 						break;
@@ -116,7 +116,7 @@ namespace HIDSP15
 
             Settings.Default.Sensitivity = DefaultSensivity;
             
-            Settings.Default.PenOrTouch = 1;
+            Settings.Default.PenOrTouch = (int)PenTouchEnum.Touch;
             Settings.Default.Save();
 
 
@@ -331,10 +331,10 @@ namespace HIDSP15
 
 		
 		
-		private void Get25Point(byte calibrationpoins)
+		private void Get25Point(byte calibrationPoints)
 		{
 			// This block has no device-list check. srcX and srcY must hold at least 25 entries.
-			Worker calibrationWorker = new Worker(USBDevicePID, calibrationpoins);
+			Worker calibrationWorker = new Worker(USBDevicePID, calibrationPoints);
 			Thread calibrationthread = new Thread(new ThreadStart(calibrationWorker.DoGetDriverLessCalibrationData25P));
 			calibrationthread.Start();
 			while (!calibrationthread.IsAlive) ;
@@ -353,14 +353,14 @@ namespace HIDSP15
 				}
 			}
 
-			calibrationWorker.RequestCalibration25(ref srcX, ref srcY, calibrationpoins);
+			calibrationWorker.RequestCalibration25(ref srcX, ref srcY, calibrationPoints);
 
-			textBoxMSG.Text = "Calibration25 >> Type "+ calibrationpoins.ToString();
+			textBoxMSG.Text = "Calibration25 >> Type "+ calibrationPoints.ToString();
 
-			// calibrationpoins selects a block of labels: 0 fills points 1 to 10, 10 fills points
+			// calibrationPoints selects a block of labels: 0 fills points 1 to 10, 10 fills points
 			// 11 to 20, and 20 fills points 21 to 25. Any other value updates no labels, but the
 			// message still shows it.
-			switch (calibrationpoins)
+			switch (calibrationPoints)
 			{
 				case 0:
 					Pt1_list25.Text = "(" + srcX[0].ToString() + "," + srcY[0].ToString() + ")";
@@ -458,7 +458,7 @@ namespace HIDSP15
 				VID_List.SelectedIndex = 0;
 				ListForHidDevice(CompareDevice,DeviceType_List.Text, Win32Api.GENERIC_WRITE | Win32Api.GENERIC_READ,Win32Api.FILE_SHARE_READ|Win32Api.FILE_SHARE_WRITE,false,false,1);	
 				
-				Worker CMOSworker	= new Worker(OpenHIDHandle, (byte)0 , (byte)1);
+				Worker CMOSworker	= new Worker(OpenHIDHandle, (byte)CMOSStatusDCEnum.Desktop , (byte)CMOSStatusFREnum.Front);
 				Thread CMOSthread	= new Thread(new ThreadStart(CMOSworker.DoSetCMOSModeWork));
 				
 				CMOSthread.Start();
@@ -479,9 +479,9 @@ namespace HIDSP15
 
 				byte FRmode=0;
 				byte DCmode=0;
-				CMOSworker.RequestSetValue(ref FRmode, ref DCmode);
+				CMOSworker.RequestSetValue(ref DCmode, ref FRmode);
 				
-				textBoxMSG.Text="Set CMOS >> D/C :"+FRmode.ToString()+" ,F/R :"+DCmode.ToString();
+				textBoxMSG.Text="Set CMOS >> D/C :"+DCmode.ToString()+" ,F/R :"+FRmode.ToString();
 				
 				CMOSthread.Abort();
 			}
@@ -551,7 +551,7 @@ namespace HIDSP15
 				
 				// The ceiling handler sends (1, 1) and differs from the desktop handler only in
 				// the first byte. Like that handler, it runs on both checking and clearing.
-				Worker CMOSworker	= new Worker(OpenHIDHandle, (byte)1 , (byte)1);
+				Worker CMOSworker	= new Worker(OpenHIDHandle, (byte)CMOSStatusDCEnum.Ceiling , (byte)CMOSStatusFREnum.Front);
 				Thread CMOSthread	= new Thread(new ThreadStart(CMOSworker.DoSetCMOSModeWork));
 				
 				CMOSthread.Start();
@@ -572,9 +572,9 @@ namespace HIDSP15
 
 				byte FRmode=0;
 				byte DCmode=0;
-				CMOSworker.RequestSetValue(ref FRmode, ref DCmode);
+				CMOSworker.RequestSetValue(ref DCmode, ref FRmode);
 				
-				textBoxMSG.Text="Set CMOS >> D/C :"+FRmode.ToString()+" ,F/R :"+DCmode.ToString();
+				textBoxMSG.Text="Set CMOS >> D/C :"+DCmode.ToString()+" ,F/R :"+FRmode.ToString();
 				
 				CMOSthread.Abort();
 			}
@@ -604,7 +604,6 @@ namespace HIDSP15
 			Label label2 = new Label();
 			Label label3 = new Label();
 			Label label4 = new Label();
-			TextBox textBox = new TextBox();
 			Button buttonOk = new Button();
 
 			FontFamily ftp = new FontFamily("Arial");
@@ -662,7 +661,7 @@ namespace HIDSP15
 			buttonOk.Image = Resources.btn_ok_p;
 			buttonOk.DialogResult = DialogResult.OK;
 			buttonOk.SetBounds(289, 100, 72, 30);
-			buttonOk.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right));
+			buttonOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 
 			form.ClientSize = new Size(398, 156);
 			form.Controls.AddRange(new System.Windows.Forms.Control[] { label ,label4, label2, label3, buttonOk});
@@ -686,7 +685,6 @@ namespace HIDSP15
 
 			DialogResult dialogResult = form.ShowDialog();
 			DisposeBox(form, ftp, label2.Font, label3.Font, buttonOk.Font, ft);
-			textBox.Dispose();
 
 			
 			return dialogResult;
@@ -700,7 +698,6 @@ namespace HIDSP15
 			Label label2 = new Label();
 			Label label3 = new Label();
 			Label label4 = new Label();
-			TextBox textBox = new TextBox();
 			Button buttonOk = new Button();
 
 			FontFamily ftp = new FontFamily("Arial");
@@ -756,7 +753,7 @@ namespace HIDSP15
 			buttonOk.Image = Resources.btn_ok_p;
 			buttonOk.DialogResult = DialogResult.OK;
 			buttonOk.SetBounds(289, 100, 72, 30);
-			buttonOk.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right));
+			buttonOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 
 			form.ClientSize = new Size(398, 156);
 			form.Controls.AddRange(new System.Windows.Forms.Control[] { label, label4, label2, label3, buttonOk });
@@ -779,7 +776,6 @@ namespace HIDSP15
 			
 			DialogResult dialogResult = form.ShowDialog();
 			DisposeBox(form, ftp, label2.Font, label3.Font, buttonOk.Font, ft);
-			textBox.Dispose();
 			
 
 
@@ -854,11 +850,11 @@ namespace HIDSP15
 
                 byte awb_high = 0;
                 byte awb_low = 0;
-                AWBworker.RequestSetValue(ref awb_high, ref awb_low);
+                AWBworker.RequestSetValue(ref awb_low, ref awb_high);
 
                 // The first out value is read as the low byte and the second as the high one. For
                 // example, 44 and 1 recombine to 1 * 256 + 44 = 300, the value that was sent.
-                textBoxMSG.Text = "AWB Gain >> " + (awb_low * 256 + awb_high).ToString();
+                textBoxMSG.Text = "AWB Gain >> " + (awb_high * 256 + awb_low).ToString();
 
                 awbthread.Abort();
             }
@@ -891,9 +887,9 @@ namespace HIDSP15
 
             byte Gain_low = 0;
             byte Gain_high = 0;
-            SNRworker.RequestSetValue(ref Gain_high, ref Gain_low);
+            SNRworker.RequestSetValue(ref Gain_low, ref Gain_high);
 
-            textBoxMSG.Text = "SNR Gain >> Gain (high) :" + Gain_low.ToString() + " Gain (low) :" + Gain_high.ToString();
+            textBoxMSG.Text = "SNR Gain >> Gain (high) :" + Gain_high.ToString() + " Gain (low) :" + Gain_low.ToString();
             SNRthread.Abort();
 
         }
