@@ -22,7 +22,6 @@ namespace HIDSP15
             float dx;
             Graphics g = this.CreateGraphics();
             dx = g.DpiX;
-            float dy = g.DpiY;
             g.Dispose();
             multilangDialog = new LangsForm();
             multilangDialog.StartPosition = FormStartPosition.Manual;
@@ -57,7 +56,7 @@ namespace HIDSP15
             multilangDialog.KeyPreview = true;
             multilangDialog.KeyDown += new KeyEventHandler(this.multilangDialog_KeyDown);
             multilangDialog.FormClosed += new FormClosedEventHandler(this.multilangDialog_FormClosed);
-            multilangDialog.Show((IWin32Window)this);
+            multilangDialog.Show(this);
             // The dialog's show timer is started only after Show, so the window exists before the
             // timer runs.
             multilangDialog.timershow.Enabled = true;
@@ -91,12 +90,10 @@ namespace HIDSP15
         }
 
         /// <summary>
-        /// Despite the name, this saves through Settings.Default, not an INI file. appDataPath is
-        /// computed but not used.
+        /// Saves the language and the auto setting through Settings.Default.
         /// </summary>
-        public void writeSettingToINI()
+        public void SaveUserSettings()
         {
-            string appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             Settings.Default.ActiveLanguage = Language;
             Settings.Default.AutoSetting = radioButtonAuto.Checked;
             Settings.Default.Save();
@@ -108,7 +105,7 @@ namespace HIDSP15
             MaskOrCalibration = 0;
             // The order matters here. Language must be set before saving and before reloading the
             // UI, so both see the new value. Code 7 is the one this handler stores.
-            Language = 7; writeSettingToINI(); LoadMLanguageUI(Language);
+            Language = (int)MULTI_LANGUAGE.Lang_PT; SaveUserSettings(); LoadMLanguageUI(Language);
 
         }
 
@@ -117,49 +114,49 @@ namespace HIDSP15
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
-            Language = 17; writeSettingToINI(); LoadMLanguageUI(Language);
+            Language = (int)MULTI_LANGUAGE.Lang_ARAB; SaveUserSettings(); LoadMLanguageUI(Language);
 
         }
         private void LangNO_Click(object sender, EventArgs e)
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
-            Language = 16; writeSettingToINI(); LoadMLanguageUI(Language);
+            Language = (int)MULTI_LANGUAGE.Lang_NON; SaveUserSettings(); LoadMLanguageUI(Language);
 
         }
         private void LangTR_Click(object sender, EventArgs e)
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
-            Language = 15; writeSettingToINI(); LoadMLanguageUI(Language);
+            Language = (int)MULTI_LANGUAGE.Lang_TR; SaveUserSettings(); LoadMLanguageUI(Language);
 
         }
         private void LangGerman_Click(object sender, EventArgs e)
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
-            Language = 14; writeSettingToINI(); LoadMLanguageUI(Language);
+            Language = (int)MULTI_LANGUAGE.Lang_DE; SaveUserSettings(); LoadMLanguageUI(Language);
 
         }
         private void LangFrench_Click(object sender, EventArgs e)
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
-            Language = 13; writeSettingToINI(); LoadMLanguageUI(Language);
+            Language = (int)MULTI_LANGUAGE.Lang_FR; SaveUserSettings(); LoadMLanguageUI(Language);
 
         }
         private void LangItali_Click(object sender, EventArgs e)
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
-            Language = 12; writeSettingToINI(); LoadMLanguageUI(Language);
+            Language = (int)MULTI_LANGUAGE.Lang_IT; SaveUserSettings(); LoadMLanguageUI(Language);
 
         }
         private void LangSpanish_Click(object sender, EventArgs e)
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
-            Language = 11; writeSettingToINI(); LoadMLanguageUI(Language);
+            Language = (int)MULTI_LANGUAGE.Lang_ES; SaveUserSettings(); LoadMLanguageUI(Language);
 
         }
 
@@ -167,7 +164,7 @@ namespace HIDSP15
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
-            Language = 9; writeSettingToINI(); LoadMLanguageUI(Language);
+            Language = (int)MULTI_LANGUAGE.Lang_NordSE; SaveUserSettings(); LoadMLanguageUI(Language);
 
         }
 
@@ -175,55 +172,55 @@ namespace HIDSP15
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
-            Language = 8; writeSettingToINI(); LoadMLanguageUI(Language);
+            Language = (int)MULTI_LANGUAGE.Lang_NL; SaveUserSettings(); LoadMLanguageUI(Language);
 
         }
         private void LangPolish_Click(object sender, EventArgs e)
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
-            Language = 10; writeSettingToINI(); LoadMLanguageUI(Language);
+            Language = (int)MULTI_LANGUAGE.Lang_Polish; SaveUserSettings(); LoadMLanguageUI(Language);
         }
         private void LangRU_Click(object sender, EventArgs e)
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
-            Language = 6; writeSettingToINI(); LoadMLanguageUI(Language);
+            Language = (int)MULTI_LANGUAGE.Lang_RU; SaveUserSettings(); LoadMLanguageUI(Language);
 
         }
         private void LangKO_Click(object sender, EventArgs e)
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
-            Language = 5; writeSettingToINI(); LoadMLanguageUI(Language);
+            Language = (int)MULTI_LANGUAGE.Lang_KO; SaveUserSettings(); LoadMLanguageUI(Language);
 
         }
         private void LangENG_Click(object sender, EventArgs e)
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
-            Language = 1; writeSettingToINI(); LoadMLanguageUI(Language);
+            Language = (int)MULTI_LANGUAGE.Lang_EN; SaveUserSettings(); LoadMLanguageUI(Language);
         }
 
         private void LangJap_Click(object sender, EventArgs e)
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
-            Language = 4; writeSettingToINI(); LoadMLanguageUI(Language);
+            Language = (int)MULTI_LANGUAGE.Lang_JP; SaveUserSettings(); LoadMLanguageUI(Language);
 
         }
         private void LangSC_Click(object sender, EventArgs e)
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
-            Language = 3; writeSettingToINI(); LoadMLanguageUI(Language);
+            Language = (int)MULTI_LANGUAGE.Lang_ZHCN; SaveUserSettings(); LoadMLanguageUI(Language);
 
         }
         private void LangTC_Click(object sender, EventArgs e)
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
-            Language = 2; writeSettingToINI(); LoadMLanguageUI(Language);
+            Language = (int)MULTI_LANGUAGE.Lang_ZHTW; SaveUserSettings(); LoadMLanguageUI(Language);
 
         }
 
@@ -236,72 +233,72 @@ namespace HIDSP15
             {
                 multilangDialog.LangENG.Image = Resources.ico_lang_eng_p;
             }
-            else if (Language == 1)
+            else if (Language == (int)MULTI_LANGUAGE.Lang_EN)
             {
                 multilangDialog.LangENG.Image = Resources.ico_lang_eng_p;
             }
-            else if (Language == 2)
+            else if (Language == (int)MULTI_LANGUAGE.Lang_ZHTW)
             {
                 multilangDialog.LangTC.Image = Resources.ico_lang_tc_p;
             }
-            else if (Language == 4)
+            else if (Language == (int)MULTI_LANGUAGE.Lang_JP)
             {
                 multilangDialog.LangJap.Image = Resources.ico_lang_jp_p;
             }
-            else if (Language == 3)
+            else if (Language == (int)MULTI_LANGUAGE.Lang_ZHCN)
             {
                 multilangDialog.LangSC.Image = Resources.ico_lang_sc_p;
             }
-            else if (Language == 5)
+            else if (Language == (int)MULTI_LANGUAGE.Lang_KO)
             {
                 multilangDialog.LangKO.Image = Resources.ico_lang_kr_p;
             }
-            else if (Language == 6)
+            else if (Language == (int)MULTI_LANGUAGE.Lang_RU)
             {
                 multilangDialog.LangRU.Image = Resources.ico_lang_rus_p;
             }
-            else if (Language == 7)
+            else if (Language == (int)MULTI_LANGUAGE.Lang_PT)
             {
                 multilangDialog.LangPort.Image = Resources.ico_lang_port_p;
             }
-            else if (Language == 8)
+            else if (Language == (int)MULTI_LANGUAGE.Lang_NL)
             {
                 multilangDialog.LangDutch.Image = Resources.ico_lang_ned_p;
             }
-            else if (Language == 9)
+            else if (Language == (int)MULTI_LANGUAGE.Lang_NordSE)
             {
                 multilangDialog.Langswidish.Image = Resources.ico_lang_swe_p;
             }
-            else if (Language == 10)
+            else if (Language == (int)MULTI_LANGUAGE.Lang_Polish)
             {
                 multilangDialog.LangPolish.Image = Resources.ico_lang_po_p;
             }
-            else if (Language == 11)
+            else if (Language == (int)MULTI_LANGUAGE.Lang_ES)
             {
                 multilangDialog.LangSpanish.Image = Resources.ico_lang_es_p;
             }
-            else if (Language == 12)
+            else if (Language == (int)MULTI_LANGUAGE.Lang_IT)
             {
                 multilangDialog.LangItali.Image = Resources.ico_lang_it_p;
             }
-            else if (Language == 13)
+            else if (Language == (int)MULTI_LANGUAGE.Lang_FR)
             {
                 multilangDialog.LangFrench.Image = Resources.ico_lang_fr_p;
             }
-            else if (Language == 14)
+            else if (Language == (int)MULTI_LANGUAGE.Lang_DE)
             {
                 multilangDialog.LangGerman.Image = Resources.ico_lang_ger_p;
             }
-            else if (Language == 15)
+            else if (Language == (int)MULTI_LANGUAGE.Lang_TR)
             {
                 multilangDialog.LangTR.Image = Resources.ico_lang_tuk_p;
             }
 
-            else if (Language == 16)
+            else if (Language == (int)MULTI_LANGUAGE.Lang_NON)
             {
                 multilangDialog.LangNO.Image = Resources.ico_lang_nor_p;
             }
-            else if (Language == 17)
+            else if (Language == (int)MULTI_LANGUAGE.Lang_ARAB)
             {
                 multilangDialog.LangAR.Image = Resources.ico_lang_arb_p;
             }
@@ -680,7 +677,7 @@ namespace HIDSP15
         /// </summary>
         private bool UVCConnect()
         {
-            bool empty = false;
+            bool started = false;
 
             if (LoadUVC())
             {
@@ -708,7 +705,7 @@ namespace HIDSP15
                     videoDevice.Start();
                     timer1.Enabled = true;
 
-                    empty = true;
+                    started = true;
                 }
                 else
                 {
@@ -740,12 +737,12 @@ namespace HIDSP15
                         Thread.Sleep(100);
                         timer1.Enabled = true;
 
-                        empty = true;
+                        started = true;
                     }
                 }
             }
 
-            return empty;
+            return started;
         }
         #endregion
 
@@ -845,13 +842,10 @@ namespace HIDSP15
             // stream, and the Bitmap constructor throws.
             System.IO.Stream resourceStream = asm.GetManifestResourceStream("HIDSP15.Resources.ins-ico-calibrate-p.png");
             bmpUP = new Bitmap(resourceStream);
-            Assembly asm2 = Assembly.GetExecutingAssembly();
-            System.IO.Stream resourceStream2 = asm2.GetManifestResourceStream("HIDSP15.Resources.ins-ico-calibrate-n.png");
+            System.IO.Stream resourceStream2 = asm.GetManifestResourceStream("HIDSP15.Resources.ins-ico-calibrate-n.png");
             bmpDOWN = new Bitmap(resourceStream2);
-            Assembly asm3 = Assembly.GetExecutingAssembly();
-            System.IO.Stream resourceStream3 = asm3.GetManifestResourceStream("HIDSP15.Resources.ins-stp-touch.png");
-            Assembly asm4 = Assembly.GetExecutingAssembly();
-            System.IO.Stream resourceStream4 = asm4.GetManifestResourceStream("HIDSP15.Resources.ins-stp-pen.png");
+            System.IO.Stream resourceStream3 = asm.GetManifestResourceStream("HIDSP15.Resources.ins-stp-touch.png");
+            System.IO.Stream resourceStream4 = asm.GetManifestResourceStream("HIDSP15.Resources.ins-stp-pen.png");
 
             float dx = 0.0f;
             // Screens up to 1280 wide or up to 900 high scale the calibration images to 60%.

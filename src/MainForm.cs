@@ -394,7 +394,7 @@ namespace HIDSP15
             {
                 adjustCulture();
                 LoadMLanguageUI(Language);
-                writeSettingToINI();
+                SaveUserSettings();
             }
 
             // Only the first matching HID path is used. Both model branches break out of the loop,
