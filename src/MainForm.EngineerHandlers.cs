@@ -358,7 +358,7 @@ namespace HIDSP15
 				if (b_IsDeviceOn && (VID_List.Items.Count > 0))
 				{
 					VID_List.SelectedIndex = 0;
-					ListForHidDevice(CompareDevice, DeviceType_List.Text, 0xc0000000, 3, false, false, 1);
+					ListForHidDevice(CompareDevice, DeviceType_List.Text, Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, Win32Api.FILE_SHARE_READ | Win32Api.FILE_SHARE_WRITE, false, false, 1);
 					Thread thread = new Thread(GainTableProcess);
 					thread.Start();
 				}
@@ -537,7 +537,7 @@ namespace HIDSP15
 				if (VID_List.Items.Count > 0)
 				{
 					VID_List.SelectedIndex = 0;
-					ListForHidDevice(CompareDevice, DeviceType_List.Text, 0xc0000000, 3, false, false, 1);
+					ListForHidDevice(CompareDevice, DeviceType_List.Text, Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, Win32Api.FILE_SHARE_READ | Win32Api.FILE_SHARE_WRITE, false, false, 1);
 					Worker Worker = new Worker(OpenHIDHandle, checkBoxLens.Checked, checkBoxDriver.Checked, (byte) numericUpDownSM.Value, MouseorPoint);
 					Thread thread = new Thread(Worker.DoDriverModeWork);
 					thread.Start();
@@ -587,7 +587,7 @@ namespace HIDSP15
 				if (VID_List.Items.Count > 0)
 				{
 					VID_List.SelectedIndex = 0;
-					ListForHidDevice(CompareDevice, DeviceType_List.Text, 0xc0000000, 3, false, false, 1);
+					ListForHidDevice(CompareDevice, DeviceType_List.Text, Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, Win32Api.FILE_SHARE_READ | Win32Api.FILE_SHARE_WRITE, false, false, 1);
 					Worker Worker = new Worker(OpenHIDHandle, m_SerialNumber);
 					Thread thread = new Thread(Worker.DoSaveDeviceSerial);
 					thread.Start();
@@ -628,7 +628,7 @@ namespace HIDSP15
 				if (VID_List.Items.Count > 0)
 				{
 					VID_List.SelectedIndex = 0;
-					ListForHidDevice(CompareDevice, DeviceType_List.Text, 0xc0000000, 3, false, false, 1);
+					ListForHidDevice(CompareDevice, DeviceType_List.Text, Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, Win32Api.FILE_SHARE_READ | Win32Api.FILE_SHARE_WRITE, false, false, 1);
 					Worker Worker = new Worker(OpenHIDHandle, m_SerialNumber);
 					Thread thread = new Thread(Worker.DoGetDeviceSerial);
 					thread.Start();
@@ -746,7 +746,7 @@ namespace HIDSP15
 				if (VID_List.Items.Count > 0)
 				{
 					VID_List.SelectedIndex = 0;
-					ListForHidDevice(CompareDevice, DeviceType_List.Text, 0xc0000000, 3, false, false, 1);
+					ListForHidDevice(CompareDevice, DeviceType_List.Text, Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, Win32Api.FILE_SHARE_READ | Win32Api.FILE_SHARE_WRITE, false, false, 1);
 					Worker Worker = new Worker(OpenHIDHandle, (byte) 1, (byte) 0);
 					Thread thread = new Thread(Worker.DoSetCMOSModeWork);
 					thread.Start();
@@ -777,7 +777,7 @@ namespace HIDSP15
 				if (VID_List.Items.Count > 0)
 				{
 					VID_List.SelectedIndex = 0;
-					ListForHidDevice(CompareDevice, DeviceType_List.Text, 0xc0000000, 3, false, false, 1);
+					ListForHidDevice(CompareDevice, DeviceType_List.Text, Win32Api.GENERIC_READ | Win32Api.GENERIC_WRITE, Win32Api.FILE_SHARE_READ | Win32Api.FILE_SHARE_WRITE, false, false, 1);
 					Worker Worker = new Worker(OpenHIDHandle, (byte) 0, (byte) 0);
 					Thread thread = new Thread(Worker.DoSetCMOSModeWork);
 					thread.Start();
