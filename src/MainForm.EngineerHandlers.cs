@@ -28,8 +28,7 @@ namespace HIDSP15
 			{
 				Pen pen = new Pen(Brushes.Green, 2f);
 				Font font = new Font("Arial", 10f);
-				SolidBrush brush = new SolidBrush(Color.White);
-				SolidBrush brush2 = new SolidBrush(Color.Red);
+				SolidBrush brush = new SolidBrush(Color.Red);
 				int offset = 10;
 				// srcX and srcY must hold at least 9 entries.
 				for (int i = 0; i < 9; i++)
@@ -40,18 +39,17 @@ namespace HIDSP15
 						// 160 px for SP12 or 200 px otherwise. For example, srcX = 6400 lands at x
 						// = 100.
 						e.Graphics.DrawRectangle(pen, (int)(srcX[i]/64f), (int)(srcY[i]/64f)-160, 5, 5);
-						e.Graphics.DrawString("P" + (i+1).ToString(), font, brush2, new PointF((int)(srcX[i]/64f)+offset, (int)(srcY[i]/64f)-160+offset));
+						e.Graphics.DrawString("P" + (i+1).ToString(), font, brush, new PointF((int)(srcX[i]/64f)+offset, (int)(srcY[i]/64f)-160+offset));
 					}
 					else
 					{
 						e.Graphics.DrawRectangle(pen, (int)(srcX[i]/64f), (int)(srcY[i]/64f)-200, 5, 5);
-						e.Graphics.DrawString("P" + (i+1).ToString(), font, brush2, new PointF((int)(srcX[i]/64f)+offset, (int)(srcY[i]/64f)-200+offset));
+						e.Graphics.DrawString("P" + (i+1).ToString(), font, brush, new PointF((int)(srcX[i]/64f)+offset, (int)(srcY[i]/64f)-200+offset));
 					}
 				}
 				pen.Dispose();
 				font.Dispose();
 				brush.Dispose();
-				brush2.Dispose();
 			}
 
 			private void manualToolStripMenuItem_Click(object sender, EventArgs e)
@@ -325,7 +323,7 @@ namespace HIDSP15
 				{
 					// A move counts as on target (flag 1) only when both axes are within Max.
 					// Otherwise the flag is 2.
-					if ((Math.Abs((int) (e.X - CheckPointPos[pindex].X)) <= Max) && (Math.Abs((int) (e.Y - CheckPointPos[pindex].Y)) <= Max))
+					if ((Math.Abs(e.X - CheckPointPos[pindex].X) <= Max) && (Math.Abs(e.Y - CheckPointPos[pindex].Y) <= Max))
 					{
 						checkPointflag[pindex] = 1;
 					}
@@ -335,7 +333,7 @@ namespace HIDSP15
 					}
 					// Records the larger of |dx| and |dy|. For dx = 3 and dy = -7 the recorded
 					// value is 7.
-					Maxdelta = (Math.Abs((int) (e.X - CheckPointPos[pindex].X)) >= Math.Abs((int) (e.Y - CheckPointPos[pindex].Y))) ? Math.Abs((int) (e.X - CheckPointPos[pindex].X)) : Math.Abs((int) (e.Y - CheckPointPos[pindex].Y));
+					Maxdelta = (Math.Abs(e.X - CheckPointPos[pindex].X) >= Math.Abs(e.Y - CheckPointPos[pindex].Y)) ? Math.Abs(e.X - CheckPointPos[pindex].X) : Math.Abs(e.Y - CheckPointPos[pindex].Y);
 					deltarecord[pindex] = Maxdelta;
 					NewTest.pictureBG.Refresh();
 				}
@@ -689,19 +687,17 @@ namespace HIDSP15
 			{
 				Pen pen = new Pen(Brushes.Green, 2f);
 				Font font = new Font("Arial", 10f);
-				SolidBrush brush = new SolidBrush(Color.White);
-				SolidBrush brush2 = new SolidBrush(Color.Red);
+				SolidBrush brush = new SolidBrush(Color.Red);
 				int offset = 10;
 				// srcX and srcY must hold at least 25 entries.
 				for (int i = 0; i < 25; i++)
 				{
 					e.Graphics.DrawRectangle(pen, (int)(srcX[i]/64f), (int)(srcY[i]/64f)-200, 5, 5);
-					e.Graphics.DrawString("P" + (i+1).ToString(), font, brush2, new PointF((int)(srcX[i]/64f)+offset, (int)(srcY[i]/64f)-200+offset));
+					e.Graphics.DrawString("P" + (i+1).ToString(), font, brush, new PointF((int)(srcX[i]/64f)+offset, (int)(srcY[i]/64f)-200+offset));
 				}
 				pen.Dispose();
 				font.Dispose();
 				brush.Dispose();
-				brush2.Dispose();
 			}
 
 			private void buttonGet25Point_Click(object sender, EventArgs e)
@@ -958,12 +954,12 @@ namespace HIDSP15
 
 			private void buttonCancel_MouseUp(object sender, MouseEventArgs e)
 			{
-				troubleDialg.buttonCancel.BackgroundImage = (Bitmap) HIDSP15.Properties.Resources.close_off2;
+				troubleDialg.buttonCancel.BackgroundImage = HIDSP15.Properties.Resources.close_off2;
 			}
 
 			private void buttonCancel_MouseDown(object sender, MouseEventArgs e)
 			{
-				troubleDialg.buttonCancel.BackgroundImage = (Bitmap) HIDSP15.Properties.Resources.close_on2;
+				troubleDialg.buttonCancel.BackgroundImage = HIDSP15.Properties.Resources.close_on2;
 			}
 		}
 	
