@@ -282,10 +282,10 @@ namespace HIDSP15
 						EnableFunction(true);
 					}
 				}
-				IntPtr wHandel = Win32Api.FindWindow(null, "Wellaro SP12_SP15");
-				if (wHandel != IntPtr.Zero)
+				IntPtr wHandle = Win32Api.FindWindow(null, "Wellaro SP12_SP15");
+				if (wHandle != IntPtr.Zero)
 				{
-					Win32Api.SetForegroundWindow(wHandel);
+					Win32Api.SetForegroundWindow(wHandle);
 				}
 			}
 
@@ -364,9 +364,9 @@ namespace HIDSP15
 
 			private void GainTableProcess()
 			{
-				string fileName = Application.StartupPath + @"\binarydata2.dat";
-				string str2 = Application.StartupPath + @"\binarydata.dat";
-				string str3 = Application.StartupPath + @"\binarydata.dat";
+				string fileName1920x720 = Application.StartupPath + @"\binarydata2.dat";
+				string defaultFileName = Application.StartupPath + @"\binarydata.dat";
+				string fileName = Application.StartupPath + @"\binarydata.dat";
 				byte[] buffer = new byte[0x2000];
 				// For SP12 the 2-D gain table is flattened row by row into the 0x2000-byte buffer,
 				// and any bytes past the table stay zero. Other types send DataArray as it is.
@@ -396,13 +396,13 @@ namespace HIDSP15
 					// binarydata.dat.
 					if ((screenWidth == 1920f) && (screenHeight == 720f))
 					{
-						str3 = fileName;
+						fileName = fileName1920x720;
 					}
 					else
 					{
-						str3 = str2;
+						fileName = defaultFileName;
 					}
-					using (FileStream stream = new FileStream(str3, FileMode.Open, FileAccess.Read))
+					using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
 					{
 						BinaryReader reader = new BinaryReader(stream);
 						// ReadBytes returns fewer than 0x2000 bytes when the file is shorter, and
@@ -414,9 +414,9 @@ namespace HIDSP15
 				}
 			}
 
-			public void SetRegionGainTable(int address, byte[] Data32bytes, bool WriteandSave)
+			public void SetRegionGainTable(int address, byte[] gainTable, bool WriteandSave)
 			{
-				Worker Worker = new Worker(OpenHIDHandle, address, Data32bytes, WriteandSave);
+				Worker Worker = new Worker(OpenHIDHandle, address, gainTable, WriteandSave);
 				Thread thread = new Thread(Worker.DoSetRegionGainTable);
 				thread.Start();
 				while (!thread.IsAlive){};
@@ -554,9 +554,9 @@ namespace HIDSP15
 						}
 					}
 					byte tmode = 0;
-					byte tMouseorLennerm = 0;
-					Worker.RequestSetValue(ref tMouseorLennerm, ref tmode);
-					textBoxMSG.Text = "Smooth >> :" + tMouseorLennerm;
+					byte tSmooth = 0;
+					Worker.RequestSetValue(ref tSmooth, ref tmode);
+					textBoxMSG.Text = "Smooth >> :" + tSmooth;
 					thread.Abort();
 				}
 			}
@@ -566,16 +566,15 @@ namespace HIDSP15
 				// The serial is sent as a fixed 60-byte block. Text longer than 60 bytes is cut
 				// off, and shorter text is padded with zeros.
 				byte[] SerialNumberbyte = new byte[60];
-				string str = textBoxSerial.Text;
 				// Encoding.ASCII turns any character above 127 into '?'.
-				byte[] buffer2 = Encoding.ASCII.GetBytes(str);
+				byte[] textBytes = Encoding.ASCII.GetBytes(textBoxSerial.Text);
 				for (int i = 0; i < 60; i++)
 				{
 					SerialNumberbyte[i] = Convert.ToByte(0);
 				}
-				for (int j = 0; j < buffer2.Length && j < SerialNumberbyte.Length; j++)
+				for (int j = 0; j < textBytes.Length && j < SerialNumberbyte.Length; j++)
 				{
-					SerialNumberbyte[j] = buffer2[j];
+					SerialNumberbyte[j] = textBytes[j];
 				}
 				SaveDeviceSerial(SerialNumberbyte);
 			}
@@ -605,7 +604,6 @@ namespace HIDSP15
 					}
 					byte[] tData = new byte[0x41];
 					byte[] buffer2 = new byte[60];
-					string str = string.Empty;
 					Worker.RequestValue(ref tData);
 					// Only a reply whose second byte is 0xfe is taken. Its 16 bytes starting at
 					// offset 5 are copied. Otherwise the buffer stays all zero.
@@ -615,8 +613,7 @@ namespace HIDSP15
 					}
 					// The unused tail of the 60-byte buffer is zero bytes, so the decoded string
 					// carries trailing NUL characters.
-					str = Encoding.Default.GetString(buffer2);
-					textBoxMSG.Text = "SaveDeviceSerial >> :" + str;
+					textBoxMSG.Text = "SaveDeviceSerial >> :" + Encoding.Default.GetString(buffer2);
 					thread.Abort();
 				}
 			}
@@ -646,7 +643,6 @@ namespace HIDSP15
 					}
 					byte[] tData = new byte[0x41];
 					byte[] buffer2 = new byte[60];
-					string str = string.Empty;
 					Worker.RequestValue(ref tData);
 					if (tData[1] == 0xfe)
 					{
@@ -655,8 +651,7 @@ namespace HIDSP15
 					// Hands the caller a new 60-byte array. When no device is listed, the caller's
 					// array is left as it was.
 					m_SerialNumber = buffer2;
-					str = Encoding.Default.GetString(buffer2);
-					textBoxMSG.Text = "GetDeviceSerial >> :" + str;
+					textBoxMSG.Text = "GetDeviceSerial >> :" + Encoding.Default.GetString(buffer2);
 					thread.Abort();
 				}
 			}
@@ -665,17 +660,15 @@ namespace HIDSP15
 			{
 				byte[] m_SerialNumber = new byte[60];
 				GetDeviceSerial(ref m_SerialNumber);
-				string str = string.Empty;
-				str = Encoding.Default.GetString(m_SerialNumber);
-				textBoxSerial.Text = str;
+				textBoxSerial.Text = Encoding.Default.GetString(m_SerialNumber);
 			}
 
 			private void textBoxSerial_MouseClick(object sender, MouseEventArgs e)
 			{
-				IntPtr wHandel = Win32Api.FindWindow(null, Text);
-				if (wHandel != IntPtr.Zero)
+				IntPtr wHandle = Win32Api.FindWindow(null, Text);
+				if (wHandle != IntPtr.Zero)
 				{
-					Win32Api.SetForegroundWindow(wHandel);
+					Win32Api.SetForegroundWindow(wHandle);
 				}
 			}
 
@@ -806,19 +799,19 @@ namespace HIDSP15
 					// MaskOrCalibration is set before calibration starts, which blocks the
 					// language menu while it runs.
 					MaskOrCalibration = 2;
-					IntPtr wHandel = Win32Api.FindWindow(null, "LightPenIII");
-					if (wHandel != IntPtr.Zero)
+					IntPtr wHandle = Win32Api.FindWindow(null, "LightPenIII");
+					if (wHandle != IntPtr.Zero)
 					{
 						// Only the first window found under either title is notified.
 						// buttonCancel_Click sends 0x8017 to the same two titles.
-						Win32Api.SendMessage(wHandel, 0x8016u, IntPtr.Zero, IntPtr.Zero);
+						Win32Api.SendMessage(wHandle, 0x8016u, IntPtr.Zero, IntPtr.Zero);
 					}
 					else
 					{
-						wHandel = Win32Api.FindWindow(null, "LightPen Plus");
-						if (wHandel != IntPtr.Zero)
+						wHandle = Win32Api.FindWindow(null, "LightPen Plus");
+						if (wHandle != IntPtr.Zero)
 						{
-							Win32Api.SendMessage(wHandel, 0x8016u, IntPtr.Zero, IntPtr.Zero);
+							Win32Api.SendMessage(wHandle, 0x8016u, IntPtr.Zero, IntPtr.Zero);
 						}
 					}
 					AutoCalibration();
@@ -928,17 +921,17 @@ namespace HIDSP15
 
 			private void buttonCancel_Click(object sender, EventArgs e)
 			{
-				IntPtr wHandel = Win32Api.FindWindow(null, "LightPenIII");
-				if (wHandel != IntPtr.Zero)
+				IntPtr wHandle = Win32Api.FindWindow(null, "LightPenIII");
+				if (wHandle != IntPtr.Zero)
 				{
-					Win32Api.SendMessage(wHandel, 0x8017u, IntPtr.Zero, IntPtr.Zero);
+					Win32Api.SendMessage(wHandle, 0x8017u, IntPtr.Zero, IntPtr.Zero);
 				}
 				else
 				{
-					wHandel = Win32Api.FindWindow(null, "LightPen Plus");
-					if (wHandel != IntPtr.Zero)
+					wHandle = Win32Api.FindWindow(null, "LightPen Plus");
+					if (wHandle != IntPtr.Zero)
 					{
-						Win32Api.SendMessage(wHandel, 0x8017u, IntPtr.Zero, IntPtr.Zero);
+						Win32Api.SendMessage(wHandle, 0x8017u, IntPtr.Zero, IntPtr.Zero);
 					}
 				}
 				// Order: mask mode, then disconnect, then a wait of CmdTimeout * 5 ms (50 ms when
