@@ -239,8 +239,8 @@ namespace HIDSP15
         /// </summary>
         private void picturePreviewBox_MouseUp(object sender, MouseEventArgs e)
         {
-            float Height = 0.75f;
-            float Width = 0.50f;
+            float rate = 0.75f;
+            float rate2 = 0.50f;
 
             // Only a left-button release inside the preview while mask editing is active
             // (MaskOrCalibration == 1) moves a point. The bounds test includes Width and Height
@@ -249,18 +249,18 @@ namespace HIDSP15
                 e.X <= installationDialg.picturePreviewBox.Width && e.Y <= installationDialg.picturePreviewBox.Height
                 && MaskOrCalibration == 1)
             {
-                float pass = 0.0f;
+                float ScreenRate = 0.0f;
                 System.Drawing.Rectangle bounds = Screen.PrimaryScreen.Bounds;
                 // Screens of 800 wide or 600 high or smaller get a preview scale of 0.7. Dividing
-                // by pass maps the reduced preview back to the same mask coordinates as a
+                // by ScreenRate maps the reduced preview back to the same mask coordinates as a
                 // full-size preview. Either dimension alone is enough to trigger it.
                 if (bounds.Width <= 800 || Screen.PrimaryScreen.Bounds.Height <= 600)
                 {
-                    pass = 0.7f;
+                    ScreenRate = 0.7f;
                 }
                 else
                 {
-                    pass = 1.00f;
+                    ScreenRate = 1.00f;
                 }
 
                 // Kit models skip the region checks entirely, so any point may be placed anywhere
@@ -469,13 +469,14 @@ namespace HIDSP15
                         if (Passflag == true)
                         {
                             // SP15 scale, X: the preview pixel is multiplied by 16 as an integer
-                            // and then divided by pass. With e.X = 100 that gives 1600 at pass
-                            // 1.0, and 1600 / 0.7 = 2285 (truncated) on a small screen.
-                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)(e.X * 16 / pass);
+                            // and then divided by ScreenRate. With e.X = 100 that gives 1600 at
+                            // ScreenRate 1.0, and 1600 / 0.7 = 2285 (truncated) on a small screen.
+                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)(e.X * 16 / ScreenRate);
                             // Y is divided by 0.75 before scaling to 16ths. With e.Y = 150 that
-                            // gives 150 / 0.75 * 16 = 3200 at pass 1.0, so the preview's vertical
-                            // axis covers three quarters of the mask range the X axis covers.
-                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((double)e.Y / (double)Height) * 16 / pass);
+                            // gives 150 / 0.75 * 16 = 3200 at ScreenRate 1.0, so the preview's
+                            // vertical axis covers three quarters of the mask range the X axis
+                            // covers.
+                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((double)e.Y / (double)rate) * 16 / ScreenRate);
                         }
                         else
                             MaskBuffer[ManualMaskPointIndex - 1] = MaskBufferTemp;
@@ -487,9 +488,9 @@ namespace HIDSP15
                         {
                             // For models other than SP15, X is also divided by 0.5, so it is twice
                             // the SP15 value. With e.X = 100 that gives 100 / 0.5 * 16 = 3200 at
-                            // pass 1.0.
-                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)((e.X / (float)Width * 16) / pass);
-                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((double)e.Y / (double)Height) * 16 / pass);
+                            // ScreenRate 1.0.
+                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)((e.X / rate2 * 16) / ScreenRate);
+                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((double)e.Y / (double)rate) * 16 / ScreenRate);
                         }
                         else
                             MaskBuffer[ManualMaskPointIndex - 1] = MaskBufferTemp;
@@ -505,17 +506,17 @@ namespace HIDSP15
                         if (SPType == 15)
                         {
 
-                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)(e.X * 16 / pass);
-                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((double)e.Y / (double)Height) * 16 / pass);
+                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)(e.X * 16 / ScreenRate);
+                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((double)e.Y / (double)rate) * 16 / ScreenRate);
 
                         }
                         else
                         {
-                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)((e.X / (float)Width * 16) / pass);
+                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)((e.X / rate2 * 16) / ScreenRate);
                             // Same scaling as the non-kit path. The integer e.Y is promoted to
                             // double here, which gives the same result as the explicit casts
                             // above.
-                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)((e.Y / (double)Height) * 16 / pass);
+                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)((e.Y / (double)rate) * 16 / ScreenRate);
                         }
                     }
                 }
@@ -530,22 +531,22 @@ namespace HIDSP15
         /// </summary>
         private void picturePreviewBox_MouseMove(object sender, MouseEventArgs e)
         {
-            float Height = 0.75f;
-            float Width = 0.50f;
+            float rate = 0.75f;
+            float rate2 = 0.50f;
 
             if (e.Button == MouseButtons.Left && e.X >= 0 && e.Y >= 0 &&
                 e.X <= installationDialg.picturePreviewBox.Width && e.Y <= installationDialg.picturePreviewBox.Height
                 && MaskOrCalibration == 1)
             {
-                float pass = 0.0f;
+                float ScreenRate = 0.0f;
                 System.Drawing.Rectangle bounds = Screen.PrimaryScreen.Bounds;
                 if (bounds.Width <= 800 || Screen.PrimaryScreen.Bounds.Height <= 600)
                 {
-                    pass = 0.7f;
+                    ScreenRate = 0.7f;
                 }
                 else
                 {
-                    pass = 1.00f;
+                    ScreenRate = 1.00f;
                 }
 
                 if (!KitModle)
@@ -754,14 +755,14 @@ namespace HIDSP15
                         // leaves it.
                         if (Passflag == true)
                         {
-                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)(e.X * 16 / pass);
-                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((double)e.Y / (double)Height) * 16 / pass);
+                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)(e.X * 16 / ScreenRate);
+                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((double)e.Y / (double)rate) * 16 / ScreenRate);
                         }
                     }
                     else
                     {
-                        MaskBuffer[ManualMaskPointIndex - 1].X = (int)((e.X / (float)Width * 16) / pass);
-                        MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((double)e.Y / (double)Height) * 16 / pass);
+                        MaskBuffer[ManualMaskPointIndex - 1].X = (int)((e.X / rate2 * 16) / ScreenRate);
+                        MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((double)e.Y / (double)rate) * 16 / ScreenRate);
                     }
                 }
                 else
@@ -773,14 +774,14 @@ namespace HIDSP15
                         if (SPType == 15)
                         {
 
-                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)(e.X * 16 / pass);
-                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((double)e.Y / (double)Height) * 16 / pass);
+                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)(e.X * 16 / ScreenRate);
+                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)(((double)e.Y / (double)rate) * 16 / ScreenRate);
 
                         }
                         else
                         {
-                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)((e.X / (float)Width * 16) / pass);
-                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)((e.Y / (double)Height) * 16 / pass);
+                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)((e.X / rate2 * 16) / ScreenRate);
+                            MaskBuffer[ManualMaskPointIndex - 1].Y = (int)((e.Y / (double)rate) * 16 / ScreenRate);
                         }
                     }
                 }
