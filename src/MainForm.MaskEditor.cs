@@ -409,7 +409,7 @@ namespace HIDSP15
                             // e.X = 200 stores 3200, and Paint draws it at 3200 / 16 = 200. With
                             // ScreenRate 0.7, e.X = 140 stores 3200, drawn at 3200 / 16 * 0.7 =
                             // 140. e.X * 16 is an int product taken before the float division.
-                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)((float)(e.X * 16 / ScreenRate));  //SP15
+                            MaskBuffer[ManualMaskPointIndex - 1].X = (int)(e.X * 16 / ScreenRate);  //SP15
                             // This divides out the 0.75 vertical preview scale. e.Y = 300 stores
                             // 300 / 0.75 * 16 = 6400, and Paint draws it at 6400 / 16 * 0.75 =
                             // 300.
@@ -421,7 +421,7 @@ namespace HIDSP15
 					    // This also divides out the 0.5 horizontal scale. e.X = 100 stores 100 /
 					    // 0.5 * 16 = 3200, and the type 12 paint draws it at 3200 / 16 * 0.5 =
 					    // 100.
-					    MaskBuffer[ManualMaskPointIndex - 1].X = (int)((float)((float)(e.X / rate2 * 16)) / ScreenRate);
+					    MaskBuffer[ManualMaskPointIndex - 1].X = (int)((e.X / rate2 * 16) / ScreenRate);
 					    MaskBuffer[ManualMaskPointIndex - 1].Y = (int)((double)e.Y / rate * 16 / ScreenRate);
                     }
 				}
@@ -432,12 +432,12 @@ namespace HIDSP15
                     Passflag = true;
                     if (SPType == 15)
                     {
-                        MaskBuffer[ManualMaskPointIndex - 1].X = (int)((float)(e.X * 16 / ScreenRate));  //SP15
+                        MaskBuffer[ManualMaskPointIndex - 1].X = (int)(e.X * 16 / ScreenRate);  //SP15
                         MaskBuffer[ManualMaskPointIndex - 1].Y = (int)((double)e.Y / rate * 16 / ScreenRate);  //SP15
                     }
                     else
                     {
-                        MaskBuffer[ManualMaskPointIndex - 1].X = (int)((float)((float)(e.X / rate2 * 16)) / ScreenRate);
+                        MaskBuffer[ManualMaskPointIndex - 1].X = (int)((e.X / rate2 * 16) / ScreenRate);
                         MaskBuffer[ManualMaskPointIndex - 1].Y = (int)((double)e.Y / rate * 16 / ScreenRate);
                     }
 				}
