@@ -29,7 +29,6 @@ namespace HIDSP15
             Form form = new Form();
             Label label = new Label();
             PictureBox pb = new PictureBox();
-            TextBox textBox = new TextBox();
             Button buttonOk = new Button();
             Button buttonCancel = new Button();
             FontFamily Arial = new System.Drawing.FontFamily("Arial");
@@ -132,7 +131,6 @@ namespace HIDSP15
             Form form = new Form();
             Label label = new Label();
             PictureBox pb = new PictureBox();
-            TextBox textBox = new TextBox();
             Button buttonOk = new Button();
             Button buttonCancel = new Button();
             FontFamily Arial = new System.Drawing.FontFamily("Arial");
@@ -219,7 +217,6 @@ namespace HIDSP15
             Form form = new Form();
             Label label = new Label();
             PictureBox pb = new PictureBox();
-            TextBox textBox = new TextBox();
             Button buttonOk = new Button();
             Button buttonCancel = new Button();
             FontFamily Arial = new System.Drawing.FontFamily("Arial");
@@ -298,7 +295,6 @@ namespace HIDSP15
         {
             Form form = new Form();
             Label label = new Label();
-            TextBox textBox = new TextBox();
             Button buttonOk = new Button();
             Button buttonCancel = new Button();
             FontFamily Arial = new System.Drawing.FontFamily("Arial");
@@ -375,7 +371,6 @@ namespace HIDSP15
             Form form = new Form();
             Label label = new Label();
             PictureBox pb = new PictureBox();
-            TextBox textBox = new TextBox();
             Button buttonOk = new Button();
             Button buttonCancel = new Button();
             FontFamily Arial = new System.Drawing.FontFamily("Arial");
@@ -485,7 +480,6 @@ namespace HIDSP15
             Form form = new Form();
             Label label = new Label();
             PictureBox pb = new PictureBox();
-            TextBox textBox = new TextBox();
             Button buttonOk = new Button();
             Button buttonCancel = new Button();
             FontFamily Arial = new System.Drawing.FontFamily("Arial");
