@@ -98,11 +98,11 @@ namespace HIDSP15
 					numeric_exposure.Value = (decimal) PenModeExposure;
 					if (SPType == 15)
 					{
-						numericUpGAGC2.Value = Conversions.ToDecimal(PenModeGain);
+						numericUpGAGC2.Value = (decimal) PenModeGain;
 					}
 					else
 					{
-						numeric_AGain.Value = Conversions.ToDecimal(PenModeGain);
+						numeric_AGain.Value = (decimal) PenModeGain;
 					}
 					// The chained assignment clears all three boxes at once.
 					checkBoxBG.Checked = checkBoxLaserSync.Checked = checkBoxRegionGain.Checked = false;
@@ -127,11 +127,11 @@ namespace HIDSP15
 					numeric_exposure.Value = (decimal) TouchModeExposure;
 					if (SPType == 15)
 					{
-						numericUpGAGC2.Value = Conversions.ToDecimal(TouchModeGain);
+						numericUpGAGC2.Value = (decimal) TouchModeGain;
 					}
 					else
 					{
-						numeric_AGain.Value = Conversions.ToDecimal(TouchModeGain);
+						numeric_AGain.Value = (decimal) TouchModeGain;
 					}
 					checkBoxBG.Checked = true;
 					checkBoxLaserSync.Checked = true;
@@ -570,7 +570,7 @@ namespace HIDSP15
 				byte[] textBytes = Encoding.ASCII.GetBytes(textBoxSerial.Text);
 				for (int i = 0; i < 60; i++)
 				{
-					SerialNumberbyte[i] = Convert.ToByte(0);
+					SerialNumberbyte[i] = 0;
 				}
 				for (int j = 0; j < textBytes.Length && j < SerialNumberbyte.Length; j++)
 				{
