@@ -21,9 +21,9 @@ namespace HIDSP15
         /// <summary>
         /// Builds a per-cell gain table from the calibrated mask outline. The non-12 branch writes
         /// 8192 bytes into DataArray; SP12 writes a 64x128 NewRegionGain grid with 8-unit cells.
-        /// Only SPModleType 12 takes the SP12 path; every other value takes the first branch.
+        /// Only SPModelType 12 takes the SP12 path; every other value takes the first branch.
         /// </summary>
-        private void SetManualGainTable_New2(int LaserType, int ProjectorType, int SPModleType)
+        private void SetManualGainTable_New2(int LaserType, int ProjectorType, int SPModelType)
         {
             int XL = 0;
             int XR = 1024;
@@ -42,7 +42,7 @@ namespace HIDSP15
             int v = 0, v1 = 0, h1 = 0, MCount = 8192;
             int v2 = 0, h2 = 0, vCount = 0, hCount = 0, jCount = 0, jDataCount = 0;
 
-            if (SPModleType != 12)
+            if (SPModelType != 12)
             {
                 // VPoints are cumulative band limits in units of a quarter of the piece height.
                 // For example, with DY = 40 and YT = 10, the below-mode bands end at 40, 80, 120

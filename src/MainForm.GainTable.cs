@@ -14,10 +14,10 @@ namespace HIDSP15
         #region
         /// <summary>
         /// Builds the per-region camera gain table for manual calibration. Non-12 models fill
-        /// DataArray with one byte per 8x8 pixel block. SPModleType 12 fills NewRegionGain[row,
+        /// DataArray with one byte per 8x8 pixel block. SPModelType 12 fills NewRegionGain[row,
         /// column] instead.
         /// </summary>
-        private void SetManualGainTable_New(int LaserType, int ProjectorType, int SPModleType)
+        private void SetManualGainTable_New(int LaserType, int ProjectorType, int SPModelType)
         {
             int GainTable_row = 0;
             int GainTable_column = 0;
@@ -45,7 +45,7 @@ namespace HIDSP15
             int rowgain = 0;
             int rowpointcntTemp = 0;
 
-            if (SPModleType != 12)
+            if (SPModelType != 12)
             {
                 if (CMOSProjectorMode == 0)
                     RowLength = new double[] { 0.75, 1.75, 2.75, 4.0 };
