@@ -265,7 +265,7 @@ namespace HIDSP15
 
                 // Kit models skip the region checks entirely, so any point may be placed anywhere
                 // in the preview.
-                if (!KitModle)
+                if (!KitModel)
                 {
                     if (CMOSProjectorMode == 0)//Left and Right have dead zone space
                     {
@@ -462,7 +462,7 @@ namespace HIDSP15
                     }
                 }
 
-                if (!KitModle)
+                if (!KitModel)
                 {
                     if (SPType == 15)
                     {
@@ -549,7 +549,7 @@ namespace HIDSP15
                     ScreenRate = 1.00f;
                 }
 
-                if (!KitModle)
+                if (!KitModel)
                 {
                     if (CMOSProjectorMode == 0)//Left and Right have dead zone space
                     {
@@ -746,7 +746,7 @@ namespace HIDSP15
                 // so the mask is treated as changed while dragging.
                 UpdateMask = true;
 
-                if (!KitModle)
+                if (!KitModel)
                 {
                     if (SPType == 15)
                     {

@@ -86,7 +86,7 @@ namespace HIDSP15
 				// Each point must fall in its own part of the preview, given in preview-box pixels
 				// with integer division. The comparisons are strict, so a click exactly on a half
 				// or quarter line fails. Passflag keeps the result of the last check only.
-				if (!KitModle)
+				if (!KitModel)
 				{
                     // For type 15 in this mode, points 1 to 8 run clockwise from the top-left.
                     // Corners need the matching half, and side points need the middle half of
@@ -399,7 +399,7 @@ namespace HIDSP15
 				// For type 15, a point that fails its check is not stored, and the old position
 				// stays. Other types store the click even when it fails, and only the outline
 				// colour shows the failure.
-				if (!KitModle)
+				if (!KitModel)
 				{
                     if (SPType == 15)
                     {

@@ -39,7 +39,7 @@ namespace HIDSP15
 
         public bool WellaroOnly = true;
         bool NewDistortion = true;
-        public bool KitModle = true;
+        public bool KitModel = true;
 
         //uvc
         //sp15
