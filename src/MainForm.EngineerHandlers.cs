@@ -370,7 +370,7 @@ namespace HIDSP15
 				byte[] buffer = new byte[0x2000];
 				// For SP12 the 2-D gain table is flattened row by row into the 0x2000-byte buffer,
 				// and any bytes past the table stay zero. Other types send DataArray as it is.
-				if (DynamaicGain)
+				if (DynamicGain)
 				{
 					int index = 0;
 					if (SPType == 12)

@@ -805,19 +805,19 @@ namespace HIDSP15 {
                             }
                         }
                         // Model 12 uses SetManualGainTable_New2 and every other model uses
-                        // SetManualGainTable_New with 15. Both turn on DynamaicGain before the
+                        // SetManualGainTable_New with 15. Both turn on DynamicGain before the
                         // region gain is applied.
                         if (!this.RedoCalibrationOnly)
                         {
                             if (this.SPType == 12)
                             {
                                 this.SetManualGainTable_New2(this.CurtainType, this.CTProjector, 12);
-                                this.DynamaicGain = true;
+                                this.DynamicGain = true;
                             }
                             else
                             {
                                 this.SetManualGainTable_New(this.CurtainType, this.CTProjector, 15);
-                                this.DynamaicGain = true;
+                                this.DynamicGain = true;
                             }
                             this.buttonRegionGain_Click(null, null);
                             Thread.Sleep((int)(this.CmdTimeout * 3));

@@ -691,11 +691,11 @@ namespace HIDSP15
             if (SPType == 12)
             {
                 checkBoxShutter.Checked = false;
-                DynamaicGain = true;
+                DynamicGain = true;
             }
             else
             {
-                DynamaicGain = true;
+                DynamicGain = true;
             }
             // Disabling the preview stops further clicks from moving points while the dialog
             // closes.

@@ -247,7 +247,7 @@ namespace HIDSP15
 
         public Bitmap NewFrameTest = new Bitmap(640, 480);
 
-        bool DynamaicGain = true;
+        bool DynamicGain = true;
 
         string defaultLangFont = "Arial";
         string defaultKOLangFont = "新細明體";
