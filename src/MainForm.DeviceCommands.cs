@@ -114,7 +114,7 @@ namespace HIDSP15
             // no device is listed.
             Settings.Default.ResetDefault = true;
 
-            Settings.Default.Sensitivity = DefaultSensivity;
+            Settings.Default.Sensitivity = DefaultSensitivity;
             
             Settings.Default.PenOrTouch = (int)PenTouchEnum.Touch;
             Settings.Default.Save();

@@ -245,7 +245,7 @@ namespace HIDSP15
             }
             GetSmoothMode();
             // Both branches map Sensitivity 1-5 to track bar values 0-4. Any other value falls
-            // back to DefaultSensivity - 1, which must lie within the track bar's range.
+            // back to DefaultSensitivity - 1, which must lie within the track bar's range.
             if (SPType == 15)
             {
                 switch (Sensitivity)
@@ -260,7 +260,7 @@ namespace HIDSP15
                         break;
                     case 5: ThresholdtrackBar.Value = 4;
                         break;
-                    default: ThresholdtrackBar.Value = DefaultSensivity - 1;
+                    default: ThresholdtrackBar.Value = DefaultSensitivity - 1;
                         break;
                 }
             }
@@ -278,7 +278,7 @@ namespace HIDSP15
                         break;
                     case 5: ThresholdtrackBar.Value = 4;
                         break;
-                    default: ThresholdtrackBar.Value = DefaultSensivity - 1;
+                    default: ThresholdtrackBar.Value = DefaultSensitivity - 1;
                         break;
                 }
             }

@@ -96,7 +96,7 @@ namespace HIDSP15
         public int[] THModeSP15_Touch = { 110, 70, 50, 35, 16 };
         public int[] THMode = { 1, 1, 1, 1, 1 };
 
-        public int DefaultSensivity = 3;
+        public int DefaultSensitivity = 3;
         public bool NewEDICurtainOnly = true;
 
         public int CTProjector = 1;
