@@ -194,7 +194,7 @@ namespace HIDSP15
                 // All three flags are set before the timer starts, so no tick can run with a
                 // half-set state. The timer is started here but not stopped in this handler.
                 TouchDown = true;
-                SetTargrtPointMode(true);
+                SetTargetPointMode(true);
                 InProcess = true;
                 timerCheckDownLoop.Start();
             }
@@ -280,7 +280,7 @@ namespace HIDSP15
                 installGainDialog.buttonGP16S.Image = Resources.S4_2_1;
 
                 TouchDown = true;
-                SetTargrtPointMode(true);
+                SetTargetPointMode(true);
                 InProcess = true;
                 timerCheckDownLoop.Start();
             }
@@ -347,7 +347,7 @@ namespace HIDSP15
                 installGainDialog.buttonGP15S.Image = Resources.S4_2_1;
 
                 TouchDown = true;
-                SetTargrtPointMode(true);
+                SetTargetPointMode(true);
                 InProcess = true;
                 timerCheckDownLoop.Start();
             }
@@ -410,7 +410,7 @@ namespace HIDSP15
                 installGainDialog.buttonGP14S.Image = Resources.S4_2_1;
 
                 TouchDown = true;
-                SetTargrtPointMode(true);
+                SetTargetPointMode(true);
                 InProcess = true;
                 timerCheckDownLoop.Start();
             }
@@ -473,7 +473,7 @@ namespace HIDSP15
                 installGainDialog.buttonGP13S.Image = Resources.S4_2_1;
 
                 TouchDown = true;
-                SetTargrtPointMode(true);
+                SetTargetPointMode(true);
                 InProcess = true;
                 timerCheckDownLoop.Start();
             }
@@ -536,7 +536,7 @@ namespace HIDSP15
                 installGainDialog.buttonGP12S.Image = Resources.S4_2_1;
 
                 TouchDown = true;
-                SetTargrtPointMode(true);
+                SetTargetPointMode(true);
                 InProcess = true;
                 timerCheckDownLoop.Start();
             }
@@ -600,7 +600,7 @@ namespace HIDSP15
                 installGainDialog.buttonGP11S.Image = Resources.S4_2_1;
 
                 TouchDown = true;
-                SetTargrtPointMode(true);
+                SetTargetPointMode(true);
                 InProcess = true;
                 timerCheckDownLoop.Start();
             }
@@ -663,7 +663,7 @@ namespace HIDSP15
                 installGainDialog.buttonGP10S.Image = Resources.S4_2_1;
 
                 TouchDown = true;
-                SetTargrtPointMode(true);
+                SetTargetPointMode(true);
                 InProcess = true;
                 timerCheckDownLoop.Start();
             }
@@ -726,7 +726,7 @@ namespace HIDSP15
                 installGainDialog.buttonGP9S.Image = Resources.S4_2_1;
 
                 TouchDown = true;
-                SetTargrtPointMode(true);
+                SetTargetPointMode(true);
                 InProcess = true;
                 timerCheckDownLoop.Start();
             }
@@ -789,7 +789,7 @@ namespace HIDSP15
                 installGainDialog.buttonGP8S.Image = Resources.S4_2_1;
 
                 TouchDown = true;
-                SetTargrtPointMode(true);
+                SetTargetPointMode(true);
                 InProcess = true;
                 timerCheckDownLoop.Start();
             }
@@ -852,7 +852,7 @@ namespace HIDSP15
                 installGainDialog.buttonGP7S.Image = Resources.S4_2_1;
 
                 TouchDown = true;
-                SetTargrtPointMode(true);
+                SetTargetPointMode(true);
                 InProcess = true;
                 timerCheckDownLoop.Start();
             }
@@ -915,7 +915,7 @@ namespace HIDSP15
                 installGainDialog.buttonGP6S.Image = Resources.S4_2_1;
 
                 TouchDown = true;
-                SetTargrtPointMode(true);
+                SetTargetPointMode(true);
                 InProcess = true;
                 timerCheckDownLoop.Start();
             }
@@ -978,7 +978,7 @@ namespace HIDSP15
                 installGainDialog.buttonGP5S.Image = Resources.S4_2_1;
 
                 TouchDown = true;
-                SetTargrtPointMode(true);
+                SetTargetPointMode(true);
                 InProcess = true;
                 timerCheckDownLoop.Start();
             }
@@ -1041,7 +1041,7 @@ namespace HIDSP15
                 installGainDialog.buttonGP4S.Image = Resources.S4_2_1;
 
                 TouchDown = true;
-                SetTargrtPointMode(true);
+                SetTargetPointMode(true);
                 InProcess = true;
                 timerCheckDownLoop.Start();
             }
@@ -1104,7 +1104,7 @@ namespace HIDSP15
                 installGainDialog.buttonGP3S.Image = Resources.S4_2_1;
 
                 TouchDown = true;
-                SetTargrtPointMode(true);
+                SetTargetPointMode(true);
                 InProcess = true;
                 timerCheckDownLoop.Start();
             }
@@ -1167,7 +1167,7 @@ namespace HIDSP15
                 installGainDialog.buttonGP2S.Image = Resources.S4_2_1;
 
                 TouchDown = true;
-                SetTargrtPointMode(true);
+                SetTargetPointMode(true);
                 InProcess = true;
                 timerCheckDownLoop.Start();
             }

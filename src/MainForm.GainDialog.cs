@@ -257,7 +257,7 @@ namespace HIDSP15
         /// flag true turns the hook on and the driver off. The driver is always switched first,
         /// with a 100 ms gap before the hook changes.
         /// </summary>
-        void SetTargrtPointMode(bool flag)
+        void SetTargetPointMode(bool flag)
         {
             checkBoxDriver.Checked = !flag;
             Thread.Sleep(100);
