@@ -21,7 +21,7 @@ namespace HIDSP15
         {
             int GainTable_row = 0;
             int GainTable_column = 0;
-            int GainTable_Collenth = 1024;
+            int GainTable_ColLength = 1024;
             int region_width = 0;
             int offset = 256;
             int points_row_wdh = 0;
@@ -36,7 +36,7 @@ namespace HIDSP15
             int point_x = 0, point_y = 0;
             int Max_l = 0, Min_l = 0, Max_r = 0;
             int whiteboardpointcnt = 8192;
-            int insertcolunm = 0;
+            int insertcolumn = 0;
 
             int middle_l = 0, middle_r = 0;
 
@@ -130,7 +130,7 @@ namespace HIDSP15
                 int line_len = 0;
                 int line_offset_left = 0;
                 // 8192 blocks = 128 columns x 64 rows of 8x8 pixels, a 1024x512 pixel span.
-                // insertcolunm wraps the column every 128 blocks.
+                // insertcolumn wraps the column every 128 blocks.
                 for (row = 0; row < whiteboardpointcnt; row++)
                 {
                     // Every pixel of the block is tested. The band values of the last pixel that
@@ -337,10 +337,10 @@ namespace HIDSP15
 
                     // After 128 blocks the scan returns to column 0 and moves down one 8-pixel
                     // block row.
-                    insertcolunm++;
-                    if (insertcolunm >= 128)
+                    insertcolumn++;
+                    if (insertcolumn >= 128)
                     {
-                        insertcolunm = 0;
+                        insertcolumn = 0;
                         GainTable_column = 0;
                         GainTable_row += point_y_intval;
                     }
@@ -421,7 +421,7 @@ namespace HIDSP15
                 {
                     for (column = 0; column < 128; column++)
                     {
-                        if (row * 8 >= Min_l && row * 8 <= Max_l && column * 8 >= middle_l && column * 8 <= GainTable_Collenth)
+                        if (row * 8 >= Min_l && row * 8 <= Max_l && column * 8 >= middle_l && column * 8 <= GainTable_ColLength)
                         {
                             if (row * 8 < (Min_l + (region_width * 1.75)))
                             {
