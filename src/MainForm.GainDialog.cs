@@ -315,7 +315,7 @@ namespace HIDSP15
             Brush cgreen = Brushes.SeaGreen;
             Brush vgreen = Brushes.Green;
             Brush gray = Brushes.Gray;
-            Brush bule = Brushes.DarkBlue;
+            Brush blue = Brushes.DarkBlue;
             Pen pen = new Pen(Color.Green, 5);
 
             if (PArrayDown[1] == 1)
@@ -331,7 +331,7 @@ namespace HIDSP15
             }
             else if (PArrayDown[1] == 3)
             {
-                g.FillRectangle(bule, new Rectangle(0, 0, (int)screenWidth / 4, (int)screenHeight / 4));
+                g.FillRectangle(blue, new Rectangle(0, 0, (int)screenWidth / 4, (int)screenHeight / 4));
             }
             else
             {
@@ -347,7 +347,7 @@ namespace HIDSP15
             }
             else if (PArrayDown[2] == 3)
             {
-                g.FillRectangle(bule, new Rectangle((int)screenWidth / 4, 0, (int)screenWidth / 4, (int)screenHeight / 4));
+                g.FillRectangle(blue, new Rectangle((int)screenWidth / 4, 0, (int)screenWidth / 4, (int)screenHeight / 4));
             }
             else
             {
@@ -365,7 +365,7 @@ namespace HIDSP15
             }
             else if (PArrayDown[3] == 3)
             {
-                g.FillRectangle(bule, new Rectangle((int)screenWidth * 2 / 4, 0, (int)screenWidth / 4, (int)screenHeight / 4));
+                g.FillRectangle(blue, new Rectangle((int)screenWidth * 2 / 4, 0, (int)screenWidth / 4, (int)screenHeight / 4));
             }
             else
             {
@@ -381,7 +381,7 @@ namespace HIDSP15
             }
             else if (PArrayDown[4] == 3)
             {
-                g.FillRectangle(bule, new Rectangle((int)screenWidth * 3 / 4, 0, (int)screenWidth / 4, (int)screenHeight / 4));
+                g.FillRectangle(blue, new Rectangle((int)screenWidth * 3 / 4, 0, (int)screenWidth / 4, (int)screenHeight / 4));
             }
             else
             {
@@ -400,7 +400,7 @@ namespace HIDSP15
             }
             else if (PArrayDown[5] == 3)
             {
-                g.FillRectangle(bule, new Rectangle(0, (int)screenHeight / 4, (int)screenWidth / 4, (int)screenHeight / 4));
+                g.FillRectangle(blue, new Rectangle(0, (int)screenHeight / 4, (int)screenWidth / 4, (int)screenHeight / 4));
             }
             else
             {
@@ -416,7 +416,7 @@ namespace HIDSP15
             }
             else if (PArrayDown[6] == 3)
             {
-                g.FillRectangle(bule, new Rectangle((int)screenWidth / 4, (int)screenHeight / 4, (int)screenWidth / 4, (int)screenHeight / 4));
+                g.FillRectangle(blue, new Rectangle((int)screenWidth / 4, (int)screenHeight / 4, (int)screenWidth / 4, (int)screenHeight / 4));
             }
             else
             {
@@ -432,7 +432,7 @@ namespace HIDSP15
             }
             else if (PArrayDown[7] == 3)
             {
-                g.FillRectangle(bule, new Rectangle((int)screenWidth * 2 / 4, (int)screenHeight / 4, (int)screenWidth / 4, (int)screenHeight / 4));
+                g.FillRectangle(blue, new Rectangle((int)screenWidth * 2 / 4, (int)screenHeight / 4, (int)screenWidth / 4, (int)screenHeight / 4));
             }
             else
             {
@@ -448,7 +448,7 @@ namespace HIDSP15
             }
             else if (PArrayDown[8] == 3)
             {
-                g.FillRectangle(bule, new Rectangle((int)screenWidth * 3 / 4, (int)screenHeight / 4, (int)screenWidth / 4, (int)screenHeight / 4));
+                g.FillRectangle(blue, new Rectangle((int)screenWidth * 3 / 4, (int)screenHeight / 4, (int)screenWidth / 4, (int)screenHeight / 4));
             }
             else
             {
@@ -464,7 +464,7 @@ namespace HIDSP15
             }
             else if (PArrayDown[9] == 3)
             {
-                g.FillRectangle(bule, new Rectangle(0, (int)screenHeight * 2 / 4, (int)screenWidth / 4, (int)screenHeight / 4));
+                g.FillRectangle(blue, new Rectangle(0, (int)screenHeight * 2 / 4, (int)screenWidth / 4, (int)screenHeight / 4));
             }
             else
             {
@@ -480,7 +480,7 @@ namespace HIDSP15
             }
             else if (PArrayDown[10] == 3)
             {
-                g.FillRectangle(bule, new Rectangle((int)screenWidth / 4, (int)screenHeight * 2 / 4, (int)screenWidth / 4, (int)screenHeight / 4));
+                g.FillRectangle(blue, new Rectangle((int)screenWidth / 4, (int)screenHeight * 2 / 4, (int)screenWidth / 4, (int)screenHeight / 4));
             }
             else
             {
@@ -496,7 +496,7 @@ namespace HIDSP15
             }
             else if (PArrayDown[11] == 3)
             {
-                g.FillRectangle(bule, new Rectangle((int)screenWidth * 2 / 4, (int)screenHeight * 2 / 4, (int)screenWidth / 4, (int)screenHeight / 4));
+                g.FillRectangle(blue, new Rectangle((int)screenWidth * 2 / 4, (int)screenHeight * 2 / 4, (int)screenWidth / 4, (int)screenHeight / 4));
             }
             else
             {
@@ -512,7 +512,7 @@ namespace HIDSP15
             }
             else if (PArrayDown[12] == 3)
             {
-                g.FillRectangle(bule, new Rectangle((int)screenWidth * 3 / 4, (int)screenHeight * 2 / 4, (int)screenWidth / 4, (int)screenHeight / 4));
+                g.FillRectangle(blue, new Rectangle((int)screenWidth * 3 / 4, (int)screenHeight * 2 / 4, (int)screenWidth / 4, (int)screenHeight / 4));
             }
             else
             {
@@ -528,7 +528,7 @@ namespace HIDSP15
             }
             else if (PArrayDown[13] == 3)
             {
-                g.FillRectangle(bule, new Rectangle(0, (int)screenHeight * 3 / 4, (int)screenWidth / 4, (int)screenHeight / 4));
+                g.FillRectangle(blue, new Rectangle(0, (int)screenHeight * 3 / 4, (int)screenWidth / 4, (int)screenHeight / 4));
             }
             else
             {
@@ -544,7 +544,7 @@ namespace HIDSP15
             }
             else if (PArrayDown[14] == 3)
             {
-                g.FillRectangle(bule, new Rectangle((int)screenWidth / 4, (int)screenHeight * 3 / 4, (int)screenWidth / 4, (int)screenHeight / 4));
+                g.FillRectangle(blue, new Rectangle((int)screenWidth / 4, (int)screenHeight * 3 / 4, (int)screenWidth / 4, (int)screenHeight / 4));
             }
             else
             {
@@ -560,7 +560,7 @@ namespace HIDSP15
             }
             else if (PArrayDown[15] == 3)
             {
-                g.FillRectangle(bule, new Rectangle((int)screenWidth * 2 / 4, (int)screenHeight * 3 / 4, (int)screenWidth / 4, (int)screenHeight / 4));
+                g.FillRectangle(blue, new Rectangle((int)screenWidth * 2 / 4, (int)screenHeight * 3 / 4, (int)screenWidth / 4, (int)screenHeight / 4));
             }
             else
             {
@@ -576,7 +576,7 @@ namespace HIDSP15
             }
             else if (PArrayDown[16] == 3)
             {
-                g.FillRectangle(bule, new Rectangle((int)screenWidth * 3 / 4, (int)screenHeight * 3 / 4, (int)screenWidth / 4, (int)screenHeight / 4));
+                g.FillRectangle(blue, new Rectangle((int)screenWidth * 3 / 4, (int)screenHeight * 3 / 4, (int)screenWidth / 4, (int)screenHeight / 4));
             }
             else
             {
