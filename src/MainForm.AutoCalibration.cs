@@ -457,7 +457,7 @@ namespace HIDSP15
         /// <summary>
         /// Captures the primary screen only. Other screens are not included.
         /// </summary>
-        public void DoStuff(bool OnOff)
+        public void CaptureScreen(bool OnOff)
         {
             System.ComponentModel.BackgroundWorker worker1 = new System.ComponentModel.BackgroundWorker(); //就是把工作交給背景，讓你的Form不當機
             worker1.DoWork += (sender, args) =>

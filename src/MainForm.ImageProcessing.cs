@@ -265,7 +265,7 @@ namespace HIDSP15
 				System.Threading.Thread.Sleep(CmdTimeout);
 				checkBoxPM.Checked = false;
 				System.Threading.Thread.Sleep(CmdTimeout);
-				System.Threading.Thread TDriverless = new System.Threading.Thread(job);
+				System.Threading.Thread TDriverless = new System.Threading.Thread(jobDriverless);
 				TDriverless.Start();
 			}
 			return ret;
@@ -309,7 +309,7 @@ namespace HIDSP15
 			System.Threading.Thread.Sleep(1000);
 			this.Invoke(new SaveHandler(SetDriverSave));
 		}
-		private void job()
+		private void jobDriverless()
 		{
 			System.Threading.Thread.Sleep(1000);
 			this.Invoke(new ChgLabelHandler(SetDriverless), new object[] { true });
@@ -485,7 +485,7 @@ namespace HIDSP15
 				ImageCalibrationForm.target8.Visible = true;
 				ImageCalibrationForm.target9.Visible = true;
 				// Shows all nine targets.
-				DoStuff(true);
+				CaptureScreen(true);
 			}
 			else if (e.KeyValue == (int)Keys.D1)
 			{

@@ -597,7 +597,7 @@ namespace HIDSP15
             // OSVersionNum is above 61.
             if (OSVersionNum > 61)
             {
-                button4();
+                DisableProjectorScale();
                 if (HIDSP15.Properties.Settings.Default.ReStart == true)
                     buttonStart_Click_1(null, null);
             }
@@ -624,7 +624,7 @@ namespace HIDSP15
             }
         }
 
-        private void button4()
+        private void DisableProjectorScale()
         {
             if (VID_List.Items.Count > 0)
             {
