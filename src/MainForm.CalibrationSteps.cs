@@ -397,7 +397,7 @@ namespace HIDSP15
 							IntoCalibration = false;
 							// Only the 9-point path acts on PenMode == 1 after calibrating.
 							if (PenMode == 1) {
-								button6_Click(null, null);
+								buttonGainCalibration_Click(null, null);
 							}
 
 							break;

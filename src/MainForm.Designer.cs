@@ -193,7 +193,7 @@ namespace HIDSP15
             this.numericUpDownPreview = new System.Windows.Forms.NumericUpDown();
             this.buttonfullPreview = new System.Windows.Forms.Button();
             this.buttonquickPreview = new System.Windows.Forms.Button();
-            this.buttonRetuenP = new System.Windows.Forms.Button();
+            this.buttonReturnP = new System.Windows.Forms.Button();
             this.groupBox16 = new System.Windows.Forms.GroupBox();
             this.devicesCombo = new System.Windows.Forms.ComboBox();
             this.videoResolutionsCombo = new System.Windows.Forms.ComboBox();
@@ -208,7 +208,7 @@ namespace HIDSP15
             this.groupBox17 = new System.Windows.Forms.GroupBox();
             this.button1 = new System.Windows.Forms.Button();
             this.buttonAccuracy = new System.Windows.Forms.Button();
-            this.button6 = new System.Windows.Forms.Button();
+            this.buttonGainCalibration = new System.Windows.Forms.Button();
             this.buttonExit = new System.Windows.Forms.Button();
             this.groupBox18 = new System.Windows.Forms.GroupBox();
             this.checkBoxSound = new System.Windows.Forms.CheckBox();
@@ -1883,7 +1883,7 @@ namespace HIDSP15
             this.groupBox15.Controls.Add(this.numericUpDownPreview);
             this.groupBox15.Controls.Add(this.buttonfullPreview);
             this.groupBox15.Controls.Add(this.buttonquickPreview);
-            this.groupBox15.Controls.Add(this.buttonRetuenP);
+            this.groupBox15.Controls.Add(this.buttonReturnP);
             this.groupBox15.Location = new System.Drawing.Point(6, 252);
             this.groupBox15.Name = "groupBox15";
             this.groupBox15.Size = new System.Drawing.Size(205, 110);
@@ -1932,15 +1932,15 @@ namespace HIDSP15
             this.buttonquickPreview.UseVisualStyleBackColor = true;
             this.buttonquickPreview.Click += new System.EventHandler(this.buttonquickPreview_Click);
             // 
-            // buttonRetuenP
+            // buttonReturnP
             // 
-            this.buttonRetuenP.Location = new System.Drawing.Point(10, 78);
-            this.buttonRetuenP.Name = "buttonRetuenP";
-            this.buttonRetuenP.Size = new System.Drawing.Size(90, 25);
-            this.buttonRetuenP.TabIndex = 4;
-            this.buttonRetuenP.Text = "Stop Preview";
-            this.buttonRetuenP.UseVisualStyleBackColor = true;
-            this.buttonRetuenP.Click += new System.EventHandler(this.buttonRetuenP_Click);
+            this.buttonReturnP.Location = new System.Drawing.Point(10, 78);
+            this.buttonReturnP.Name = "buttonReturnP";
+            this.buttonReturnP.Size = new System.Drawing.Size(90, 25);
+            this.buttonReturnP.TabIndex = 4;
+            this.buttonReturnP.Text = "Stop Preview";
+            this.buttonReturnP.UseVisualStyleBackColor = true;
+            this.buttonReturnP.Click += new System.EventHandler(this.buttonReturnP_Click);
             // 
             // groupBox16
             // 
@@ -2066,7 +2066,7 @@ namespace HIDSP15
             // 
             this.groupBox17.Controls.Add(this.button1);
             this.groupBox17.Controls.Add(this.buttonAccuracy);
-            this.groupBox17.Controls.Add(this.button6);
+            this.groupBox17.Controls.Add(this.buttonGainCalibration);
             this.groupBox17.Controls.Add(this.buttonExit);
             this.groupBox17.Location = new System.Drawing.Point(6, 6);
             this.groupBox17.Name = "groupBox17";
@@ -2095,15 +2095,15 @@ namespace HIDSP15
             this.buttonAccuracy.UseVisualStyleBackColor = true;
             this.buttonAccuracy.Click += new System.EventHandler(this.buttonAccuracy_Click);
             // 
-            // button6
+            // buttonGainCalibration
             // 
-            this.button6.Location = new System.Drawing.Point(280, 22);
-            this.button6.Name = "button6";
-            this.button6.Size = new System.Drawing.Size(125, 25);
-            this.button6.TabIndex = 2;
-            this.button6.Text = "Gain Calibration";
-            this.button6.UseVisualStyleBackColor = true;
-            this.button6.Click += new System.EventHandler(this.button6_Click);
+            this.buttonGainCalibration.Location = new System.Drawing.Point(280, 22);
+            this.buttonGainCalibration.Name = "buttonGainCalibration";
+            this.buttonGainCalibration.Size = new System.Drawing.Size(125, 25);
+            this.buttonGainCalibration.TabIndex = 2;
+            this.buttonGainCalibration.Text = "Gain Calibration";
+            this.buttonGainCalibration.UseVisualStyleBackColor = true;
+            this.buttonGainCalibration.Click += new System.EventHandler(this.buttonGainCalibration_Click);
             // 
             // buttonExit
             // 
@@ -3168,7 +3168,7 @@ namespace HIDSP15
         public System.Windows.Forms.NumericUpDown numericUpDownPreview;
         public System.Windows.Forms.Button buttonfullPreview;
         public System.Windows.Forms.Button buttonquickPreview;
-        public System.Windows.Forms.Button buttonRetuenP;
+        public System.Windows.Forms.Button buttonReturnP;
         public System.Windows.Forms.GroupBox groupBox16;
         public System.Windows.Forms.ComboBox devicesCombo;
         public System.Windows.Forms.ComboBox videoResolutionsCombo;
@@ -3183,7 +3183,7 @@ namespace HIDSP15
         public System.Windows.Forms.GroupBox groupBox17;
         public System.Windows.Forms.Button button1;
         public System.Windows.Forms.Button buttonAccuracy;
-        public System.Windows.Forms.Button button6;
+        public System.Windows.Forms.Button buttonGainCalibration;
         public System.Windows.Forms.Button buttonExit;
         public System.Windows.Forms.GroupBox groupBox18;
         public System.Windows.Forms.CheckBox checkBoxSound;

@@ -133,7 +133,7 @@ namespace HIDSP15
                 DetectAvgGray = 0;
             }
         }
-        private void buttonRetuenP_Click(object sender, EventArgs e)
+        private void buttonReturnP_Click(object sender, EventArgs e)
         {
             Worker StopWorkerObject = new Worker(USBDevicePID);
             Thread WorkerThread1 = new Thread(StopWorkerObject.DoStopPreviewFullShrunkImageWork);
@@ -167,7 +167,7 @@ namespace HIDSP15
 
             this.pictureBox1.Refresh();
         }
-        private void button6_Click(object sender, EventArgs e)
+        private void buttonGainCalibration_Click(object sender, EventArgs e)
         {
             // State 4 means the multilingual dialog is open. This button then closes that dialog
             // instead of starting gain calibration.
@@ -283,7 +283,7 @@ namespace HIDSP15
                 }
             }
             // Touch mode is restored and the dialog is closed before the hook and driver boxes are
-            // reset. installGainDialog is disposed here, so button6 must create a new one for the
+            // reset. installGainDialog is disposed here, so buttonGainCalibration must create a new one for the
             // next run.
             buttonTouchMode_Click(null, null);
             installGainDialog.Close();

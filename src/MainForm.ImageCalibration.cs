@@ -834,7 +834,7 @@ namespace HIDSP15 {
                         Thread thread = new Thread(new ThreadStart(this.jobSave));
                         thread.Start();
                         // In pen mode 1, laser sync is switched on before the finish dialog and
-                        // button6 is run after it is closed.
+                        // buttonGainCalibration is run after it is closed.
                         if (this.PenMode == 1)
                         {
                             this.checkBoxLaserSync.Checked = true;
@@ -847,7 +847,7 @@ namespace HIDSP15 {
                         UserResetBoxOK("Info.", this.AutoFinishStr, this.OKStr, this.CancelStr, false, this.Language);
                         if (this.PenMode == 1)
                         {
-                            this.button6_Click(null, null);
+                            this.buttonGainCalibration_Click(null, null);
                         }
                     }
                     else

@@ -278,7 +278,7 @@ namespace HIDSP15.Tests
             MainForm form = App.Start();
             try
             {
-                App.Call(form, "buttonRetuenP_Click", null, EventArgs.Empty);
+                App.Call(form, "buttonReturnP_Click", null, EventArgs.Empty);
                 Assert.Equal("04-00-02", Last(3));
                 Assert.Equal("Stop Full Preview >> Done ", Msg(form));
             }
