@@ -23,7 +23,7 @@ namespace HIDSP15 {
             if (this.videoDevice.IsRunning && this.ImagePhotoMode(true))
             {
                 int milliseconds = 500;
-                int num = 0;
+                int whiteLevel = 0;
                 bool frameFound = false;
                 // Retries until the white sample is nonzero or errorcounter reaches 3.
                 // errorcounter is a field and is reset to 0 only on the failure path below.
@@ -50,7 +50,7 @@ namespace HIDSP15 {
                     {
                         this._UVCWhiteBmp.Save(Application.StartupPath + @"\White.PNG");
                     }
-                    float num2 = 0f;
+                    float greenSum = 0f;
                     // The sample patch position depends on model and mode. For any other model the
                     // whole 640 x 480 frame is cloned, and the top-left inner 9 x 9 pixels are
                     // averaged.
@@ -77,8 +77,7 @@ namespace HIDSP15 {
                             rect = new Rectangle(0x27b, 0xf5, 10, 10);
                         }
                     }
-                    Bitmap bitmap2;
-                    bitmap2 = this._UVCWhiteBmp.Clone(rect, System.Drawing.Imaging.PixelFormat.Undefined);
+                    Bitmap patch = this._UVCWhiteBmp.Clone(rect, System.Drawing.Imaging.PixelFormat.Undefined);
                     // Both loops start at 1, so only the 9 x 9 inner pixels of the 10 x 10 patch
                     // are summed. That matches the divisor 81 below. Only the green channel
                     // counts.
@@ -88,16 +87,16 @@ namespace HIDSP15 {
                         this.x = 1;
                         while (this.x < 10)
                         {
-                            num2 += bitmap2.GetPixel(this.x, this.y).G;
+                            greenSum += patch.GetPixel(this.x, this.y).G;
                             this.x++;
                         }
                         this.y++;
                     }
-                    bitmap2.Dispose();
+                    patch.Dispose();
                     // Truncated integer average in the range 0 to 255. Example: a patch with every
                     // green value at 200 gives 16200 / 81 = 200.
-                    num = (int)(num2 / 81f);
-                    if (num != 0)
+                    whiteLevel = (int)(greenSum / 81f);
+                    if (whiteLevel != 0)
                     {
                         frameFound = true;
                         break;
@@ -120,7 +119,7 @@ namespace HIDSP15 {
                 }
                 while (this.errorcounter < 3);
                 // Only the OK result leaves the method here. With any other result it continues
-                // with num equal to 0, which lands in the darkest exposure branch below.
+                // with whiteLevel equal to 0, which lands in the darkest exposure branch below.
                 if (!frameFound)
                 {
                     this.errorcounter = 0;
@@ -139,77 +138,77 @@ namespace HIDSP15 {
                         this.cursorControl = true;
                         this.IntoCalibration = false;
                         this.SwitchPenTouchMode(this.PenMode, false);
-                        Thread.Sleep(0x3e8);
+                        Thread.Sleep(1000);
                         this.calibrationState = 0;
                         return flag;
                     }
                 }
-                // num3 is the exposure step sent to MaskPhotoMode, and a brighter white sample
-                // gives a lower step. With model 15, num 181 to 245 gives 3, 246 to 254 gives 2,
-                // and 255 gives 0. With model 12 the same ranges give 3, 2, 1 and 0. For any other
-                // model num3 stays 0 in every range.
-                int num3 = 0;
-                if (num <= 180)
+                // exposureStep is sent to MaskPhotoMode, and a brighter white sample gives a lower
+                // step. With model 15, whiteLevel 181 to 245 gives 3, 246 to 254 gives 2, and 255
+                // gives 0. With model 12 the same ranges give 3, 2, 1 and 0. For any other model
+                // exposureStep stays 0 in every range.
+                int exposureStep = 0;
+                if (whiteLevel <= 180)
                 {
                     if (this.SPType == 15)
                     {
                         // For model 15 the step rises by one for every 20 levels below 180, and
-                        // the division truncates. Examples: num 180 gives 4, num 100 gives 4 + 4 =
-                        // 8, and num 0 gives 4 + 9 = 13.
-                        num3 = 4 + (int)((180f - num) / 20f);
+                        // the division truncates. Examples: whiteLevel 180 gives 4, whiteLevel 100
+                        // gives 4 + 4 = 8, and whiteLevel 0 gives 4 + 9 = 13.
+                        exposureStep = 4 + (int)((180f - whiteLevel) / 20f);
                     }
                     else if (this.SPType == 12)
                     {
-                        num3 = 3;
+                        exposureStep = 3;
                     }
                     // The exposure step is sent twice, with 200 ms after each send, before the
                     // next frame is read.
-                    this.MaskPhotoMode(Convert.ToByte(num3));
+                    this.MaskPhotoMode(Convert.ToByte(exposureStep));
                     Thread.Sleep(200);
-                    this.MaskPhotoMode(Convert.ToByte(num3));
+                    this.MaskPhotoMode(Convert.ToByte(exposureStep));
                     Thread.Sleep(200);
                     // This frame is taken after the new exposure step. It replaces the white image
                     // that later feeds the region mask.
                     this._UVCWhiteBmp = this.NewFrameTest;
                 }
-                else if ((num > 180) && (num <= 245))
+                else if ((whiteLevel > 180) && (whiteLevel <= 245))
                 {
                     if (this.SPType == 15)
                     {
-                        num3 = 3;
+                        exposureStep = 3;
                     }
                     else if (this.SPType == 12)
                     {
-                        num3 = 2;
+                        exposureStep = 2;
                     }
-                    this.MaskPhotoMode(Convert.ToByte(num3));
+                    this.MaskPhotoMode(Convert.ToByte(exposureStep));
                     Thread.Sleep(200);
-                    this.MaskPhotoMode(Convert.ToByte(num3));
+                    this.MaskPhotoMode(Convert.ToByte(exposureStep));
                     Thread.Sleep(200);
                     this._UVCWhiteBmp = this.NewFrameTest;
                 }
-                else if ((num > 245) && (num < 0xff))
+                else if ((whiteLevel > 245) && (whiteLevel < 0xff))
                 {
                     if (this.SPType == 15)
                     {
-                        num3 = 2;
+                        exposureStep = 2;
                     }
                     else if (this.SPType == 12)
                     {
-                        num3 = 1;
+                        exposureStep = 1;
                     }
-                    this.MaskPhotoMode(Convert.ToByte(num3));
+                    this.MaskPhotoMode(Convert.ToByte(exposureStep));
                     Thread.Sleep(200);
-                    this.MaskPhotoMode(Convert.ToByte(num3));
+                    this.MaskPhotoMode(Convert.ToByte(exposureStep));
                     Thread.Sleep(200);
                     this._UVCWhiteBmp = this.NewFrameTest;
                 }
-                else if (num == 0xff)
+                else if (whiteLevel == 0xff)
                 {
-                    num3 = 0;
-                    this.MaskPhotoMode(Convert.ToByte(num3));
+                    exposureStep = 0;
+                    this.MaskPhotoMode(Convert.ToByte(exposureStep));
                     Thread.Sleep(200);
-                    this.MaskPhotoMode(Convert.ToByte(num3));
+                    this.MaskPhotoMode(Convert.ToByte(exposureStep));
                     Thread.Sleep(200);
                     this._UVCWhiteBmp = this.NewFrameTest;
                 }
@@ -225,9 +224,9 @@ namespace HIDSP15 {
                 Thread.Sleep(milliseconds);
                 this._UVCPointBmpTemp1 = this.NewFrameTest;
                 // Math.Round(500 / 2.0) gives a 250 ms wait.
-                Thread.Sleep((int)Math.Round((double)(((double)milliseconds) / 2.0)));
+                Thread.Sleep((int)Math.Round(milliseconds / 2.0));
                 this._UVCPointBmpTemp2 = this.NewFrameTest;
-                Thread.Sleep((int)Math.Round((double)(((double)milliseconds) / 2.0)));
+                Thread.Sleep((int)Math.Round(milliseconds / 2.0));
                 this._UVCPointBmpTemp3 = this.NewFrameTest;
                 this._UVCPointBmpTempFinal = this.LoadMaskImageALLSP12New(this._UVCPointBmpTemp1, this._UVCPointBmpTemp2);
                 this._UVCPointBmp = this.LoadMaskImageALLSP12New(this._UVCPointBmpTempFinal, this._UVCPointBmpTemp3);
@@ -247,9 +246,9 @@ namespace HIDSP15 {
                 SendKeys.SendWait("H");
                 Thread.Sleep(milliseconds);
                 this._UVCPointBmpTemp1 = this.NewFrameTest;
-                Thread.Sleep((int)Math.Round((double)(((double)milliseconds) / 2.0)));
+                Thread.Sleep((int)Math.Round(milliseconds / 2.0));
                 this._UVCPointBmpTemp2 = this.NewFrameTest;
-                Thread.Sleep((int)Math.Round((double)(((double)milliseconds) / 2.0)));
+                Thread.Sleep((int)Math.Round(milliseconds / 2.0));
                 this._UVCPointBmpTemp3 = this.NewFrameTest;
                 this._UVCPointBmpTempFinal = this.LoadMaskImageALLSP12New(this._UVCPointBmpTemp1, this._UVCPointBmpTemp2);
                 this._UVCnoPointBmp = this.LoadMaskImageALLSP12New(this._UVCPointBmpTempFinal, this._UVCPointBmpTemp3);
@@ -263,11 +262,11 @@ namespace HIDSP15 {
                 string str = now.Month.ToString() + now.Day.ToString() + now.Hour.ToString() + now.Minute.ToString() + now.Second.ToString();
                 if (this.OutputResult)
                 {
-                    // The white image name carries the exposure step num3, while the ON and OFF
-                    // names carry the measured brightness num.
-                    this._UVCWhiteBmp.Save(Application.StartupPath + @"\" + str + "_" + Conversions.ToString((int)Conversions.ToByte(num3)) + "-White.PNG");
-                    this._UVCPointBmp.Save(Application.StartupPath + @"\" + str + "-" + Conversions.ToString(num) + "-ON.PNG");
-                    this._UVCnoPointBmp.Save(Application.StartupPath + @"\" + str + "-" + Conversions.ToString(num) + "-OFF.PNG");
+                    // The white image name carries the exposure step, while the ON and OFF names
+                    // carry the measured brightness whiteLevel.
+                    this._UVCWhiteBmp.Save(Application.StartupPath + @"\" + str + "_" + Conversions.ToString((int)Conversions.ToByte(exposureStep)) + "-White.PNG");
+                    this._UVCPointBmp.Save(Application.StartupPath + @"\" + str + "-" + Conversions.ToString(whiteLevel) + "-ON.PNG");
+                    this._UVCnoPointBmp.Save(Application.StartupPath + @"\" + str + "-" + Conversions.ToString(whiteLevel) + "-OFF.PNG");
                 }
                 this.ImagePhotoMode(false);
                 this.ReadyforAuto = false;
@@ -306,23 +305,21 @@ namespace HIDSP15 {
                     // Blobs are ordered by size, so the loop below tests the largest first.
                     // MinWidth and MinHeight of 100 admit a blob exactly 100 wide, but the loop
                     // requires more than 100.
-                    BlobCounter counter3 = new BlobCounter();
-                    counter3.MinHeight = 100;
-                    counter3.MinWidth = 100;
-                    counter3.ObjectsOrder = ObjectsOrder.Size;
-                    counter3.ProcessImage(this.ResearchPICGain);
-                    Rectangle[] rectangleArray = counter3.GetObjectsRectangles();
-                    int num5 = 100;
-                    int num6 = 0;
-                    Rectangle[] rectangleArray2 = rectangleArray;
+                    BlobCounter blobCounter = new BlobCounter();
+                    blobCounter.MinHeight = 100;
+                    blobCounter.MinWidth = 100;
+                    blobCounter.ObjectsOrder = ObjectsOrder.Size;
+                    blobCounter.ProcessImage(this.ResearchPICGain);
+                    Rectangle[] rectangleArray = blobCounter.GetObjectsRectangles();
+                    int minBlobSize = 100;
                     // Only the first qualifying blob is used, and only its rectangle is kept in
                     // Active_recs. The polygon added to path is a fixed outline per model and
                     // mode, not the blob outline. If no blob qualifies, path stays empty and
                     // pointArray3 stays all zeros.
-                    for (int i = 0; i < rectangleArray2.Length; i++)
+                    for (int i = 0; i < rectangleArray.Length; i++)
                     {
-                        Rectangle recs = rectangleArray2[i];
-                        if ((recs.Width > num5) && (recs.Height > num5))
+                        Rectangle recs = rectangleArray[i];
+                        if ((recs.Width > minBlobSize) && (recs.Height > minBlobSize))
                         {
                             this.Active_recs = recs;
                             // For model 15 the outline spans 640 wide, covering the top 300 rows
@@ -379,7 +376,6 @@ namespace HIDSP15 {
                                 }
                             }
                             path.AddPolygon(pointArray3);
-                            num6++;
                             break;
                         }
                     }
@@ -403,11 +399,11 @@ namespace HIDSP15 {
                     Dilatation dilatation2 = new Dilatation();
                     this.ResearchPIC = dilatation2.Apply(this.ResearchPIC);
                     this.ResearchPIC = dilatation2.Apply(this.ResearchPIC);
-                    int num7 = this.RectCenter(this.ResearchPIC, ref path, ref list);
+                    int dotCount = this.RectCenter(this.ResearchPIC, ref path, ref list);
                     // This block runs whether or not 9 dots were found. It closes the calibration
                     // form whenever a window with this exact title exists.
-                    IntPtr ptr2 = Win32Api.FindWindow(null, "Auto Calibtation");
-                    if (ptr2 != IntPtr.Zero)
+                    IntPtr calibrationWnd = Win32Api.FindWindow(null, "Auto Calibtation");
+                    if (calibrationWnd != IntPtr.Zero)
                     {
                         base.WindowState = FormWindowState.Minimized;
                         this.disconnectButton_Click(null, null);
@@ -415,22 +411,22 @@ namespace HIDSP15 {
                         this.ImageCalibrationForm.timershow.Enabled = true;
                         this.ImageCalibrationForm.Close();
                         this.ImageCalibrationForm.Dispose();
-                        Thread.Sleep(0x3e8);
+                        Thread.Sleep(1000);
                         this.calibrationState = 0;
                     }
                     if (this.checkBoxShutter.Checked)
                     {
                         this.checkBoxShutter.Checked = false;
                     }
-                    // The process box is shown only when OSVersionNum is at most 0x3d.
-                    if (this.OSVersionNum <= 0x3d)
+                    // The process box is shown only when OSVersionNum is at most 61.
+                    if (this.OSVersionNum <= 61)
                     {
                         this.StartKiller();
                         UserProcessBoxOK("Anto Info.", this.ProcessStr, this.OKStr, this.CancelStr, false, this.Language, this.EDIGeneric);
                     }
                     // Calibration data is written only when RectCenter reports exactly 9 dots. Any
                     // other count, including more than 9, goes to the failure dialog.
-                    if (num7 == 9)
+                    if (dotCount == 9)
                     {
                         // Only slots 0 to 8 are filled; slots 9 to 29 stay 0.
                         // SetDriverLessCalibrationData is told to use 9 points.
@@ -447,7 +443,7 @@ namespace HIDSP15 {
                         {
                             this.DoAutoMask(list);
                             this.checkBoxMask_CheckedChanged(null, null);
-                            Thread.Sleep((int)(this.CmdTimeout * 3));
+                            Thread.Sleep(this.CmdTimeout * 3);
                         }
                         // Each found dot is scaled by 16 and shifted by an offset that depends on
                         // the model, the mode and NewDistortion. It is then stored in a different
@@ -820,7 +816,7 @@ namespace HIDSP15 {
                                 this.DynamicGain = true;
                             }
                             this.buttonRegionGain_Click(null, null);
-                            Thread.Sleep((int)(this.CmdTimeout * 3));
+                            Thread.Sleep(this.CmdTimeout * 3);
                         }
                         if (this.OutputResult)
                         {
@@ -852,22 +848,22 @@ namespace HIDSP15 {
                     }
                     else
                     {
-                        DialogResult cancel;
+                        DialogResult result;
                         Application.DoEvents();
                         base.WindowState = FormWindowState.Normal;
                         this.TopMost = false;
-                        cancel = DialogResult.Cancel;
+                        result = DialogResult.Cancel;
                         // The fifth dialog argument is true only for a full calibration. OK sets
                         // RedoCaliflag for the caller to act on.
                         if (this.RedoCalibrationOnly)
                         {
-                            cancel = UserResetBoxFail("Info.", this.AutoFailStr, this.OKStr, this.CancelStr, false, this.Language);
+                            result = UserResetBoxFail("Info.", this.AutoFailStr, this.OKStr, this.CancelStr, false, this.Language);
                         }
                         else
                         {
-                            cancel = UserResetBoxFail("Info.", this.AutoFailStr, this.OKStr, this.CancelStr, true, this.Language);
+                            result = UserResetBoxFail("Info.", this.AutoFailStr, this.OKStr, this.CancelStr, true, this.Language);
                         }
-                        if (cancel == DialogResult.OK)
+                        if (result == DialogResult.OK)
                         {
                             this.RedoCaliflag = true;
                         }
