@@ -19,8 +19,7 @@ namespace HIDSP15
 			switch (CalibrationAccuracy) {
 			case 0:
 				if (pointcount < 4) {
-					int num = calibrationState;
-					switch (num) {
+					switch (calibrationState) {
 					case 1:
 						tween1.startTweenEvent(CalibrationForm.target,
 							(int)(screenWidth * calibrationMargin - CalibrationForm.target.Width / 2), (int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
@@ -42,8 +41,7 @@ namespace HIDSP15
 				break;
 			case 1:
 				if (pointcount < 10) {
-					int num = calibrationState;
-					switch (num) {
+					switch (calibrationState) {
 					case 7:
 						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth - (screenWidth * calibrationMargin + CalibrationForm.target.Width / 2)),
 							(int)(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
@@ -88,8 +86,7 @@ namespace HIDSP15
 				break;
 			case 2:
 				if (pointcount < 26) {
-					int num = calibrationState;
-					switch (num) {
+					switch (calibrationState) {
 					case 1:
 						tween1.startTweenEvent(CalibrationForm.target, (int)(screenWidth * calibrationMargin - CalibrationForm.target.Width / 2), (int)
 							(screenHeight * calibrationMargin) - CalibrationForm.target.Height / 2, "easeoutexpo", 60);
@@ -662,8 +659,8 @@ namespace HIDSP15
 		/// and 20. The worker thread is waited on for CmdTimeout milliseconds and then torn down,
 		/// whether or not it finished.
 		/// </summary>
-		public void SetDriverLessCalibrationData25P(byte calibrationpoins, byte edgepercent, float[] PointsX, float[] PointsY, bool RunLensCorrection) {
-			MainForm.Worker worker = new MainForm.Worker(USBDevicePID, calibrationpoins, edgepercent, PointsX, PointsY, RunLensCorrection);
+		public void SetDriverLessCalibrationData25P(byte calibrationPoints, byte edgepercent, float[] PointsX, float[] PointsY, bool RunLensCorrection) {
+			MainForm.Worker worker = new MainForm.Worker(USBDevicePID, calibrationPoints, edgepercent, PointsX, PointsY, RunLensCorrection);
 			System.Threading.Thread thread = new System.Threading.Thread(worker.DoSetDriverLessCalibrationData25P);
 			thread.Start();
 
@@ -690,8 +687,8 @@ namespace HIDSP15
 		/// the point count, and the arrays are passed by reference, so srcX and srcY must be filled
 		/// before the call.
 		/// </summary>
-		public void SetDriverLessCalibrationData(byte calibrationpoins, byte edgepercent, float[] PointsX, float[] PointsY, bool RunLensCorrection) {
-			MainForm.Worker worker = new MainForm.Worker(USBDevicePID, calibrationpoins, edgepercent, PointsX, PointsY, RunLensCorrection);
+		public void SetDriverLessCalibrationData(byte calibrationPoints, byte edgepercent, float[] PointsX, float[] PointsY, bool RunLensCorrection) {
+			MainForm.Worker worker = new MainForm.Worker(USBDevicePID, calibrationPoints, edgepercent, PointsX, PointsY, RunLensCorrection);
 			System.Threading.Thread thread = new System.Threading.Thread(worker.DoSetDriverLessCalibrationData);
 			thread.Start();
 
@@ -717,7 +714,7 @@ namespace HIDSP15
 		/// before comparing, so codes above 255 can alias these values.
 		/// </summary>
 		private void CalibrationForm_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
-			if ((byte)(int)e.KeyCode == 27) {
+			if ((byte)e.KeyCode == 27) {
 				System.IntPtr intPtr = Win32Api.FindWindow(null, "LightPenIII");
 				if (intPtr != System.IntPtr.Zero) {
 					Win32Api.SendMessage(intPtr, 32791u, System.IntPtr.Zero, System.IntPtr.Zero);
@@ -746,7 +743,7 @@ namespace HIDSP15
 				return;
 			}
 
-			if ((byte)(int)e.KeyCode == 38) {
+			if ((byte)e.KeyCode == 38) {
 				if (calibrationState > 1) {
 					calibrationState--;
 				}
@@ -757,10 +754,10 @@ namespace HIDSP15
 				CalibrationForm.Refresh();
 			}
 
-			if ((byte)(int)e.KeyCode == 68) {
+			if ((byte)e.KeyCode == 68) {
 				CalibrationForm.target.Image = bmpDOWN;
 				CalibrationForm.Refresh();
-			} else if ((byte)(int)e.KeyCode == 85) {
+			} else if ((byte)e.KeyCode == 85) {
 				CalibrationForm.target.Image = bmpUP;
 				CalibrationForm.Refresh();
 			}
