@@ -26,7 +26,7 @@ namespace HIDSP15
             autoMsgDialg.buttonStart.MouseUp += new MouseEventHandler(this.buttonStart_MouseUp);
             autoMsgDialg.Load += new EventHandler(this.autoMsgDialg_Load);
             //add new for langauge
-            if (Language != 5)
+            if (Language != (int)MULTI_LANGUAGE.Lang_KO)
             {
                 autoMsgDialg.label1.Font = new Font(defaultLangFont, 10f);//fixed bug 20140424 because it show like cut when it is chinese
                 autoMsgDialg.label2.Font = new Font(defaultLangFont, 10f);
@@ -57,7 +57,7 @@ namespace HIDSP15
                 checkBoxDriver.Checked = false;
                 System.Threading.Thread.Sleep(CmdTimeout*3);//need wait, otherwise the ISP may not trigger. must over 1 frame in time
                 //SP12 must turn on shutter, or the logo will disapper after autocalibration
-                if (this.SPType == (int)12)
+                if (this.SPType == 12)
                 {
                     checkBoxShutter.Checked = true;
                     System.Threading.Thread.Sleep(CmdTimeout*3);//need wait, otherwise the ISP may not trigger. must over 1 frame in time
@@ -113,15 +113,11 @@ namespace HIDSP15
                 // must stay alive while the calibration form is shown.
                 System.Drawing.Bitmap image1 = new Bitmap(targetSize, targetSize, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                 Graphics g = Graphics.FromImage(image1);
-                Pen pBlack = new Pen(System.Drawing.Brushes.White, 3.0f);
-                Pen pWhite = new Pen(System.Drawing.Brushes.White, 2.0f);
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
                 // The circle is inset by one pixel on each side so the antialiased edge stays
                 // inside the bitmap. At size 80 it is a 78 pixel circle starting at (1,1).
                 g.FillEllipse(System.Drawing.Brushes.White, new Rectangle(1, 1, targetSize - 2, targetSize - 2));
                 g.Dispose();
-                pBlack.Dispose();
-                pWhite.Dispose();
 
                 ImageCalibrationForm.target.BackColor = System.Drawing.Color.Transparent;
                 ImageCalibrationForm.target2.BackColor = System.Drawing.Color.Transparent;
@@ -146,7 +142,7 @@ namespace HIDSP15
                     step = 1.0f;
                 }
                 //SP12 must control the mask size
-                if (this.SPType == (int)12)
+                if (this.SPType == 12)
                 {
                     if (this.CMOSProjectorMode == 0)
                     {
