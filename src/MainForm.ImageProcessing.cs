@@ -100,10 +100,9 @@ namespace HIDSP15
 					&& ((recta.Width < (50 * DivisionRatio)) && (recta.Height < (50 * DivisionRatio))))
 				{
 					Graphics g = Graphics.FromImage(BBB);
-					using (Pen redPen1 = new Pen(Color.Yellow, 1))
+					using (Pen rectPen = new Pen(Color.Yellow, 1))
 					{
-						g.DrawRectangle(redPen1, recta);
-						Point p = new Point(recta.X, recta.Y);
+						g.DrawRectangle(rectPen, recta);
 						// The centre is rounded down. For example, X 100 and width 21 give 110.
 						int tempX = recta.X + (recta.Width / 2);
 						int tempY = recta.Y + (recta.Height / 2);
@@ -159,10 +158,9 @@ namespace HIDSP15
 					&& ((recta.Width < (50 * DivisionRatio)) && (recta.Height < (50 * DivisionRatio))))
 				{
 					Graphics g = Graphics.FromImage(BBB);
-					using (Pen redPen1 = new Pen(Color.Yellow, 1))
+					using (Pen rectPen = new Pen(Color.Yellow, 1))
 					{
-						g.DrawRectangle(redPen1, recta);
-						Point p = new Point(recta.X, recta.Y);
+						g.DrawRectangle(rectPen, recta);
 						int tempX = recta.X + (recta.Width / 2);
 						int tempY = recta.Y + (recta.Height / 2);
 						PointF p2 = new PointF(recta.X, recta.Y + recta.Height + (2 * DivisionRatio));
@@ -274,7 +272,7 @@ namespace HIDSP15
 		private void SetDriverless(bool onoff)
 		{
 
-			checkBoxDriver.Checked = (bool)onoff;
+			checkBoxDriver.Checked = onoff;
 
 		}
 
@@ -368,11 +366,11 @@ namespace HIDSP15
 		#region Image Compare
 		private Bitmap PreImageDeltaProcess(Bitmap pic1, Bitmap pic2, int delta)
 		{
-			Bitmap B1 = (Bitmap)pic1;
-			Bitmap B2 = (Bitmap)pic2;
+			Bitmap B1 = pic1;
+			Bitmap B2 = pic2;
 			// The result takes pic1's size, and the loops walk pic1's rows and columns, so pic2
 			// must be at least as large.
-			Bitmap varImageBuffer = new Bitmap((Int32)B1.Width, (Int32)B1.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+			Bitmap varImageBuffer = new Bitmap(B1.Width, B1.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 			Graphics varGraphAIO = Graphics.FromImage(varImageBuffer);
 			varGraphAIO.Clear(Color.Black);
 			varGraphAIO.Dispose();
@@ -597,10 +595,10 @@ namespace HIDSP15
 			autoMsgDialg.label1.Text = AutoProcessStr;
 			autoMsgDialg.buttonStart.Size = new System.Drawing.Size(75, 30);
 				
-				autoMsgDialg.toolTip1.SetToolTip((Control)autoMsgDialg.buttonStart, ESCStr);
-				autoMsgDialg.toolTip1.SetToolTip((Control)autoMsgDialg.panel1, ESCStr);
-				autoMsgDialg.toolTip1.SetToolTip((Control)autoMsgDialg.label1, ESCStr);
-				autoMsgDialg.toolTip1.SetToolTip((Control)autoMsgDialg.label2, ESCStr);
+				autoMsgDialg.toolTip1.SetToolTip(autoMsgDialg.buttonStart, ESCStr);
+				autoMsgDialg.toolTip1.SetToolTip(autoMsgDialg.panel1, ESCStr);
+				autoMsgDialg.toolTip1.SetToolTip(autoMsgDialg.label1, ESCStr);
+				autoMsgDialg.toolTip1.SetToolTip(autoMsgDialg.label2, ESCStr);
 				autoMsgDialg.toolTip1.ForeColor = System.Drawing.Color.Blue;
 				autoMsgDialg.toolTip1.BackColor = System.Drawing.Color.LightGray;
 				autoMsgDialg.toolTip1.AutoPopDelay = 5000;
@@ -617,9 +615,8 @@ namespace HIDSP15
 		
 		private void pictureBoxMask_Paint(object sender, PaintEventArgs e)
 		{
-			Pen redPen = new Pen(Brushes.Green, 2);
+			Pen outlinePen = new Pen(Brushes.Green, 2);
 			Font f13 = new Font("Arial", 10);
-			SolidBrush drawBrush = new SolidBrush(Color.White);
 			SolidBrush ppBrush = new SolidBrush(Color.Red);
 			int ptMargin = 10;
 			double ratioNew = 1.0;
@@ -629,28 +626,28 @@ namespace HIDSP15
 			{
 				// MaskBuffer holds coordinates 32 times finer than the picture box, so an X of
 				// 6400 draws at 200. Type 15 masks have eight corners, closed from P8 back to P1.
-				e.Graphics.DrawLine(redPen,
+				e.Graphics.DrawLine(outlinePen,
 							 new Point((int)((MaskBuffer[0].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[0].Y / 32.0) * ratioNew * picturebox_zoom)),
 							 new Point((int)((MaskBuffer[1].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[1].Y / 32.0) * ratioNew * picturebox_zoom)));
-				e.Graphics.DrawLine(redPen,
+				e.Graphics.DrawLine(outlinePen,
 							 new Point((int)((MaskBuffer[1].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[1].Y / 32.0) * ratioNew * picturebox_zoom)),
 							 new Point((int)((MaskBuffer[2].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[2].Y / 32.0) * ratioNew * picturebox_zoom)));
-				e.Graphics.DrawLine(redPen,
+				e.Graphics.DrawLine(outlinePen,
 							 new Point((int)((MaskBuffer[2].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[2].Y / 32.0) * ratioNew * picturebox_zoom)),
 							 new Point((int)((MaskBuffer[3].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[3].Y / 32.0) * ratioNew * picturebox_zoom)));
-				e.Graphics.DrawLine(redPen,
+				e.Graphics.DrawLine(outlinePen,
 							 new Point((int)((MaskBuffer[3].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[3].Y / 32.0) * ratioNew * picturebox_zoom)),
 							 new Point((int)((MaskBuffer[4].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[4].Y / 32.0) * ratioNew * picturebox_zoom)));
-				e.Graphics.DrawLine(redPen,
+				e.Graphics.DrawLine(outlinePen,
 							 new Point((int)((MaskBuffer[4].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[4].Y / 32.0) * ratioNew * picturebox_zoom)),
 							 new Point((int)((MaskBuffer[5].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[5].Y / 32.0) * ratioNew * picturebox_zoom)));
-				e.Graphics.DrawLine(redPen,
+				e.Graphics.DrawLine(outlinePen,
 							 new Point((int)((MaskBuffer[5].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[5].Y / 32.0) * ratioNew * picturebox_zoom)),
 							 new Point((int)((MaskBuffer[6].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[6].Y / 32.0) * ratioNew * picturebox_zoom)));
-				e.Graphics.DrawLine(redPen,
+				e.Graphics.DrawLine(outlinePen,
 							 new Point((int)((MaskBuffer[6].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[6].Y / 32.0) * ratioNew * picturebox_zoom)),
 							 new Point((int)((MaskBuffer[7].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[7].Y / 32.0) * ratioNew * picturebox_zoom)));
-				e.Graphics.DrawLine(redPen,
+				e.Graphics.DrawLine(outlinePen,
 							 new Point((int)((MaskBuffer[7].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[7].Y / 32.0) * ratioNew * picturebox_zoom)),
 							 new Point((int)((MaskBuffer[0].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[0].Y / 32.0) * ratioNew * picturebox_zoom)));
 				// Labels sit 10 pixels off each corner, left or right depending on the corner, so
@@ -667,16 +664,16 @@ namespace HIDSP15
 			else if (this.SPType == 12)
 			{
 				// Type 12 masks have four corners, closed from P4 back to P1.
-				e.Graphics.DrawLine(redPen,
+				e.Graphics.DrawLine(outlinePen,
 							 new Point((int)((MaskBuffer[0].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[0].Y / 32.0) * ratioNew * picturebox_zoom)),
 							 new Point((int)((MaskBuffer[1].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[1].Y / 32.0) * ratioNew * picturebox_zoom)));
-				e.Graphics.DrawLine(redPen,
+				e.Graphics.DrawLine(outlinePen,
 							 new Point((int)((MaskBuffer[1].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[1].Y / 32.0) * ratioNew * picturebox_zoom)),
 							 new Point((int)((MaskBuffer[2].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[2].Y / 32.0) * ratioNew * picturebox_zoom)));
-				e.Graphics.DrawLine(redPen,
+				e.Graphics.DrawLine(outlinePen,
 							 new Point((int)((MaskBuffer[2].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[2].Y / 32.0) * ratioNew * picturebox_zoom)),
 							 new Point((int)((MaskBuffer[3].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[3].Y / 32.0) * ratioNew * picturebox_zoom)));
-				e.Graphics.DrawLine(redPen,
+				e.Graphics.DrawLine(outlinePen,
 							 new Point((int)((MaskBuffer[3].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[3].Y / 32.0) * ratioNew * picturebox_zoom)),
 							 new Point((int)((MaskBuffer[0].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[0].Y / 32.0) * ratioNew * picturebox_zoom)));
 				e.Graphics.DrawString("P1", f13, ppBrush, new PointF((MaskBuffer[0].X / 32 * picturebox_zoom) + ptMargin, ((int)((MaskBuffer[0].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
@@ -684,9 +681,8 @@ namespace HIDSP15
 				e.Graphics.DrawString("P3", f13, ppBrush, new PointF((MaskBuffer[2].X / 32 * picturebox_zoom) - ptMargin, ((int)((MaskBuffer[2].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
 				e.Graphics.DrawString("P4", f13, ppBrush, new PointF((MaskBuffer[3].X / 32 * picturebox_zoom) + ptMargin, ((int)((MaskBuffer[3].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
 			}
-			redPen.Dispose();
+			outlinePen.Dispose();
 			f13.Dispose();
-			drawBrush.Dispose();
 			ppBrush.Dispose();
 		}
 		#endregion
