@@ -33,7 +33,6 @@ namespace HIDSP15
             int RegionLength = 256;
             int addLength = 0;
             float addLengthTest = 0.0f;
-            GraphicsPath myPath = new GraphicsPath();
             byte[] RegionGain;
 
             int Vcount = 8, Hcount = 8;
@@ -180,16 +179,16 @@ namespace HIDSP15
                                 if (v2 >= y01 && h2 <= GainMaskBuffer[1].X / 16 && h2 >= x07 && v2 <= GainMaskBuffer[7].Y / 16)
                                 {
                                     height = 1;
-                                    WidthBK = (int)x23 - (int)x07;
-                                    XStartBK = (int)x07;
-                                    YStartBK = (int)y65 - YT;
+                                    WidthBK = x23 - x07;
+                                    XStartBK = x07;
+                                    YStartBK = y65 - YT;
                                 }
                                 else if (v2 >= y12 && h2 >= GainMaskBuffer[1].X / 16 && h2 <= x23 && v2 <= GainMaskBuffer[3].Y / 16)
                                 {
                                     height = 1;
-                                    WidthBK = (int)x23 - (int)x07;
-                                    XStartBK = (int)x07;
-                                    YStartBK = (int)y54 - YT;
+                                    WidthBK = x23 - x07;
+                                    XStartBK = x07;
+                                    YStartBK = y54 - YT;
                                 }
                                 else
                                 {
@@ -201,9 +200,9 @@ namespace HIDSP15
                                         if (h2 <= GainMaskBuffer[5].X / 16 && h2 >= x76 && v2 <= y65)
                                         {
                                             height = 1;
-                                            WidthBK = (int)x34 - (int)x76;
-                                            XStartBK = (int)x76;
-                                            YStartBK = (int)y65 - YT;
+                                            WidthBK = x34 - x76;
+                                            XStartBK = x76;
+                                            YStartBK = y65 - YT;
                                             // This continue only skips the fourth test, for the
                                             // current h1. height and the BK values stay set for
                                             // the rest of the block.
@@ -215,9 +214,9 @@ namespace HIDSP15
                                         if (h2 >= GainMaskBuffer[5].X / 16 && h2 <= x34 && v2 <= y54)
                                         {
                                             height = 1;
-                                            WidthBK = (int)x34 - (int)x76;
-                                            XStartBK = (int)x76;
-                                            YStartBK = (int)y54 - YT;
+                                            WidthBK = x34 - x76;
+                                            XStartBK = x76;
+                                            YStartBK = y54 - YT;
                                         }
                                     }
                                 }
@@ -429,7 +428,6 @@ namespace HIDSP15
                     }
 
                 }
-                myPath.Dispose();
                 return;
             }
             else    // SP12
@@ -471,7 +469,7 @@ namespace HIDSP15
                         }
                         // Writing back into RegionGain lets the grid loop below use the adjusted
                         // values.
-                        RegionGain[v2] = (byte)RG[v2];
+                        RegionGain[v2] = RG[v2];
                     }
                     // addLengthTest moves the boundary between the first and second columns. At
                     // 1.0 it sits at 256, and at 1.5 it sits at 384, which makes the first column
@@ -507,7 +505,7 @@ namespace HIDSP15
                 // remainder, so the last band's upper limit (<= YT+4*addLength) can fall short of
                 // YB. Rows in that leftover strip keep whatever NewRegionGain already held.
                 height = Math.Abs(YB - YT);
-                addLength = (int)(height / 4);
+                addLength = height / 4;
                 for (v2 = 0; v2 < 64; v2++)
                 {
                     for (jCount = 0; jCount < 128; jCount++)
@@ -537,10 +535,9 @@ namespace HIDSP15
                                 {
                                     NewRegionGain[v2, jCount] = RegionGain[3];
                                 }
-                                // In the top half of the first band, columns from 55 up to
-                                // WM_COPYDATA-1 are forced to gain 15, overriding the value just
-                                // set. This bound depends on the value of WM_COPYDATA.
-                                if (jCount > 54 && jCount < WM_COPYDATA && v2 * 8 < YT + addLength * 0.5f)
+                                // In the top half of the first band, columns from 55 up to 73
+                                // are forced to gain 15, overriding the value just set.
+                                if (jCount > 54 && jCount < 74 && v2 * 8 < YT + addLength * 0.5f)
                                 {
                                     NewRegionGain[v2, jCount] = 15;
                                 }
@@ -619,7 +616,6 @@ namespace HIDSP15
                     }
                 }
             }
-            myPath.Dispose();
         }
         #endregion SetManualGainTableTest
     }
