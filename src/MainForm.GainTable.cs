@@ -40,8 +40,6 @@ namespace HIDSP15
 
             int middle_l = 0, middle_r = 0;
 
-            GraphicsPath LightArea = new GraphicsPath();
-
             int rowgain = 0;
             int rowpointcntTemp = 0;
 
@@ -213,7 +211,7 @@ namespace HIDSP15
 
                     if (rowgain == 0)
                     {
-                        DataArray[row] = (byte)0;
+                        DataArray[row] = 0;
                     }
                     else
                     {
@@ -221,8 +219,8 @@ namespace HIDSP15
                         // line_len 400, width_number is 100, so the edges fall at offset+50, +125,
                         // +200, +275, +350 and +400. Anything past the last edge gets 0.
                         float[] TableByRow_height_new = { 0.5f, 1.25f, 2f, 2.75f, 3.5f, 4.0f };
-                        int width_number = (int)middle_points.X / 4;
-                        int height_number = (int)middle_points.Y / 4;
+                        int width_number = middle_points.X / 4;
+                        int height_number = middle_points.Y / 4;
 
                         // Row band edges use RowLength times a quarter height. For example, with
                         // height 200 in mode 0, the edges fall at Min_l+37.5, +87.5, +137.5 and
@@ -1056,9 +1054,8 @@ namespace HIDSP15
             touchdelaytimer2.Enabled = false;
             if (DoCheckit)
             {
-                int dd = 0;
-                dd = (int)(pointindex * 2.0f / 3.0f);
-                calibrationstateNew(NewPoint[dd]);
+                int sampleIndex = (int)(pointindex * 2.0f / 3.0f);
+                calibrationstateNew(NewPoint[sampleIndex]);
                 pointindex = 0;
                 calibrationPencount = 0;
 
