@@ -15,7 +15,7 @@ namespace HIDSP15
 {
     public partial class MainForm : Form
     {
-        int SPType = (0);
+        int SPType = 0;
         int CMOSProjectorMode;
         int Max = 0;
 

@@ -31,7 +31,6 @@ namespace HIDSP15
                 Worker PreviewWorkerObject = new Worker(USBDevicePID, (byte)numericUpDownPreview.Value, (byte)StartQX, (byte)StartQY, 0);
                
                 Thread WorkerThread1 = new Thread(PreviewWorkerObject.DoPreviewQuickShrunkImageWork);
-                DateTime startTime1 = DateTime.Now;
                 WorkerThread1.Start();
 
                 while (!WorkerThread1.IsAlive) ;
@@ -119,9 +118,6 @@ namespace HIDSP15
                 DetectAvgGray = AvgGray;
 
                 WorkerThread1.Abort();
-
-                DateTime stopTime1 = DateTime.Now;
-                DateTime stopTime2 = DateTime.Now;
 
                 if (PenMode == 1)
                 {
@@ -583,7 +579,6 @@ namespace HIDSP15
                 g.FillRectangle(gray, new Rectangle((int)screenWidth * 3 / 4, (int)screenHeight * 3 / 4, (int)screenWidth / 4, (int)screenHeight / 4));
             }
 
-            Rectangle w = new Rectangle(0, 0, (int)screenWidth, (int)screenHeight);
 
 
             // When OutputResult is set, every zone gets a 5-pixel green outline. The pen is

@@ -755,7 +755,6 @@ namespace HIDSP15
         private void LoadMLanguageUI(int langsindex)
         {
             string strRes = ("HIDSP15.Res.LangStr." + CultureInfo.CurrentCulture.Name);
-            string MyDocumentsfildir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
 
             // The resource set follows the Language field. Arabic is the only language that turns
             // right-to-left layout on.
