@@ -414,13 +414,13 @@ namespace HIDSP15
                     {
                         // The redo jobs run on their own threads, so this method returns without
                         // waiting for them.
-                        System.Threading.Thread joMask = new System.Threading.Thread(jobRedoMask);
-                        joMask.Start();
+                        System.Threading.Thread redoMaskThread = new System.Threading.Thread(jobRedoMask);
+                        redoMaskThread.Start();
                     }
                     else
                     {
-                        System.Threading.Thread joThread = new System.Threading.Thread(jobRedoCalibration);
-                        joThread.Start();
+                        System.Threading.Thread redoCalibrationThread = new System.Threading.Thread(jobRedoCalibration);
+                        redoCalibrationThread.Start();
                     }
 
                 }

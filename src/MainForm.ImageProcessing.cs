@@ -78,7 +78,7 @@ namespace HIDSP15
 		private int RectCenter(Bitmap MaskImg, ref System.Drawing.Drawing2D.GraphicsPath Mypath, ref List<Point> centerPoint)
 		{
 			AForge.Imaging.BlobCounter blobCounter = new AForge.Imaging.BlobCounter();
-			Bitmap BBB;
+			Bitmap sizedImage;
 			int DivisionRatio = 1;
 			int crossCount = 0;
 			blobCounter.MinHeight = (30);
@@ -87,9 +87,9 @@ namespace HIDSP15
 
 			// At a ratio of 1 this is a same-size copy, so the annotations below never reach
 			// MaskImg.
-			BBB = picSizeChanged(MaskImg, DivisionRatio);
+			sizedImage = picSizeChanged(MaskImg, DivisionRatio);
 
-			  blobCounter.ProcessImage(BBB);
+			  blobCounter.ProcessImage(sizedImage);
 			  Rectangle[] rects = blobCounter.GetObjectsRectangles();
 			  centerPoint.Clear();
 			 foreach (Rectangle recta in rects) //填充BLOB中每个矩形
@@ -99,7 +99,7 @@ namespace HIDSP15
 					&& (recta.Height > (4 * DivisionRatio))
 					&& ((recta.Width < (50 * DivisionRatio)) && (recta.Height < (50 * DivisionRatio))))
 				{
-					Graphics g = Graphics.FromImage(BBB);
+					Graphics g = Graphics.FromImage(sizedImage);
 					using (Pen rectPen = new Pen(Color.Yellow, 1))
 					{
 						g.DrawRectangle(rectPen, recta);
@@ -126,8 +126,8 @@ namespace HIDSP15
 			}
 
 			if (OutputResult)
-				BBB.Save(Application.StartupPath + @"\-Result.PNG");
-			BBB.Dispose();
+				sizedImage.Save(Application.StartupPath + @"\-Result.PNG");
+			sizedImage.Dispose();
 
 			return crossCount;
 		}
@@ -139,16 +139,16 @@ namespace HIDSP15
 		private int RectCenter(Bitmap MaskImg, ref System.Drawing.Drawing2D.GraphicsPath Mypath, ref List<Point> centerPoint, int rawindex)
 		{
 			AForge.Imaging.BlobCounter blobCounter = new AForge.Imaging.BlobCounter();
-			Bitmap BBB;
+			Bitmap sizedImage;
 			int DivisionRatio = 1;
 			int crossCount = 0;
 			blobCounter.MinHeight = (30);
 			blobCounter.MinWidth = (30);
 			blobCounter.ObjectsOrder = AForge.Imaging.ObjectsOrder.Size;
 
-			BBB = picSizeChanged(MaskImg, DivisionRatio);
+			sizedImage = picSizeChanged(MaskImg, DivisionRatio);
 
-			blobCounter.ProcessImage(BBB);
+			blobCounter.ProcessImage(sizedImage);
 			Rectangle[] rects = blobCounter.GetObjectsRectangles();
 			centerPoint.Clear();
 			foreach (Rectangle recta in rects) //填充BLOB中每个矩形
@@ -157,7 +157,7 @@ namespace HIDSP15
 					&& (recta.Height > (4 * DivisionRatio))
 					&& ((recta.Width < (50 * DivisionRatio)) && (recta.Height < (50 * DivisionRatio))))
 				{
-					Graphics g = Graphics.FromImage(BBB);
+					Graphics g = Graphics.FromImage(sizedImage);
 					using (Pen rectPen = new Pen(Color.Yellow, 1))
 					{
 						g.DrawRectangle(rectPen, recta);
@@ -183,8 +183,8 @@ namespace HIDSP15
 			}
 
 			if (OutputResult)
-				BBB.Save(Application.StartupPath + @"\" + rawindex.ToString() + "-Result.PNG");
-			BBB.Dispose();
+				sizedImage.Save(Application.StartupPath + @"\" + rawindex.ToString() + "-Result.PNG");
+			sizedImage.Dispose();
 
 			return crossCount;
 		}
@@ -616,8 +616,8 @@ namespace HIDSP15
 		private void pictureBoxMask_Paint(object sender, PaintEventArgs e)
 		{
 			Pen outlinePen = new Pen(Brushes.Green, 2);
-			Font f13 = new Font("Arial", 10);
-			SolidBrush ppBrush = new SolidBrush(Color.Red);
+			Font labelFont = new Font("Arial", 10);
+			SolidBrush labelBrush = new SolidBrush(Color.Red);
 			int ptMargin = 10;
 			double ratioNew = 1.0;
 			float picturebox_zoom = 1.0f;
@@ -652,14 +652,14 @@ namespace HIDSP15
 							 new Point((int)((MaskBuffer[0].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[0].Y / 32.0) * ratioNew * picturebox_zoom)));
 				// Labels sit 10 pixels off each corner, left or right depending on the corner, so
 				// they fall inside the outline.
-				e.Graphics.DrawString("P1", f13, ppBrush, new PointF((MaskBuffer[0].X / 32 * picturebox_zoom) + ptMargin, ((int)((MaskBuffer[0].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
-				e.Graphics.DrawString("P2", f13, ppBrush, new PointF((MaskBuffer[1].X / 32 * picturebox_zoom) - ptMargin, ((int)((MaskBuffer[1].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
-				e.Graphics.DrawString("P3", f13, ppBrush, new PointF((MaskBuffer[2].X / 32 * picturebox_zoom) - ptMargin, ((int)((MaskBuffer[2].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
-				e.Graphics.DrawString("P4", f13, ppBrush, new PointF((MaskBuffer[3].X / 32 * picturebox_zoom) + ptMargin, ((int)((MaskBuffer[3].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
-				e.Graphics.DrawString("P5", f13, ppBrush, new PointF((MaskBuffer[4].X / 32 * picturebox_zoom) + ptMargin, ((int)((MaskBuffer[4].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
-				e.Graphics.DrawString("P6", f13, ppBrush, new PointF((MaskBuffer[5].X / 32 * picturebox_zoom) - ptMargin, ((int)((MaskBuffer[5].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
-				e.Graphics.DrawString("P7", f13, ppBrush, new PointF((MaskBuffer[6].X / 32 * picturebox_zoom) - ptMargin, ((int)((MaskBuffer[6].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
-				e.Graphics.DrawString("P8", f13, ppBrush, new PointF((MaskBuffer[7].X / 32 * picturebox_zoom) + ptMargin, ((int)((MaskBuffer[7].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
+				e.Graphics.DrawString("P1", labelFont, labelBrush, new PointF((MaskBuffer[0].X / 32 * picturebox_zoom) + ptMargin, ((int)((MaskBuffer[0].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
+				e.Graphics.DrawString("P2", labelFont, labelBrush, new PointF((MaskBuffer[1].X / 32 * picturebox_zoom) - ptMargin, ((int)((MaskBuffer[1].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
+				e.Graphics.DrawString("P3", labelFont, labelBrush, new PointF((MaskBuffer[2].X / 32 * picturebox_zoom) - ptMargin, ((int)((MaskBuffer[2].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
+				e.Graphics.DrawString("P4", labelFont, labelBrush, new PointF((MaskBuffer[3].X / 32 * picturebox_zoom) + ptMargin, ((int)((MaskBuffer[3].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
+				e.Graphics.DrawString("P5", labelFont, labelBrush, new PointF((MaskBuffer[4].X / 32 * picturebox_zoom) + ptMargin, ((int)((MaskBuffer[4].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
+				e.Graphics.DrawString("P6", labelFont, labelBrush, new PointF((MaskBuffer[5].X / 32 * picturebox_zoom) - ptMargin, ((int)((MaskBuffer[5].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
+				e.Graphics.DrawString("P7", labelFont, labelBrush, new PointF((MaskBuffer[6].X / 32 * picturebox_zoom) - ptMargin, ((int)((MaskBuffer[6].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
+				e.Graphics.DrawString("P8", labelFont, labelBrush, new PointF((MaskBuffer[7].X / 32 * picturebox_zoom) + ptMargin, ((int)((MaskBuffer[7].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
 			}
 			else if (this.SPType == 12)
 			{
@@ -676,14 +676,14 @@ namespace HIDSP15
 				e.Graphics.DrawLine(outlinePen,
 							 new Point((int)((MaskBuffer[3].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[3].Y / 32.0) * ratioNew * picturebox_zoom)),
 							 new Point((int)((MaskBuffer[0].X / 32.0) * picturebox_zoom), (int)((MaskBuffer[0].Y / 32.0) * ratioNew * picturebox_zoom)));
-				e.Graphics.DrawString("P1", f13, ppBrush, new PointF((MaskBuffer[0].X / 32 * picturebox_zoom) + ptMargin, ((int)((MaskBuffer[0].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
-				e.Graphics.DrawString("P2", f13, ppBrush, new PointF((MaskBuffer[1].X / 32 * picturebox_zoom) - ptMargin, ((int)((MaskBuffer[1].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
-				e.Graphics.DrawString("P3", f13, ppBrush, new PointF((MaskBuffer[2].X / 32 * picturebox_zoom) - ptMargin, ((int)((MaskBuffer[2].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
-				e.Graphics.DrawString("P4", f13, ppBrush, new PointF((MaskBuffer[3].X / 32 * picturebox_zoom) + ptMargin, ((int)((MaskBuffer[3].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
+				e.Graphics.DrawString("P1", labelFont, labelBrush, new PointF((MaskBuffer[0].X / 32 * picturebox_zoom) + ptMargin, ((int)((MaskBuffer[0].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
+				e.Graphics.DrawString("P2", labelFont, labelBrush, new PointF((MaskBuffer[1].X / 32 * picturebox_zoom) - ptMargin, ((int)((MaskBuffer[1].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
+				e.Graphics.DrawString("P3", labelFont, labelBrush, new PointF((MaskBuffer[2].X / 32 * picturebox_zoom) - ptMargin, ((int)((MaskBuffer[2].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
+				e.Graphics.DrawString("P4", labelFont, labelBrush, new PointF((MaskBuffer[3].X / 32 * picturebox_zoom) + ptMargin, ((int)((MaskBuffer[3].Y / 32.0) * ratioNew * picturebox_zoom) + ptMargin)));
 			}
 			outlinePen.Dispose();
-			f13.Dispose();
-			ppBrush.Dispose();
+			labelFont.Dispose();
+			labelBrush.Dispose();
 		}
 		#endregion
 
