@@ -896,7 +896,7 @@ namespace HIDSP15
 				{
 					troubleDialg.label1.Font = new System.Drawing.Font(defaultKOLangFont, 10f);
 				}
-				troubleDialg.label1.Text = VeiwerStr;
+				troubleDialg.label1.Text = ViewerStr;
 				// Alpha 0 makes the button background fully transparent.
 				troubleDialg.buttonCancel.BackColor = Color.FromArgb(0, 230, 230, 231);
 				troubleDialg.buttonCancel.FlatStyle = FlatStyle.Flat;

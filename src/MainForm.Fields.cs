@@ -117,7 +117,7 @@ namespace HIDSP15
         int Maxdelta;
         int DetectAvgGray;
         int DownPercent;
-        int DownPintIndex;
+        int DownPointIndex;
         int displaypercent;
         int nClickX;
         int nClickY;
@@ -204,7 +204,7 @@ namespace HIDSP15
         string StartStr;
         string TouchModeStr;
         string USBErrorStr;
-        string VeiwerStr;
+        string ViewerStr;
         string VerStr;
 
         #endregion

@@ -164,7 +164,7 @@ namespace HIDSP15
         /// Target 1 works as a two-press toggle. The first press starts sample capture and the
         /// second press ends it and scores the point. TouchDown is one flag shared by all sixteen
         /// targets, so the second press of any target takes the finish branch. That branch writes
-        /// its results under this target's own index, not DownPintIndex.
+        /// its results under this target's own index, not DownPointIndex.
         /// </summary>
         void buttonGP1S_MouseDown(object sender, MouseEventArgs e)
         {
@@ -181,7 +181,7 @@ namespace HIDSP15
             {
                 // Records which target the capture belongs to. It is set before the timer starts,
                 // so the first tick already sees the right index.
-                DownPintIndex = 1;
+                DownPointIndex = 1;
                 // Clears sample slots 1 to 10 only. Slot 0 is never read or written here, so
                 // ArrayTouchDownCount needs at least 11 elements.
                 for (int i = 1; i < 11; i++)
@@ -271,7 +271,7 @@ namespace HIDSP15
 
             if (TouchDown == false)
             {
-                DownPintIndex = 16;
+                DownPointIndex = 16;
                 // Clears only slots 1 to 10, so each new capture starts from zero counts.
                 for (int i = 1; i < 11; i++)
                 {
@@ -339,7 +339,7 @@ namespace HIDSP15
 
             if (TouchDown == false)
             {
-                DownPintIndex = 15;
+                DownPointIndex = 15;
                 for (int i = 1; i < 11; i++)
                 {
                     ArrayTouchDownCount[i] = 0;
@@ -402,7 +402,7 @@ namespace HIDSP15
 
             if (TouchDown == false)
             {
-                DownPintIndex = 14;
+                DownPointIndex = 14;
                 for (int i = 1; i < 11; i++)
                 {
                     ArrayTouchDownCount[i] = 0;
@@ -465,7 +465,7 @@ namespace HIDSP15
 
             if (TouchDown == false)
             {
-                DownPintIndex = 13;
+                DownPointIndex = 13;
                 for (int i = 1; i < 11; i++)
                 {
                     ArrayTouchDownCount[i] = 0;
@@ -528,7 +528,7 @@ namespace HIDSP15
 
             if (TouchDown == false)
             {
-                DownPintIndex = 12;
+                DownPointIndex = 12;
                 for (int i = 1; i < 11; i++)
                 {
                     ArrayTouchDownCount[i] = 0;
@@ -592,7 +592,7 @@ namespace HIDSP15
 
             if (TouchDown == false)
             {
-                DownPintIndex = 11;
+                DownPointIndex = 11;
                 for (int i = 1; i < 11; i++)
                 {
                     ArrayTouchDownCount[i] = 0;
@@ -655,7 +655,7 @@ namespace HIDSP15
 
             if (TouchDown == false)
             {
-                DownPintIndex = 10;
+                DownPointIndex = 10;
                 for (int i = 1; i < 11; i++)
                 {
                     ArrayTouchDownCount[i] = 0;
@@ -718,7 +718,7 @@ namespace HIDSP15
 
             if (TouchDown == false)
             {
-                DownPintIndex = 9;
+                DownPointIndex = 9;
                 for (int i = 1; i < 11; i++)
                 {
                     ArrayTouchDownCount[i] = 0;
@@ -781,7 +781,7 @@ namespace HIDSP15
 
             if (TouchDown == false)
             {
-                DownPintIndex = 8;
+                DownPointIndex = 8;
                 for (int i = 1; i < 11; i++)
                 {
                     ArrayTouchDownCount[i] = 0;
@@ -844,7 +844,7 @@ namespace HIDSP15
 
             if (TouchDown == false)
             {
-                DownPintIndex = 7;
+                DownPointIndex = 7;
                 for (int i = 1; i < 11; i++)
                 {
                     ArrayTouchDownCount[i] = 0;
@@ -907,7 +907,7 @@ namespace HIDSP15
 
             if (TouchDown == false)
             {
-                DownPintIndex = 6;
+                DownPointIndex = 6;
                 for (int i = 1; i < 11; i++)
                 {
                     ArrayTouchDownCount[i] = 0;
@@ -970,7 +970,7 @@ namespace HIDSP15
 
             if (TouchDown == false)
             {
-                DownPintIndex = 5;
+                DownPointIndex = 5;
                 for (int i = 1; i < 11; i++)
                 {
                     ArrayTouchDownCount[i] = 0;
@@ -1033,7 +1033,7 @@ namespace HIDSP15
 
             if (TouchDown == false)
             {
-                DownPintIndex = 4;
+                DownPointIndex = 4;
                 for (int i = 1; i < 11; i++)
                 {
                     ArrayTouchDownCount[i] = 0;
@@ -1096,7 +1096,7 @@ namespace HIDSP15
 
             if (TouchDown == false)
             {
-                DownPintIndex = 3;
+                DownPointIndex = 3;
                 for (int i = 1; i < 11; i++)
                 {
                     ArrayTouchDownCount[i] = 0;
@@ -1159,7 +1159,7 @@ namespace HIDSP15
 
             if (TouchDown == false)
             {
-                DownPintIndex = 2;
+                DownPointIndex = 2;
                 for (int i = 1; i < 11; i++)
                 {
                     ArrayTouchDownCount[i] = 0;

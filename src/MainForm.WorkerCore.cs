@@ -37,7 +37,7 @@ namespace HIDSP15
                 }
                 // Points 1..16 each have their own label. Any other index still records the
                 // reading, but no label changes.
-                switch (DownPintIndex)
+                switch (DownPointIndex)
                 {
                     case 1:
                         installGainDialog.labelV1.Text = percentText;

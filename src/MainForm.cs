@@ -946,7 +946,7 @@ namespace HIDSP15
             AreaStr = labelTouchArea.Text = rm.GetString("Msg_New_ActiveArea");
             CaliStr = labelCalibration.Text = rm.GetString("Menu_Calibration");
             labelsensitivity.Text = rm.GetString("Msg_New_Sensitivity");
-            VeiwerStr = labelViewer.Text = rm.GetString("SP12TroubleView");
+            ViewerStr = labelViewer.Text = rm.GetString("SP12TroubleView");
             defaultStr = rm.GetString("Msg_New_Default");
 
             labelLanguage.Text = rm.GetString("SP12Langs");
