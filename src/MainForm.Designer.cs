@@ -48,9 +48,9 @@ namespace HIDSP15
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.timer2 = new System.Windows.Forms.Timer(this.components);
             this.timerCheckDownLoop = new System.Windows.Forms.Timer(this.components);
-            this.timerdelaytriger = new System.Windows.Forms.Timer(this.components);
+            this.timerdelaytrigger = new System.Windows.Forms.Timer(this.components);
             this.timerLoadRegion = new System.Windows.Forms.Timer(this.components);
-            this.timerSTriger = new System.Windows.Forms.Timer(this.components);
+            this.timerSTrigger = new System.Windows.Forms.Timer(this.components);
             this.touchdelaytimer = new System.Windows.Forms.Timer(this.components);
             this.touchdelaytimer2 = new System.Windows.Forms.Timer(this.components);
             this.touchdelaytimerUP = new System.Windows.Forms.Timer(this.components);
@@ -2882,11 +2882,11 @@ namespace HIDSP15
             this.timerCheckDownLoop.Interval = 100;
             this.timerCheckDownLoop.Tick += new System.EventHandler(this.timerCheckDownLoop_Tick);
             // 
-            // timerdelaytriger
+            // timerdelaytrigger
             // 
             // The code sets no interval for this timer; 1000 ms is a chosen value.
-            this.timerdelaytriger.Interval = 1000;
-            this.timerdelaytriger.Tick += new System.EventHandler(this.timerdelaytriger_Tick);
+            this.timerdelaytrigger.Interval = 1000;
+            this.timerdelaytrigger.Tick += new System.EventHandler(this.timerdelaytrigger_Tick);
             // 
             // timerLoadRegion
             // 
@@ -2894,11 +2894,11 @@ namespace HIDSP15
             this.timerLoadRegion.Interval = 1000;
             this.timerLoadRegion.Tick += new System.EventHandler(this.timerLoadRegion_Tick);
             // 
-            // timerSTriger
+            // timerSTrigger
             // 
             // The code sets no interval for this timer; 500 ms is a chosen value.
-            this.timerSTriger.Interval = 500;
-            this.timerSTriger.Tick += new System.EventHandler(this.timerSTriger_Tick);
+            this.timerSTrigger.Interval = 500;
+            this.timerSTrigger.Tick += new System.EventHandler(this.timerSTrigger_Tick);
             // 
             // touchdelaytimer
             // 
@@ -3262,9 +3262,9 @@ namespace HIDSP15
         public System.Windows.Forms.Timer timer1;
         public System.Windows.Forms.Timer timer2;
         public System.Windows.Forms.Timer timerCheckDownLoop;
-        public System.Windows.Forms.Timer timerdelaytriger;
+        public System.Windows.Forms.Timer timerdelaytrigger;
         public System.Windows.Forms.Timer timerLoadRegion;
-        public System.Windows.Forms.Timer timerSTriger;
+        public System.Windows.Forms.Timer timerSTrigger;
         public System.Windows.Forms.Timer touchdelaytimer;
         public System.Windows.Forms.Timer touchdelaytimer2;
         public System.Windows.Forms.Timer touchdelaytimerUP;

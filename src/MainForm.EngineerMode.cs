@@ -92,9 +92,9 @@ namespace HIDSP15
                     // A rejected touch stays stored in its slot, and the next touch overwrites it
                     // because the state does not advance.
                     if (!(delta > minDelta)) return;
-                    // In the 9-point grid, the state cannot advance while timerdelaytriger is
+                    // In the 9-point grid, the state cannot advance while timerdelaytrigger is
                     // running, even when the touch moved far enough.
-                    if (CalibrationAccuracy == 1 && timerdelaytriger.Enabled) return;
+                    if (CalibrationAccuracy == 1 && timerdelaytrigger.Enabled) return;
                 }
                 // The state must advance before doCalibration is called, so that it works from the
                 // new step.

@@ -90,7 +90,7 @@ namespace HIDSP15
         bool RTLactive;
         bool IntoCalibration;
         bool cursorControl;
-        bool Trigerflag;
+        bool Triggerflag;
         bool DoCheckit;
         bool Doit;
         bool downflag;

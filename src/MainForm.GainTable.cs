@@ -597,10 +597,10 @@ namespace HIDSP15
             }
         }
 
-        private void timerdelaytriger_Tick(object sender, EventArgs e)
+        private void timerdelaytrigger_Tick(object sender, EventArgs e)
         {
-            timerdelaytriger.Stop();
-            Trigerflag = false;
+            timerdelaytrigger.Stop();
+            Triggerflag = false;
         }
 
         private void ThresholdtrackBar_MouseUp(object sender, MouseEventArgs e)
@@ -618,9 +618,9 @@ namespace HIDSP15
             }
         }
 
-        private void timerSTriger_Tick(object sender, EventArgs e)
+        private void timerSTrigger_Tick(object sender, EventArgs e)
         {
-            timerSTriger.Stop();
+            timerSTrigger.Stop();
             if (b_IsDeviceOn)
             {
                 numericUpDownSM.Value = SMMode[ThresholdtrackBar.Value];
@@ -634,18 +634,18 @@ namespace HIDSP15
         }
 
         /// <summary>
-        /// Each scroll event restarts the timer, so timerSTriger_Tick applies the value only after
+        /// Each scroll event restarts the timer, so timerSTrigger_Tick applies the value only after
         /// scrolling has settled.
         /// </summary>
         private void ThresholdtrackBar_Scroll(object sender, EventArgs e)
         {
-            if (timerSTriger.Enabled == false)
+            if (timerSTrigger.Enabled == false)
             {
-                timerSTriger.Enabled = true;
-                timerSTriger.Start();
+                timerSTrigger.Enabled = true;
+                timerSTrigger.Start();
             }
             else
-            { timerSTriger.Stop(); timerSTriger.Start(); }
+            { timerSTrigger.Stop(); timerSTrigger.Start(); }
         }
 
         private void touchdelaytimer_Tick(object sender, EventArgs e)
@@ -675,7 +675,7 @@ namespace HIDSP15
                     if (IntoCalibration)
                         CalibrationForm.target.Image = bmpUP;
 
-                    Trigerflag = false;
+                    Triggerflag = false;
                 }
             }
             catch (Exception)
@@ -683,7 +683,7 @@ namespace HIDSP15
 
                 pointindex = 0;
                 calibrationPencount = 0;
-                Trigerflag = false;
+                Triggerflag = false;
             }
 
         }
@@ -1060,9 +1060,9 @@ namespace HIDSP15
                 calibrationPencount = 0;
 
                 // The chime plays only when no delay trigger is already running.
-                if (timerdelaytriger.Enabled == false)
+                if (timerdelaytrigger.Enabled == false)
                 {
-                    timerdelaytriger.Enabled = true;
+                    timerdelaytrigger.Enabled = true;
                     SoundPlayer Soundplayer = new SoundPlayer("c:\\Windows\\Media\\chimes.wav");
                     Soundplayer.Play();
                 }

@@ -135,10 +135,10 @@ namespace HIDSP15
                     {
                         // The first contact of a tap starts the filter timer and shows the pressed
                         // target. Later reports in the same tap only add samples, and no new tap
-                        // starts while timerdelaytriger is running.
-                        if (!Trigerflag && !timerdelaytriger.Enabled)
+                        // starts while timerdelaytrigger is running.
+                        if (!Triggerflag && !timerdelaytrigger.Enabled)
                         {
-                            Trigerflag = true;
+                            Triggerflag = true;
                             Filtertimer.Enabled = true;
                             if ((calibrationState > 0) && (PenMode == 0))
                             {
@@ -208,19 +208,19 @@ namespace HIDSP15
                 {
                     // A report with zero points is a lift. In calibration this ends a tap;
                     // otherwise it releases the button if one was pressed.
-                    if (IntoCalibration && Trigerflag)
+                    if (IntoCalibration && Triggerflag)
                     {
                         if (PenMode == 0)
                         {
                             // Passes the sample at the current ring index to the calibration step,
                             // then resets the ring for the next target. The chime plays only while
-                            // timerdelaytriger is off, which debounces repeated lifts.
+                            // timerdelaytrigger is off, which debounces repeated lifts.
                             calibrationstateNew(NewPoint[pointindex]);
                             pointindex = 0;
 
-                            if (!timerdelaytriger.Enabled)
+                            if (!timerdelaytrigger.Enabled)
                             {
-                                timerdelaytriger.Enabled = true;
+                                timerdelaytrigger.Enabled = true;
                                 SoundPlayer player = new SoundPlayer(@"c:\Windows\Media\chimes.wav");
                                 player.Play();
                                 // Dispose does not stop a sound that Play has started, so the

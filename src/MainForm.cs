@@ -569,8 +569,8 @@ namespace HIDSP15
                     HIDSP15.Properties.Settings.Default.ResetDefault = false;
                     HIDSP15.Properties.Settings.Default.Save();
                     ThresholdtrackBar.Value = HIDSP15.Properties.Settings.Default.Sensitivity - 1;
-                    timerSTriger.Enabled = true;
-                    timerSTriger.Start();
+                    timerSTrigger.Enabled = true;
+                    timerSTrigger.Start();
                 }
             }
 

@@ -49,7 +49,7 @@ namespace HIDSP15.Tests
             // The start's driverless save lands about 2 s after it (jobSave): on this form, not in the next test.
             Pump(Math.Max(0, 3000 - (int)Started.ElapsedMilliseconds));
             Kill(form, "Read_Write_Thread");
-            foreach (var name in new[] { "timerSTriger", "timer1", "timer2", "click_timer" })
+            foreach (var name in new[] { "timerSTrigger", "timer1", "timer2", "click_timer" })
                 Get<System.Windows.Forms.Timer>(form, name).Stop();
             form.Hide();
             Pump(100);

@@ -16,8 +16,8 @@ namespace HIDSP15.Tests
             for (int i = 0; i < 29; i++)
                 Module.Input(0x01, 0, 0, 1, 0, 1, (byte)p.X, (byte)(p.X >> 8), (byte)p.Y, (byte)(p.Y >> 8));
             Module.Input(0x01, 0, 0, 0);
-            var delay = App.Get<Timer>(form, "timerdelaytriger");
-            // The lift starts timerdelaytriger; the next tap is taken once it has run out.
+            var delay = App.Get<Timer>(form, "timerdelaytrigger");
+            // The lift starts timerdelaytrigger; the next tap is taken once it has run out.
             App.PumpUntil(() => delay.Enabled, 2000);
             App.PumpUntil(() => !delay.Enabled, 3000);
         }

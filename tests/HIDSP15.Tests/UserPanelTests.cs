@@ -60,7 +60,7 @@ namespace HIDSP15.Tests
                 var bar = App.Get<TrackBar>(form, "ThresholdtrackBar");
                 var label = App.Get<Label>(form, "labelSensivity");
 
-                // Two keyboard steps: each scroll event (re)starts timerSTriger, whose tick applies the value.
+                // Two keyboard steps: each scroll event (re)starts timerSTrigger, whose tick applies the value.
                 bar.Value = 3;
                 App.Call(form, "ThresholdtrackBar_Scroll", bar, EventArgs.Empty);
                 bar.Value = 4;
