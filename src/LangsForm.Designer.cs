@@ -37,10 +37,10 @@ namespace HIDSP15
             this.LangRU = new System.Windows.Forms.Button();
             this.LangPort = new System.Windows.Forms.Button();
             this.LangDutch = new System.Windows.Forms.Button();
-            this.Langswidish = new System.Windows.Forms.Button();
+            this.LangSwedish = new System.Windows.Forms.Button();
             this.LangPolish = new System.Windows.Forms.Button();
             this.LangSpanish = new System.Windows.Forms.Button();
-            this.LangItali = new System.Windows.Forms.Button();
+            this.LangItalian = new System.Windows.Forms.Button();
             this.LangFrench = new System.Windows.Forms.Button();
             this.LangGerman = new System.Windows.Forms.Button();
             this.LangTR = new System.Windows.Forms.Button();
@@ -145,17 +145,17 @@ namespace HIDSP15
             this.LangDutch.Text = "Nederlands";
             this.LangDutch.UseVisualStyleBackColor = true;
             // 
-            // Langswidish
+            // LangSwedish
             // 
-            this.Langswidish.FlatAppearance.BorderColor = System.Drawing.Color.Silver;
-            this.Langswidish.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.Langswidish.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.Langswidish.Location = new System.Drawing.Point(240, 120);
-            this.Langswidish.Name = "Langswidish";
-            this.Langswidish.Size = new System.Drawing.Size(108, 48);
-            this.Langswidish.TabIndex = 8;
-            this.Langswidish.Text = "Svenska";
-            this.Langswidish.UseVisualStyleBackColor = true;
+            this.LangSwedish.FlatAppearance.BorderColor = System.Drawing.Color.Silver;
+            this.LangSwedish.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.LangSwedish.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.LangSwedish.Location = new System.Drawing.Point(240, 120);
+            this.LangSwedish.Name = "LangSwedish";
+            this.LangSwedish.Size = new System.Drawing.Size(108, 48);
+            this.LangSwedish.TabIndex = 8;
+            this.LangSwedish.Text = "Svenska";
+            this.LangSwedish.UseVisualStyleBackColor = true;
             // 
             // LangPolish
             // 
@@ -181,17 +181,17 @@ namespace HIDSP15
             this.LangSpanish.Text = "Español";
             this.LangSpanish.UseVisualStyleBackColor = true;
             // 
-            // LangItali
+            // LangItalian
             // 
-            this.LangItali.FlatAppearance.BorderColor = System.Drawing.Color.Silver;
-            this.LangItali.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.LangItali.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.LangItali.Location = new System.Drawing.Point(240, 176);
-            this.LangItali.Name = "LangItali";
-            this.LangItali.Size = new System.Drawing.Size(108, 48);
-            this.LangItali.TabIndex = 11;
-            this.LangItali.Text = "Italiano";
-            this.LangItali.UseVisualStyleBackColor = true;
+            this.LangItalian.FlatAppearance.BorderColor = System.Drawing.Color.Silver;
+            this.LangItalian.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.LangItalian.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.LangItalian.Location = new System.Drawing.Point(240, 176);
+            this.LangItalian.Name = "LangItalian";
+            this.LangItalian.Size = new System.Drawing.Size(108, 48);
+            this.LangItalian.TabIndex = 11;
+            this.LangItalian.Text = "Italiano";
+            this.LangItalian.UseVisualStyleBackColor = true;
             // 
             // LangFrench
             // 
@@ -263,10 +263,10 @@ namespace HIDSP15
             this.Controls.Add(this.LangTR);
             this.Controls.Add(this.LangGerman);
             this.Controls.Add(this.LangFrench);
-            this.Controls.Add(this.LangItali);
+            this.Controls.Add(this.LangItalian);
             this.Controls.Add(this.LangSpanish);
             this.Controls.Add(this.LangPolish);
-            this.Controls.Add(this.Langswidish);
+            this.Controls.Add(this.LangSwedish);
             this.Controls.Add(this.LangDutch);
             this.Controls.Add(this.LangPort);
             this.Controls.Add(this.LangRU);
@@ -295,10 +295,10 @@ namespace HIDSP15
         public System.Windows.Forms.Button LangRU;
         public System.Windows.Forms.Button LangPort;
         public System.Windows.Forms.Button LangDutch;
-        public System.Windows.Forms.Button Langswidish;
+        public System.Windows.Forms.Button LangSwedish;
         public System.Windows.Forms.Button LangPolish;
         public System.Windows.Forms.Button LangSpanish;
-        public System.Windows.Forms.Button LangItali;
+        public System.Windows.Forms.Button LangItalian;
         public System.Windows.Forms.Button LangFrench;
         public System.Windows.Forms.Button LangGerman;
         public System.Windows.Forms.Button LangTR;

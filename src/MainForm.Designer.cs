@@ -77,7 +77,7 @@ namespace HIDSP15
             this.labelLanguage = new System.Windows.Forms.Label();
             this.labelsensitivity = new System.Windows.Forms.Label();
             this.ThresholdtrackBar = new System.Windows.Forms.TrackBar();
-            this.labelSensivity = new System.Windows.Forms.Label();
+            this.labelSensitivity = new System.Windows.Forms.Label();
             this.labelTouchArea = new System.Windows.Forms.Label();
             this.comboBoxS5 = new System.Windows.Forms.ComboBox();
             this.labelViewer = new System.Windows.Forms.Label();
@@ -361,7 +361,7 @@ namespace HIDSP15
             this.Userpanel.Controls.Add(this.labelLanguage);
             this.Userpanel.Controls.Add(this.labelsensitivity);
             this.Userpanel.Controls.Add(this.ThresholdtrackBar);
-            this.Userpanel.Controls.Add(this.labelSensivity);
+            this.Userpanel.Controls.Add(this.labelSensitivity);
             this.Userpanel.Controls.Add(this.labelTouchArea);
             this.Userpanel.Controls.Add(this.comboBoxS5);
             this.Userpanel.Controls.Add(this.labelViewer);
@@ -632,18 +632,18 @@ namespace HIDSP15
             this.ThresholdtrackBar.ValueChanged += new System.EventHandler(this.ThresholdtrackBar_ValueChanged);
             this.ThresholdtrackBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ThresholdtrackBar_MouseUp);
             // 
-            // labelSensivity
+            // labelSensitivity
             // 
-            this.labelSensivity.AutoSize = true;
-            this.labelSensivity.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(115)))), ((int)(((byte)(188)))));
-            this.labelSensivity.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.labelSensivity.ForeColor = System.Drawing.Color.White;
-            this.labelSensivity.Location = new System.Drawing.Point(354, 230);
-            this.labelSensivity.Name = "labelSensivity";
-            this.labelSensivity.Size = new System.Drawing.Size(15, 16);
-            this.labelSensivity.TabIndex = 18;
-            this.labelSensivity.Text = "3";
-            this.labelSensivity.Click += new System.EventHandler(this.labelSensivity_Click);
+            this.labelSensitivity.AutoSize = true;
+            this.labelSensitivity.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(115)))), ((int)(((byte)(188)))));
+            this.labelSensitivity.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelSensitivity.ForeColor = System.Drawing.Color.White;
+            this.labelSensitivity.Location = new System.Drawing.Point(354, 230);
+            this.labelSensitivity.Name = "labelSensitivity";
+            this.labelSensitivity.Size = new System.Drawing.Size(15, 16);
+            this.labelSensitivity.TabIndex = 18;
+            this.labelSensitivity.Text = "3";
+            this.labelSensitivity.Click += new System.EventHandler(this.labelSensitivity_Click);
             // 
             // labelTouchArea
             // 
@@ -3052,7 +3052,7 @@ namespace HIDSP15
         public System.Windows.Forms.Label labelLanguage;
         public System.Windows.Forms.Label labelsensitivity;
         public System.Windows.Forms.TrackBar ThresholdtrackBar;
-        public System.Windows.Forms.Label labelSensivity;
+        public System.Windows.Forms.Label labelSensitivity;
         public System.Windows.Forms.Label labelTouchArea;
         public System.Windows.Forms.ComboBox comboBoxS5;
         public System.Windows.Forms.Label labelViewer;

@@ -999,7 +999,7 @@ namespace HIDSP15
 
         }
 
-        private void labelSensivity_Click(object sender, EventArgs e)
+        private void labelSensitivity_Click(object sender, EventArgs e)
         {
 
         }

@@ -675,7 +675,7 @@ namespace HIDSP15
             ThresholdtrackBar.Enabled = comboBoxS5.Enabled = comboBoxS2.Enabled = comboBoxS1.Enabled = flag;
             radioButtonAuto.Enabled = radioButtonManual.Enabled = flag;
             buttonStart.Enabled = flag;
-            labelSensivity.Visible = flag;
+            labelSensitivity.Visible = flag;
         }
         private void EnableConnectionControls(bool enable)
         {

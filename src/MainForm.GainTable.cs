@@ -609,7 +609,7 @@ namespace HIDSP15
             {
                 numericUpDownSM.Value = SMMode[ThresholdtrackBar.Value];
                 numeric_TH.Value = THMode[ThresholdtrackBar.Value];
-                labelSensivity.Text = (ThresholdtrackBar.Value + 1).ToString();
+                labelSensitivity.Text = (ThresholdtrackBar.Value + 1).ToString();
                 // The trackbar is 0-based, while the stored and displayed sensitivity is 1-based.
                 HIDSP15.Properties.Settings.Default.Sensitivity = ThresholdtrackBar.Value + 1;
                 HIDSP15.Properties.Settings.Default.Save();
@@ -625,7 +625,7 @@ namespace HIDSP15
             {
                 numericUpDownSM.Value = SMMode[ThresholdtrackBar.Value];
                 numeric_TH.Value = THMode[ThresholdtrackBar.Value];
-                labelSensivity.Text = (ThresholdtrackBar.Value + 1).ToString();
+                labelSensitivity.Text = (ThresholdtrackBar.Value + 1).ToString();
                 HIDSP15.Properties.Settings.Default.Sensitivity = ThresholdtrackBar.Value + 1;
                 HIDSP15.Properties.Settings.Default.Save();
 

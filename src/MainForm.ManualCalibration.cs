@@ -42,10 +42,10 @@ namespace HIDSP15
             multilangDialog.LangRU.Click += new System.EventHandler(this.LangRU_Click);
             multilangDialog.LangPort.Click += new System.EventHandler(this.LangPort_Click);
             multilangDialog.LangDutch.Click += new System.EventHandler(this.LangDutch_Click);
-            multilangDialog.Langswidish.Click += new System.EventHandler(this.Langswidish_Click);
+            multilangDialog.LangSwedish.Click += new System.EventHandler(this.LangSwedish_Click);
             multilangDialog.LangPolish.Click += new System.EventHandler(this.LangPolish_Click);
             multilangDialog.LangSpanish.Click += new System.EventHandler(this.LangSpanish_Click);
-            multilangDialog.LangItali.Click += new System.EventHandler(this.LangItali_Click);
+            multilangDialog.LangItalian.Click += new System.EventHandler(this.LangItalian_Click);
             multilangDialog.LangFrench.Click += new System.EventHandler(this.LangFrench_Click);
             multilangDialog.LangGerman.Click += new System.EventHandler(this.LangGerman_Click);
             multilangDialog.LangTR.Click += new System.EventHandler(this.LangTR_Click);
@@ -145,7 +145,7 @@ namespace HIDSP15
             Language = (int)MULTI_LANGUAGE.Lang_FR; SaveUserSettings(); LoadMLanguageUI(Language);
 
         }
-        private void LangItali_Click(object sender, EventArgs e)
+        private void LangItalian_Click(object sender, EventArgs e)
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
@@ -160,7 +160,7 @@ namespace HIDSP15
 
         }
 
-        private void Langswidish_Click(object sender, EventArgs e)
+        private void LangSwedish_Click(object sender, EventArgs e)
         {
             multilangDialog.Close();
             MaskOrCalibration = 0;
@@ -267,7 +267,7 @@ namespace HIDSP15
             }
             else if (Language == (int)MULTI_LANGUAGE.Lang_NordSE)
             {
-                multilangDialog.Langswidish.Image = Resources.ico_lang_swe_p;
+                multilangDialog.LangSwedish.Image = Resources.ico_lang_swe_p;
             }
             else if (Language == (int)MULTI_LANGUAGE.Lang_Polish)
             {
@@ -279,7 +279,7 @@ namespace HIDSP15
             }
             else if (Language == (int)MULTI_LANGUAGE.Lang_IT)
             {
-                multilangDialog.LangItali.Image = Resources.ico_lang_it_p;
+                multilangDialog.LangItalian.Image = Resources.ico_lang_it_p;
             }
             else if (Language == (int)MULTI_LANGUAGE.Lang_FR)
             {

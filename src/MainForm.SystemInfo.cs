@@ -283,7 +283,7 @@ namespace HIDSP15
                 }
             }
             // The label shows the 1-based sensitivity, which is the track bar value plus 1.
-            labelSensivity.Text = (ThresholdtrackBar.Value + 1).ToString();
+            labelSensitivity.Text = (ThresholdtrackBar.Value + 1).ToString();
             // InitialUI is set once the initial values are in place; code elsewhere that reads
             // this flag can then tell these programmatic changes from the user's.
             InitialUI = true;
@@ -302,7 +302,7 @@ namespace HIDSP15
             labelsensitivity.Location = new Point(193, 204);
             ThresholdtrackBar.Size = new Size(145, 36);
             ThresholdtrackBar.Location = new Point(196, 230);
-            labelSensivity.Location = new Point(354, 230);
+            labelSensitivity.Location = new Point(354, 230);
             labelTouchArea.Location = new Point(405, 204);
             if (EDIGeneric == false)
             {
@@ -310,14 +310,14 @@ namespace HIDSP15
                 comboBoxS2.BackColor = labelTouchMode.BackColor = Color.FromArgb(248, 152, 40);
                 labelLanguage.BackColor = Color.FromArgb(121, 40, 140);
                 comboBoxS5.BackColor = labelTouchArea.BackColor = Color.FromArgb(255, 0, 0);
-                labelSensivity.BackColor = ThresholdtrackBar.BackColor = labelsensitivity.BackColor = Color.FromArgb(0, 115, 188);
+                labelSensitivity.BackColor = ThresholdtrackBar.BackColor = labelsensitivity.BackColor = Color.FromArgb(0, 115, 188);
             }
             else
             {
                 comboBoxS2.BackColor = labelTouchMode.BackColor = Color.FromArgb(235, 100, 56);
                 labelLanguage.BackColor = Color.FromArgb(198, 117, 236);
                 comboBoxS5.BackColor = labelTouchArea.BackColor = Color.FromArgb(231, 30, 36);
-                labelSensivity.BackColor = ThresholdtrackBar.BackColor = labelsensitivity.BackColor = Color.FromArgb(0, 126, 201);
+                labelSensitivity.BackColor = ThresholdtrackBar.BackColor = labelsensitivity.BackColor = Color.FromArgb(0, 126, 201);
             }
             labelViewer.BackColor = Color.FromArgb(228, 166, 139);
             pictureBoxmin.Size = new Size(35, 24); pictureBoxclose.Size = new Size(35, 24);

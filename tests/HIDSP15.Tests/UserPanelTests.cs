@@ -58,7 +58,7 @@ namespace HIDSP15.Tests
             try
             {
                 var bar = App.Get<TrackBar>(form, "ThresholdtrackBar");
-                var label = App.Get<Label>(form, "labelSensivity");
+                var label = App.Get<Label>(form, "labelSensitivity");
 
                 // Two keyboard steps: each scroll event (re)starts timerSTrigger, whose tick applies the value.
                 bar.Value = 3;
@@ -84,8 +84,8 @@ namespace HIDSP15.Tests
         [Fact]
         public void U4_LanguageDialogSwitchesTheStrings()
         {
-            string[] buttons = { "LangENG", "LangTC", "LangSC", "LangJap", "LangKO", "LangRU", "LangPort", "LangDutch", "Langswidish",
-                "LangPolish", "LangSpanish", "LangItali", "LangFrench", "LangGerman", "LangTR", "LangNO", "LangAR" };
+            string[] buttons = { "LangENG", "LangTC", "LangSC", "LangJap", "LangKO", "LangRU", "LangPort", "LangDutch", "LangSwedish",
+                "LangPolish", "LangSpanish", "LangItalian", "LangFrench", "LangGerman", "LangTR", "LangNO", "LangAR" };
             string[] tables = { "en", "zh-TW", "zh-CN", "ja", "ko", "ru", "pt", "nl", "sv", "pl", "es", "it", "fr", "de", "tr", "no", "ar" };
             MainForm form = App.Start();
             try
