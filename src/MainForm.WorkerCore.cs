@@ -676,7 +676,6 @@ namespace HIDSP15
                                 hid.Close();
 
                                 var endTime = DateTime.Now;
-                                endTime = DateTime.Now;
 
                                 // Ticks are 100 ns units, so 10,000,000 ticks make one second. The
                                 // fraction printed after the dot is the leftover tick count,
