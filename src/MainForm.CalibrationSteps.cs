@@ -209,48 +209,48 @@ namespace HIDSP15
 				return;
 			}
 
-			// num and num2 are float, but most coordinates are truncated to whole pixels first.
+			// targetX and targetY are float, but most coordinates are truncated to whole pixels first.
 			// Some branches, such as state 2 of the 4-point grid and state 7 of the 9-point grid,
 			// keep the fraction. For example, with width 1366 and margin 0.05, those store 1297.7
 			// while the truncating form gives 1366 - 68 = 1298.
-			float num = 0f;
-			float num2 = 0f;
+			float targetX = 0f;
+			float targetY = 0f;
 			switch (CalibrationAccuracy) {
 			case 0:
 				switch (calibrationState) {
 				case 1: {
-						num = (int)(screenWidth * calibrationMargin);
-						num2 = (int)(screenHeight * calibrationMargin);
+						targetX = (int)(screenWidth * calibrationMargin);
+						targetY = (int)(screenHeight * calibrationMargin);
 						// target_Click moves the target to the point for the current state, so
 						// dstX/dstY and the animation stay in step only while both use the same
 						// state-to-position table.
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 2: {
-						num = screenWidth - screenWidth * calibrationMargin;
-						num2 = (int)(screenHeight * calibrationMargin);
+						targetX = screenWidth - screenWidth * calibrationMargin;
+						targetY = (int)(screenHeight * calibrationMargin);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 3: {
-						num = (int)(screenWidth * calibrationMargin);
-						num2 = screenHeight - (int)(screenHeight * calibrationMargin);
+						targetX = (int)(screenWidth * calibrationMargin);
+						targetY = screenHeight - (int)(screenHeight * calibrationMargin);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 4: {
-						num = screenWidth - (int)(screenWidth * calibrationMargin);
-						num2 = screenHeight - (int)(screenHeight * calibrationMargin);
+						targetX = screenWidth - (int)(screenWidth * calibrationMargin);
+						targetY = screenHeight - (int)(screenHeight * calibrationMargin);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 5: {
@@ -295,75 +295,75 @@ namespace HIDSP15
 			case 1: {
 					switch (calibrationState) {
 					case 1: {
-							num = (int)(screenWidth * calibrationMargin);
-							num2 = (int)(screenHeight * calibrationMargin);
+							targetX = (int)(screenWidth * calibrationMargin);
+							targetY = (int)(screenHeight * calibrationMargin);
 							target_Click();
-							dstX[calibrationState - 1] = num;
-							dstY[calibrationState - 1] = num2;
+							dstX[calibrationState - 1] = targetX;
+							dstY[calibrationState - 1] = targetY;
 							break;
 						}
 					case 2: {
-							num = (int)(screenWidth * calibrationMargin);
-							num2 = (int)(screenHeight * 0.5);
+							targetX = (int)(screenWidth * calibrationMargin);
+							targetY = (int)(screenHeight * 0.5);
 							target_Click();
-							dstX[calibrationState - 1] = num;
-							dstY[calibrationState - 1] = num2;
+							dstX[calibrationState - 1] = targetX;
+							dstY[calibrationState - 1] = targetY;
 							break;
 						}
 					case 3: {
-							num = (int)(screenWidth * calibrationMargin);
-							num2 = screenHeight - (int)(screenHeight * calibrationMargin);
+							targetX = (int)(screenWidth * calibrationMargin);
+							targetY = screenHeight - (int)(screenHeight * calibrationMargin);
 							target_Click();
-							dstX[calibrationState - 1] = num;
-							dstY[calibrationState - 1] = num2;
+							dstX[calibrationState - 1] = targetX;
+							dstY[calibrationState - 1] = targetY;
 							break;
 						}
 					case 4: {
-							num = (int)(screenWidth * 0.5);
-							num2 = screenHeight - (int)(screenHeight * calibrationMargin);
+							targetX = (int)(screenWidth * 0.5);
+							targetY = screenHeight - (int)(screenHeight * calibrationMargin);
 							target_Click();
-							dstX[calibrationState - 1] = num;
-							dstY[calibrationState - 1] = num2;
+							dstX[calibrationState - 1] = targetX;
+							dstY[calibrationState - 1] = targetY;
 							break;
 						}
 					case 5: {
-							num = (int)(screenWidth * 0.5);
-							num2 = (int)(screenHeight * 0.5);
+							targetX = (int)(screenWidth * 0.5);
+							targetY = (int)(screenHeight * 0.5);
 							target_Click();
-							dstX[calibrationState - 1] = num;
-							dstY[calibrationState - 1] = num2;
+							dstX[calibrationState - 1] = targetX;
+							dstY[calibrationState - 1] = targetY;
 							break;
 						}
 					case 6: {
-							num = (int)(screenWidth * 0.5);
-							num2 = (int)(screenHeight * calibrationMargin);
+							targetX = (int)(screenWidth * 0.5);
+							targetY = (int)(screenHeight * calibrationMargin);
 							target_Click();
-							dstX[calibrationState - 1] = num;
-							dstY[calibrationState - 1] = num2;
+							dstX[calibrationState - 1] = targetX;
+							dstY[calibrationState - 1] = targetY;
 							break;
 						}
 					case 7: {
-							num = screenWidth - screenWidth * calibrationMargin;
-							num2 = (int)(screenHeight * calibrationMargin);
+							targetX = screenWidth - screenWidth * calibrationMargin;
+							targetY = (int)(screenHeight * calibrationMargin);
 							target_Click();
-							dstX[calibrationState - 1] = num;
-							dstY[calibrationState - 1] = num2;
+							dstX[calibrationState - 1] = targetX;
+							dstY[calibrationState - 1] = targetY;
 							break;
 						}
 					case 8: {
-							num = screenWidth - (int)(screenWidth * calibrationMargin);
-							num2 = (int)(screenHeight * 0.5);
+							targetX = screenWidth - (int)(screenWidth * calibrationMargin);
+							targetY = (int)(screenHeight * 0.5);
 							target_Click();
-							dstX[calibrationState - 1] = num;
-							dstY[calibrationState - 1] = num2;
+							dstX[calibrationState - 1] = targetX;
+							dstY[calibrationState - 1] = targetY;
 							break;
 						}
 					case 9: {
-							num = screenWidth - (int)(screenWidth * calibrationMargin);
-							num2 = screenHeight - (int)(screenHeight * calibrationMargin);
+							targetX = screenWidth - (int)(screenWidth * calibrationMargin);
+							targetY = screenHeight - (int)(screenHeight * calibrationMargin);
 							target_Click();
-							dstX[calibrationState - 1] = num;
-							dstY[calibrationState - 1] = num2;
+							dstX[calibrationState - 1] = targetX;
+							dstY[calibrationState - 1] = targetY;
 							break;
 						}
 					case 10: {
@@ -410,203 +410,203 @@ namespace HIDSP15
 			case 2:
 				switch (calibrationState) {
 				case 1: {
-						num = (int)(screenWidth * calibrationMargin);
-						num2 = (int)(screenHeight * calibrationMargin);
+						targetX = (int)(screenWidth * calibrationMargin);
+						targetY = (int)(screenHeight * calibrationMargin);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 2: {
-						num = (int)(screenWidth * calibrationMargin);
-						num2 = (int)(screenHeight * 0.25);
+						targetX = (int)(screenWidth * calibrationMargin);
+						targetY = (int)(screenHeight * 0.25);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 3: {
-						num = (int)(screenWidth * calibrationMargin);
-						num2 = (int)(screenHeight * 0.5);
+						targetX = (int)(screenWidth * calibrationMargin);
+						targetY = (int)(screenHeight * 0.5);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 4: {
-						num = (int)(screenWidth * calibrationMargin);
-						num2 = (int)(screenHeight * 0.75);
+						targetX = (int)(screenWidth * calibrationMargin);
+						targetY = (int)(screenHeight * 0.75);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 5: {
-						num = (int)(screenWidth * calibrationMargin);
-						num2 = screenHeight - (int)(screenHeight * calibrationMargin);
+						targetX = (int)(screenWidth * calibrationMargin);
+						targetY = screenHeight - (int)(screenHeight * calibrationMargin);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 6: {
-						num = (int)(screenWidth * 0.25);
-						num2 = screenHeight - (int)(screenHeight * calibrationMargin);
+						targetX = (int)(screenWidth * 0.25);
+						targetY = screenHeight - (int)(screenHeight * calibrationMargin);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 7: {
-						num = (int)(screenWidth * 0.25);
-						num2 = (int)(screenHeight * 0.75);
+						targetX = (int)(screenWidth * 0.25);
+						targetY = (int)(screenHeight * 0.75);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 8: {
-						num = (int)(screenWidth * 0.25);
-						num2 = (int)(screenHeight * 0.5);
+						targetX = (int)(screenWidth * 0.25);
+						targetY = (int)(screenHeight * 0.5);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 9: {
-						num = (int)(screenWidth * 0.25);
-						num2 = (int)(screenHeight * 0.25);
+						targetX = (int)(screenWidth * 0.25);
+						targetY = (int)(screenHeight * 0.25);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 10: {
-						num = (int)(screenWidth * 0.25);
-						num2 = (int)(screenHeight * calibrationMargin);
+						targetX = (int)(screenWidth * 0.25);
+						targetY = (int)(screenHeight * calibrationMargin);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 11: {
-						num = (int)(screenWidth * 0.5);
-						num2 = (int)(screenHeight * calibrationMargin);
+						targetX = (int)(screenWidth * 0.5);
+						targetY = (int)(screenHeight * calibrationMargin);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 12: {
-						num = (int)(screenWidth * 0.5);
-						num2 = (int)(screenHeight * 0.25);
+						targetX = (int)(screenWidth * 0.5);
+						targetY = (int)(screenHeight * 0.25);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 13: {
-						num = (int)(screenWidth * 0.5);
-						num2 = (int)(screenHeight * 0.5);
+						targetX = (int)(screenWidth * 0.5);
+						targetY = (int)(screenHeight * 0.5);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 14: {
-						num = (int)(screenWidth * 0.5);
-						num2 = (int)(screenHeight * 0.75);
+						targetX = (int)(screenWidth * 0.5);
+						targetY = (int)(screenHeight * 0.75);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 15: {
-						num = (int)(screenWidth * 0.5);
-						num2 = screenHeight - (int)(screenHeight * calibrationMargin);
+						targetX = (int)(screenWidth * 0.5);
+						targetY = screenHeight - (int)(screenHeight * calibrationMargin);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 16: {
-						num = (int)(screenWidth * 0.75);
-						num2 = screenHeight - (int)(screenHeight * calibrationMargin);
+						targetX = (int)(screenWidth * 0.75);
+						targetY = screenHeight - (int)(screenHeight * calibrationMargin);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 17: {
-						num = (int)(screenWidth * 0.75);
-						num2 = (int)(screenHeight * 0.75);
+						targetX = (int)(screenWidth * 0.75);
+						targetY = (int)(screenHeight * 0.75);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 18: {
-						num = (int)(screenWidth * 0.75);
-						num2 = (int)(screenHeight * 0.5);
+						targetX = (int)(screenWidth * 0.75);
+						targetY = (int)(screenHeight * 0.5);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 19: {
-						num = (int)(screenWidth * 0.75);
-						num2 = (int)(screenHeight * 0.25);
+						targetX = (int)(screenWidth * 0.75);
+						targetY = (int)(screenHeight * 0.25);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 20: {
-						num = (int)(screenWidth * 0.75);
-						num2 = (int)(screenHeight * calibrationMargin);
+						targetX = (int)(screenWidth * 0.75);
+						targetY = (int)(screenHeight * calibrationMargin);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 21: {
-						num = screenWidth - (int)(screenWidth * calibrationMargin);
-						num2 = (int)(screenHeight * calibrationMargin);
+						targetX = screenWidth - (int)(screenWidth * calibrationMargin);
+						targetY = (int)(screenHeight * calibrationMargin);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 22: {
-						num = screenWidth - (int)(screenWidth * calibrationMargin);
-						num2 = (int)(screenHeight * 0.25);
+						targetX = screenWidth - (int)(screenWidth * calibrationMargin);
+						targetY = (int)(screenHeight * 0.25);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 23: {
-						num = screenWidth - (int)(screenWidth * calibrationMargin);
-						num2 = (int)(screenHeight * 0.5);
+						targetX = screenWidth - (int)(screenWidth * calibrationMargin);
+						targetY = (int)(screenHeight * 0.5);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 24: {
-						num = screenWidth - (int)(screenWidth * calibrationMargin);
-						num2 = (int)(screenHeight * 0.75);
+						targetX = screenWidth - (int)(screenWidth * calibrationMargin);
+						targetY = (int)(screenHeight * 0.75);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 25: {
-						num = screenWidth - (int)(screenWidth * calibrationMargin);
-						num2 = screenHeight - (int)(screenHeight * calibrationMargin);
+						targetX = screenWidth - (int)(screenWidth * calibrationMargin);
+						targetY = screenHeight - (int)(screenHeight * calibrationMargin);
 						target_Click();
-						dstX[calibrationState - 1] = num;
-						dstY[calibrationState - 1] = num2;
+						dstX[calibrationState - 1] = targetX;
+						dstY[calibrationState - 1] = targetY;
 						break;
 					   }
 				case 26: {
