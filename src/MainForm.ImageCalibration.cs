@@ -430,8 +430,8 @@ namespace HIDSP15 {
                     {
                         // Only slots 0 to 8 are filled; slots 9 to 29 stay 0.
                         // SetDriverLessCalibrationData is told to use 9 points.
-                        float[] numArray = new float[30];
-                        float[] numArray2 = new float[30];
+                        float[] pointsX = new float[30];
+                        float[] pointsY = new float[30];
                         SortPointToList(true, list);
                         if (this.OutputResult)
                         {
@@ -465,117 +465,117 @@ namespace HIDSP15 {
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[0] = (list[0].X * 0x10) - 25;
-                                            numArray2[0] = (list[0].Y * 0x10) + 6;
+                                            pointsX[0] = (list[0].X * 0x10) - 25;
+                                            pointsY[0] = (list[0].Y * 0x10) + 6;
                                         }
                                         else
                                         {
-                                            numArray[0] = (list[0].X * 0x10) - 10;
-                                            numArray2[0] = (list[0].Y * 0x10) + 12;
+                                            pointsX[0] = (list[0].X * 0x10) - 10;
+                                            pointsY[0] = (list[0].Y * 0x10) + 12;
                                         }
                                     }
                                     if (j == 2)
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[6] = (list[2].X * 0x10) - 1;
-                                            numArray2[6] = (list[2].Y * 0x10) - 3;
+                                            pointsX[6] = (list[2].X * 0x10) - 1;
+                                            pointsY[6] = (list[2].Y * 0x10) - 3;
                                         }
                                         else
                                         {
-                                            numArray[6] = (list[2].X * 0x10) - 1;
-                                            numArray2[6] = (list[2].Y * 0x10) + 1;
+                                            pointsX[6] = (list[2].X * 0x10) - 1;
+                                            pointsY[6] = (list[2].Y * 0x10) + 1;
                                         }
                                     }
                                     if (j == 6)
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[2] = list[6].X * 0x10;
-                                            numArray2[2] = list[6].Y * 0x10;
+                                            pointsX[2] = list[6].X * 0x10;
+                                            pointsY[2] = list[6].Y * 0x10;
                                         }
                                         else
                                         {
-                                            numArray[2] = list[6].X * 0x10;
-                                            numArray2[2] = list[6].Y * 0x10;
+                                            pointsX[2] = list[6].X * 0x10;
+                                            pointsY[2] = list[6].Y * 0x10;
                                         }
                                     }
                                     if (j == 8)
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[8] = (list[8].X * 0x10) - 15;
-                                            numArray2[8] = (list[8].Y * 0x10) - 10;
+                                            pointsX[8] = (list[8].X * 0x10) - 15;
+                                            pointsY[8] = (list[8].Y * 0x10) - 10;
                                         }
                                         else
                                         {
-                                            numArray[8] = (list[8].X * 0x10) - 10;
-                                            numArray2[8] = list[8].Y * 0x10;
+                                            pointsX[8] = (list[8].X * 0x10) - 10;
+                                            pointsY[8] = list[8].Y * 0x10;
                                         }
                                     }
                                     if (j == 1)
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[5] = (list[1].X * 0x10) - 5;
-                                            numArray2[5] = (list[1].Y * 0x10) - 10;
+                                            pointsX[5] = (list[1].X * 0x10) - 5;
+                                            pointsY[5] = (list[1].Y * 0x10) - 10;
                                         }
                                         else
                                         {
-                                            numArray[5] = list[1].X * 0x10;
-                                            numArray2[5] = (list[1].Y * 0x10) + 10;
+                                            pointsX[5] = list[1].X * 0x10;
+                                            pointsY[5] = (list[1].Y * 0x10) + 10;
                                         }
                                     }
                                     if (j == 3)
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[1] = (list[3].X * 0x10) - 20;
-                                            numArray2[1] = (list[3].Y * 0x10) + 5;
+                                            pointsX[1] = (list[3].X * 0x10) - 20;
+                                            pointsY[1] = (list[3].Y * 0x10) + 5;
                                         }
                                         else
                                         {
-                                            numArray[1] = (list[3].X * 0x10) - 15;
-                                            numArray2[1] = (list[3].Y * 0x10) + 0x23;
+                                            pointsX[1] = (list[3].X * 0x10) - 15;
+                                            pointsY[1] = (list[3].Y * 0x10) + 0x23;
                                         }
                                     }
                                     if (j == 4)
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[4] = (list[4].X * 0x10) - 5;
-                                            numArray2[4] = (list[4].Y * 0x10) + 10;
+                                            pointsX[4] = (list[4].X * 0x10) - 5;
+                                            pointsY[4] = (list[4].Y * 0x10) + 10;
                                         }
                                         else
                                         {
-                                            numArray[4] = list[4].X * 0x10;
-                                            numArray2[4] = list[4].Y * 0x10;
+                                            pointsX[4] = list[4].X * 0x10;
+                                            pointsY[4] = list[4].Y * 0x10;
                                         }
                                     }
                                     if (j == 5)
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[7] = (list[5].X * 0x10) - 10;
-                                            numArray2[7] = (list[5].Y * 0x10) + 10;
+                                            pointsX[7] = (list[5].X * 0x10) - 10;
+                                            pointsY[7] = (list[5].Y * 0x10) + 10;
                                         }
                                         else
                                         {
-                                            numArray[7] = (list[5].X * 0x10) - 10;
-                                            numArray2[7] = (list[5].Y * 0x10) + 10;
+                                            pointsX[7] = (list[5].X * 0x10) - 10;
+                                            pointsY[7] = (list[5].Y * 0x10) + 10;
                                         }
                                     }
                                     if (j == 7)
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[3] = (list[7].X * 0x10) - 15;
-                                            numArray2[3] = list[7].Y * 0x10;
+                                            pointsX[3] = (list[7].X * 0x10) - 15;
+                                            pointsY[3] = list[7].Y * 0x10;
                                         }
                                         else
                                         {
-                                            numArray[3] = list[7].X * 0x10;
-                                            numArray2[3] = list[7].Y * 0x10;
+                                            pointsX[3] = list[7].X * 0x10;
+                                            pointsY[3] = list[7].Y * 0x10;
                                         }
                                     }
                                 }
@@ -585,117 +585,117 @@ namespace HIDSP15 {
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[0] = (list[0].X * 0x10) - 14;
-                                            numArray2[0] = (list[0].Y * 0x10) + 14;
+                                            pointsX[0] = (list[0].X * 0x10) - 14;
+                                            pointsY[0] = (list[0].Y * 0x10) + 14;
                                         }
                                         else
                                         {
-                                            numArray[0] = list[0].X * 0x10;
-                                            numArray2[0] = list[0].Y * 0x10;
+                                            pointsX[0] = list[0].X * 0x10;
+                                            pointsY[0] = list[0].Y * 0x10;
                                         }
                                     }
                                     if (j == 2)
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[6] = (list[2].X * 0x10) - 15;
-                                            numArray2[6] = (list[2].Y * 0x10) + 5;
+                                            pointsX[6] = (list[2].X * 0x10) - 15;
+                                            pointsY[6] = (list[2].Y * 0x10) + 5;
                                         }
                                         else
                                         {
-                                            numArray[6] = (list[2].X * 0x10) - 15;
-                                            numArray2[6] = (list[2].Y * 0x10) + 5;
+                                            pointsX[6] = (list[2].X * 0x10) - 15;
+                                            pointsY[6] = (list[2].Y * 0x10) + 5;
                                         }
                                     }
                                     if (j == 6)
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[2] = (list[6].X * 0x10) - 25;
-                                            numArray2[2] = (list[6].Y * 0x10) + 0x2d;
+                                            pointsX[2] = (list[6].X * 0x10) - 25;
+                                            pointsY[2] = (list[6].Y * 0x10) + 0x2d;
                                         }
                                         else
                                         {
-                                            numArray[2] = (list[6].X * 0x10) - 0x11;
-                                            numArray2[2] = (list[6].Y * 0x10) + 10;
+                                            pointsX[2] = (list[6].X * 0x10) - 0x11;
+                                            pointsY[2] = (list[6].Y * 0x10) + 10;
                                         }
                                     }
                                     if (j == 8)
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[8] = (list[8].X * 0x10) + 30;
-                                            numArray2[8] = (list[8].Y * 0x10) + 0x23;
+                                            pointsX[8] = (list[8].X * 0x10) + 30;
+                                            pointsY[8] = (list[8].Y * 0x10) + 0x23;
                                         }
                                         else
                                         {
-                                            numArray[8] = (list[8].X * 0x10) - 10;
-                                            numArray2[8] = (list[8].Y * 0x10) + 13;
+                                            pointsX[8] = (list[8].X * 0x10) - 10;
+                                            pointsY[8] = (list[8].Y * 0x10) + 13;
                                         }
                                     }
                                     if (j == 1)
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[5] = (list[1].X * 0x10) + 15;
-                                            numArray2[5] = (list[1].Y * 0x10) + 5;
+                                            pointsX[5] = (list[1].X * 0x10) + 15;
+                                            pointsY[5] = (list[1].Y * 0x10) + 5;
                                         }
                                         else
                                         {
-                                            numArray[5] = list[1].X * 0x10;
-                                            numArray2[5] = list[1].Y * 0x10;
+                                            pointsX[5] = list[1].X * 0x10;
+                                            pointsY[5] = list[1].Y * 0x10;
                                         }
                                     }
                                     if (j == 3)
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[1] = (list[3].X * 0x10) - 0x23;
-                                            numArray2[1] = (list[3].Y * 0x10) + 20;
+                                            pointsX[1] = (list[3].X * 0x10) - 0x23;
+                                            pointsY[1] = (list[3].Y * 0x10) + 20;
                                         }
                                         else
                                         {
-                                            numArray[1] = (list[3].X * 0x10) - 13;
-                                            numArray2[1] = (list[3].Y * 0x10) + 11;
+                                            pointsX[1] = (list[3].X * 0x10) - 13;
+                                            pointsY[1] = (list[3].Y * 0x10) + 11;
                                         }
                                     }
                                     if (j == 4)
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[4] = list[4].X * 0x10;
-                                            numArray2[4] = list[4].Y * 0x10;
+                                            pointsX[4] = list[4].X * 0x10;
+                                            pointsY[4] = list[4].Y * 0x10;
                                         }
                                         else
                                         {
-                                            numArray[4] = list[4].X * 0x10;
-                                            numArray2[4] = list[4].Y * 0x10;
+                                            pointsX[4] = list[4].X * 0x10;
+                                            pointsY[4] = list[4].Y * 0x10;
                                         }
                                     }
                                     if (j == 5)
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[7] = (list[5].X * 0x10) - 10;
-                                            numArray2[7] = (list[5].Y * 0x10) + 10;
+                                            pointsX[7] = (list[5].X * 0x10) - 10;
+                                            pointsY[7] = (list[5].Y * 0x10) + 10;
                                         }
                                         else
                                         {
-                                            numArray[7] = (list[5].X * 0x10) - 10;
-                                            numArray2[7] = (list[5].Y * 0x10) + 10;
+                                            pointsX[7] = (list[5].X * 0x10) - 10;
+                                            pointsY[7] = (list[5].Y * 0x10) + 10;
                                         }
                                     }
                                     if (j == 7)
                                     {
                                         if (this.NewDistortion)
                                         {
-                                            numArray[3] = (list[7].X * 0x10) + 10;
-                                            numArray2[3] = (list[7].Y * 0x10) + 0x23;
+                                            pointsX[3] = (list[7].X * 0x10) + 10;
+                                            pointsY[3] = (list[7].Y * 0x10) + 0x23;
                                         }
                                         else
                                         {
-                                            numArray[3] = list[7].X * 0x10;
-                                            numArray2[3] = (list[7].Y * 0x10) + 10;
+                                            pointsX[3] = list[7].X * 0x10;
+                                            pointsY[3] = (list[7].Y * 0x10) + 10;
                                         }
                                     }
                                 }
@@ -707,96 +707,96 @@ namespace HIDSP15 {
                                 // offsets.
                                 if (j == 0)
                                 {
-                                    numArray[0] = (list[0].X * 0x10) - 15;
-                                    numArray2[0] = (list[0].Y * 0x10) + 10;
+                                    pointsX[0] = (list[0].X * 0x10) - 15;
+                                    pointsY[0] = (list[0].Y * 0x10) + 10;
                                 }
                                 if (j == 2)
                                 {
-                                    numArray[6] = (list[2].X * 0x10) - 1;
-                                    numArray2[6] = (list[2].Y * 0x10) + 3;
+                                    pointsX[6] = (list[2].X * 0x10) - 1;
+                                    pointsY[6] = (list[2].Y * 0x10) + 3;
                                 }
                                 if (j == 6)
                                 {
-                                    numArray[2] = (list[6].X * 0x10) - 14;
-                                    numArray2[2] = (list[6].Y * 0x10) - 1;
+                                    pointsX[2] = (list[6].X * 0x10) - 14;
+                                    pointsY[2] = (list[6].Y * 0x10) - 1;
                                 }
                                 if (j == 8)
                                 {
-                                    numArray[8] = (list[8].X * 0x10) - 7;
-                                    numArray2[8] = (list[8].Y * 0x10) - 2;
+                                    pointsX[8] = (list[8].X * 0x10) - 7;
+                                    pointsY[8] = (list[8].Y * 0x10) - 2;
                                 }
                                 if (j == 1)
                                 {
-                                    numArray[5] = (list[1].X * 0x10) - 2;
-                                    numArray2[5] = (list[1].Y * 0x10) + 5;
+                                    pointsX[5] = (list[1].X * 0x10) - 2;
+                                    pointsY[5] = (list[1].Y * 0x10) + 5;
                                 }
                                 if (j == 3)
                                 {
-                                    numArray[1] = (list[3].X * 0x10) - 10;
-                                    numArray2[1] = (list[3].Y * 0x10) + 9;
+                                    pointsX[1] = (list[3].X * 0x10) - 10;
+                                    pointsY[1] = (list[3].Y * 0x10) + 9;
                                 }
                                 if (j == 4)
                                 {
-                                    numArray[4] = list[4].X * 0x10;
-                                    numArray2[4] = list[4].Y * 0x10;
+                                    pointsX[4] = list[4].X * 0x10;
+                                    pointsY[4] = list[4].Y * 0x10;
                                 }
                                 if (j == 5)
                                 {
-                                    numArray[7] = (list[5].X * 0x10) - 10;
-                                    numArray2[7] = (list[5].Y * 0x10) + 8;
+                                    pointsX[7] = (list[5].X * 0x10) - 10;
+                                    pointsY[7] = (list[5].Y * 0x10) + 8;
                                 }
                                 if (j == 7)
                                 {
-                                    numArray[3] = list[7].X * 0x10;
-                                    numArray2[3] = (list[7].Y * 0x10) + 5;
+                                    pointsX[3] = list[7].X * 0x10;
+                                    pointsY[3] = (list[7].Y * 0x10) + 5;
                                 }
                             }
                             else
                             {
                                 if (j == 0)
                                 {
-                                    numArray[0] = (list[0].X * 0x10) - 40;
-                                    numArray2[0] = list[0].Y * 0x10;
+                                    pointsX[0] = (list[0].X * 0x10) - 40;
+                                    pointsY[0] = list[0].Y * 0x10;
                                 }
                                 if (j == 2)
                                 {
-                                    numArray[6] = (list[2].X * 0x10) + 8;
-                                    numArray2[6] = (list[2].Y * 0x10) - 1;
+                                    pointsX[6] = (list[2].X * 0x10) + 8;
+                                    pointsY[6] = (list[2].Y * 0x10) - 1;
                                 }
                                 if (j == 6)
                                 {
-                                    numArray[2] = (list[6].X * 0x10) - 0x19;
-                                    numArray2[2] = (list[6].Y * 0x10) + 0x12;
+                                    pointsX[2] = (list[6].X * 0x10) - 0x19;
+                                    pointsY[2] = (list[6].Y * 0x10) + 0x12;
                                 }
                                 if (j == 8)
                                 {
-                                    numArray[8] = (list[8].X * 0x10) - 0x10;
-                                    numArray2[8] = (list[8].Y * 0x10) + 0x26;
+                                    pointsX[8] = (list[8].X * 0x10) - 0x10;
+                                    pointsY[8] = (list[8].Y * 0x10) + 0x26;
                                 }
                                 if (j == 1)
                                 {
-                                    numArray[5] = (list[1].X * 0x10) - 15;
-                                    numArray2[5] = list[1].Y * 0x10;
+                                    pointsX[5] = (list[1].X * 0x10) - 15;
+                                    pointsY[5] = list[1].Y * 0x10;
                                 }
                                 if (j == 3)
                                 {
-                                    numArray[1] = (list[3].X * 0x10) - 0x1b;
-                                    numArray2[1] = (list[3].Y * 0x10) + 15;
+                                    pointsX[1] = (list[3].X * 0x10) - 0x1b;
+                                    pointsY[1] = (list[3].Y * 0x10) + 15;
                                 }
                                 if (j == 4)
                                 {
-                                    numArray[4] = (list[4].X * 0x10) + 3;
-                                    numArray2[4] = (list[4].Y * 0x10) + 3;
+                                    pointsX[4] = (list[4].X * 0x10) + 3;
+                                    pointsY[4] = (list[4].Y * 0x10) + 3;
                                 }
                                 if (j == 5)
                                 {
-                                    numArray[7] = (list[5].X * 0x10) + 5;
-                                    numArray2[7] = (list[5].Y * 0x10) + 20;
+                                    pointsX[7] = (list[5].X * 0x10) + 5;
+                                    pointsY[7] = (list[5].Y * 0x10) + 20;
                                 }
                                 if (j == 7)
                                 {
-                                    numArray[3] = (list[7].X * 0x10) - 10;
-                                    numArray2[3] = (list[7].Y * 0x10) + 0x11;
+                                    pointsX[3] = (list[7].X * 0x10) - 10;
+                                    pointsY[3] = (list[7].Y * 0x10) + 0x11;
                                 }
                             }
                         }
@@ -820,11 +820,11 @@ namespace HIDSP15 {
                         }
                         if (this.OutputResult)
                         {
-                            this.DrawSrcXYPoint(numArray, numArray2);
+                            this.DrawSrcXYPoint(pointsX, pointsY);
                         }
                         // calibrationMargin * 100 is truncated to a byte, so the margin must stay
                         // between 0 and 2.55 to keep its value. Example: 0.05 gives 5.
-                        this.SetDriverLessCalibrationData(9, (byte) (this.calibrationMargin * 100f), numArray, numArray2, true);
+                        this.SetDriverLessCalibrationData(9, (byte) (this.calibrationMargin * 100f), pointsX, pointsY, true);
                         // jobSave runs on its own thread and is not awaited, so it proceeds while
                         // the finish dialog is shown.
                         Thread thread = new Thread(new ThreadStart(this.jobSave));
