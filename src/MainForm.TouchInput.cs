@@ -33,7 +33,7 @@ namespace HIDSP15
         {
             string strTag = string.Empty;
             byte pointsCopied = 0;
-            Point[] tempcount = new Point[10];
+            Point[] reportPoints = new Point[10];
             Point[] point = new Point[10];
             float Mousex = 0; float Mousey = 0;
 
@@ -59,36 +59,36 @@ namespace HIDSP15
                     // pair at slot offset 2 and Y at offset 4. For example bytes 0x34, 0x12 give X
                     // = 0x34 + 0x12 * 256 = 4660. All ten slots are read even when fewer points
                     // are reported.
-                    tempcount[0].X = buffer[7] + buffer[8] * 256;
-                    tempcount[0].Y = buffer[9] + buffer[10] * 256;
-                    tempcount[1].X = buffer[13] + buffer[14] * 256;
-                    tempcount[1].Y = buffer[15] + buffer[16] * 256;
-                    tempcount[2].X = buffer[19] + buffer[20] * 256;
-                    tempcount[2].Y = buffer[21] + buffer[22] * 256;
-                    tempcount[3].X = buffer[25] + buffer[26] * 256;
-                    tempcount[3].Y = buffer[27] + buffer[28] * 256;
-                    tempcount[4].X = buffer[31] + buffer[32] * 256;
-                    tempcount[4].Y = buffer[33] + buffer[34] * 256;
-                    tempcount[5].X = buffer[37] + buffer[38] * 256;
-                    tempcount[5].Y = buffer[39] + buffer[40] * 256;
-                    tempcount[6].X = buffer[43] + buffer[44] * 256;
-                    tempcount[6].Y = buffer[45] + buffer[46] * 256;
-                    tempcount[7].X = buffer[49] + buffer[50] * 256;
-                    tempcount[7].Y = buffer[51] + buffer[52] * 256;
-                    tempcount[8].X = buffer[55] + buffer[56] * 256;
-                    tempcount[8].Y = buffer[57] + buffer[58] * 256;
-                    tempcount[9].X = buffer[61] + buffer[62] * 256;
-                    tempcount[9].Y = buffer[63] + buffer[64] * 256;
+                    reportPoints[0].X = buffer[7] + buffer[8] * 256;
+                    reportPoints[0].Y = buffer[9] + buffer[10] * 256;
+                    reportPoints[1].X = buffer[13] + buffer[14] * 256;
+                    reportPoints[1].Y = buffer[15] + buffer[16] * 256;
+                    reportPoints[2].X = buffer[19] + buffer[20] * 256;
+                    reportPoints[2].Y = buffer[21] + buffer[22] * 256;
+                    reportPoints[3].X = buffer[25] + buffer[26] * 256;
+                    reportPoints[3].Y = buffer[27] + buffer[28] * 256;
+                    reportPoints[4].X = buffer[31] + buffer[32] * 256;
+                    reportPoints[4].Y = buffer[33] + buffer[34] * 256;
+                    reportPoints[5].X = buffer[37] + buffer[38] * 256;
+                    reportPoints[5].Y = buffer[39] + buffer[40] * 256;
+                    reportPoints[6].X = buffer[43] + buffer[44] * 256;
+                    reportPoints[6].Y = buffer[45] + buffer[46] * 256;
+                    reportPoints[7].X = buffer[49] + buffer[50] * 256;
+                    reportPoints[7].Y = buffer[51] + buffer[52] * 256;
+                    reportPoints[8].X = buffer[55] + buffer[56] * 256;
+                    reportPoints[8].Y = buffer[57] + buffer[58] * 256;
+                    reportPoints[9].X = buffer[61] + buffer[62] * 256;
+                    reportPoints[9].Y = buffer[63] + buffer[64] * 256;
 
                     // Copies only the first buffer[4] slots into point and stops at ten, so a
                     // count above ten still yields at most ten points.
                     for (int g = 0; g < Convert.ToInt32(buffer[4]); g++)
                     {
-                        point[pointsCopied].X = tempcount[g].X;
-                        point[pointsCopied].Y = tempcount[g].Y;
+                        point[pointsCopied].X = reportPoints[g].X;
+                        point[pointsCopied].Y = reportPoints[g].Y;
 
-                        tempcount[g].X = 0;
-                        tempcount[g].Y = 0;
+                        reportPoints[g].X = 0;
+                        reportPoints[g].Y = 0;
 
                         pointsCopied++;
 
@@ -308,36 +308,36 @@ namespace HIDSP15
             {
                 if (buffer[4] > 0)
                 {
-                    tempcount[0].X = buffer[7] + buffer[8] * 256;
-                    tempcount[0].Y = buffer[9] + buffer[10] * 256;
-                    tempcount[1].X = buffer[13] + buffer[14] * 256;
-                    tempcount[1].Y = buffer[15] + buffer[16] * 256;
-                    tempcount[2].X = buffer[19] + buffer[20] * 256;
-                    tempcount[2].Y = buffer[21] + buffer[22] * 256;
-                    tempcount[3].X = buffer[25] + buffer[26] * 256;
-                    tempcount[3].Y = buffer[27] + buffer[28] * 256;
-                    tempcount[4].X = buffer[31] + buffer[32] * 256;
-                    tempcount[4].Y = buffer[33] + buffer[34] * 256;
-                    tempcount[5].X = buffer[37] + buffer[38] * 256;
-                    tempcount[5].Y = buffer[39] + buffer[40] * 256;
-                    tempcount[6].X = buffer[43] + buffer[44] * 256;
-                    tempcount[6].Y = buffer[45] + buffer[46] * 256;
-                    tempcount[7].X = buffer[49] + buffer[50] * 256;
-                    tempcount[7].Y = buffer[51] + buffer[52] * 256;
-                    tempcount[8].X = buffer[55] + buffer[56] * 256;
-                    tempcount[8].Y = buffer[57] + buffer[58] * 256;
-                    tempcount[9].X = buffer[61] + buffer[62] * 256;
-                    tempcount[9].Y = buffer[63] + buffer[64] * 256;
+                    reportPoints[0].X = buffer[7] + buffer[8] * 256;
+                    reportPoints[0].Y = buffer[9] + buffer[10] * 256;
+                    reportPoints[1].X = buffer[13] + buffer[14] * 256;
+                    reportPoints[1].Y = buffer[15] + buffer[16] * 256;
+                    reportPoints[2].X = buffer[19] + buffer[20] * 256;
+                    reportPoints[2].Y = buffer[21] + buffer[22] * 256;
+                    reportPoints[3].X = buffer[25] + buffer[26] * 256;
+                    reportPoints[3].Y = buffer[27] + buffer[28] * 256;
+                    reportPoints[4].X = buffer[31] + buffer[32] * 256;
+                    reportPoints[4].Y = buffer[33] + buffer[34] * 256;
+                    reportPoints[5].X = buffer[37] + buffer[38] * 256;
+                    reportPoints[5].Y = buffer[39] + buffer[40] * 256;
+                    reportPoints[6].X = buffer[43] + buffer[44] * 256;
+                    reportPoints[6].Y = buffer[45] + buffer[46] * 256;
+                    reportPoints[7].X = buffer[49] + buffer[50] * 256;
+                    reportPoints[7].Y = buffer[51] + buffer[52] * 256;
+                    reportPoints[8].X = buffer[55] + buffer[56] * 256;
+                    reportPoints[8].Y = buffer[57] + buffer[58] * 256;
+                    reportPoints[9].X = buffer[61] + buffer[62] * 256;
+                    reportPoints[9].Y = buffer[63] + buffer[64] * 256;
 
 
 
                     for (int g = 0; g < Convert.ToInt32(buffer[4]); g++)
                     {
-                        point[pointsCopied].X = tempcount[g].X;
-                        point[pointsCopied].Y = tempcount[g].Y;
+                        point[pointsCopied].X = reportPoints[g].X;
+                        point[pointsCopied].Y = reportPoints[g].Y;
 
-                        tempcount[g].X = 0;
-                        tempcount[g].Y = 0;
+                        reportPoints[g].X = 0;
+                        reportPoints[g].Y = 0;
 
                         pointsCopied++;
 
