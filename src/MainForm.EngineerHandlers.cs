@@ -20,7 +20,6 @@ namespace HIDSP15
 	using AForge.Video;
 	using AForge.Video.DirectShow;
 	using Microsoft.VisualBasic;
-	using Microsoft.VisualBasic.CompilerServices;
 
 		public partial class MainForm : Form
 		{
